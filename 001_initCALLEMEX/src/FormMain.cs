@@ -34,7 +34,7 @@ namespace initCALLEMEX
                 // This runs first, so when it throws, the dump path and CALLEMEX folder below are left
                 // unset and the user fills all three by hand.
                 this.textBoxPgPath.Text = this.SearchPosgreDir();
-                string appDirPath = Path.GetDirectoryName(Environment.ProcessPath);
+                string appDirPath = Path.GetDirectoryName(Application.ExecutablePath);
                 // ProcessPath can be null, and GetDirectoryName of null returns null; the check
                 // covers both null and empty.
                 if((appDirPath ?? "") != "")
@@ -43,7 +43,7 @@ namespace initCALLEMEX
                 }
                 // The CALLEMEX folder defaults to this tool's own folder. CALLEMEX.exe.config and the ddl
                 // scripts are both resolved from it.
-                this.textBoxCallemex.Text = Path.GetDirectoryName(Environment.ProcessPath);
+                this.textBoxCallemex.Text = Path.GetDirectoryName(Application.ExecutablePath);
             }
             catch (ApplicationException ex)
             {
@@ -285,7 +285,7 @@ namespace initCALLEMEX
             {
                 return null;
             }
-            var builder = new ConfigurationBuilder().SetBasePath(AppDomain.CurrentDomain.BaseDirectory).AddJsonFile("setting.json");
+            var builder = new Microsoft.Extensions.Configuration.ConfigurationBuilder().SetBasePath(AppDomain.CurrentDomain.BaseDirectory).AddJsonFile("setting.json");
             var cd = builder.Build();
             // The loaded connection target is shown only once per run, since this method is called
             // for every psql command.

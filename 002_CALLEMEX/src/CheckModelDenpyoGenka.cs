@@ -1,4 +1,4 @@
-using CALLEMEX.CheckModelDenpyo;
+using static CALLEMEX.CheckModelDenpyo;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,5 @@
 namespace CALLEMEX
 {
-    using CALLEMEX.Base;
     using System;
     using System.Collections.Generic;
     using System.Data;

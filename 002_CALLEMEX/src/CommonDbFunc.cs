@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DSWUtil;
 using System.Data;
 
 namespace CALLEMEX

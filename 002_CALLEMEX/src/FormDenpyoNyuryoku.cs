@@ -1,5 +1,3 @@
-using CALLEMEX.Models.Entities;
-using CALLEMEX.Services;
 using System;
 using System.Windows.Forms;
 namespace CALLEMEX

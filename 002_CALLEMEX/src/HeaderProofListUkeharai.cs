@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Npgsql;
-using System.Data.SqlClient;
 
 namespace CALLEMEX
 {

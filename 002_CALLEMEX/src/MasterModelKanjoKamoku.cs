@@ -4,7 +4,6 @@ using System.Data;
 
 
 using CALLEMEX;
-using CALLEMEX.Class;
 
 namespace CALLEMEX
 {

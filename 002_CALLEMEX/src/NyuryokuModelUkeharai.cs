@@ -7,8 +7,6 @@ using System.Drawing;
 using System.Text;
 
 using WeifenLuo.WinFormsUI.Docking;
-using CommonUtil;
-using DbUtil;
 
 namespace CALLEMEX
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using ClosedXML.Excel;
-using CALLEMEX.Integration.MRP;
 using System.Windows.Forms;
 
 namespace CALLEMEX.Print
@@ -200,7 +199,7 @@ namespace CALLEMEX.Print
                                     dstWksheet.Cell(addr).Style.NumberFormat.Format = "@";
                                 }
                             }
-                            dstWksheet.Cell(addr).Value = denpyoDr[key];
+                            dstWksheet.Cell(addr).Value = XLCellValue.FromObject(denpyoDr[key]);
                         }
 
                         addr = fixedMapDict[key].Addr1;
@@ -214,7 +213,7 @@ namespace CALLEMEX.Print
                                     dstWksheet.Cell(addr).Style.NumberFormat.Format = "@";
                                 }
                             }
-                            dstWksheet.Cell(addr).Value = denpyoDr[key];
+                            dstWksheet.Cell(addr).Value = XLCellValue.FromObject(denpyoDr[key]);
                         }
                     }
 
@@ -289,7 +288,7 @@ namespace CALLEMEX.Print
                             wksheet.Cell(addr).Style.NumberFormat.Format = "@";
                         }
                     }
-                    wksheet.Cell(addr).Value = denpyoDr[key];
+                    wksheet.Cell(addr).Value = XLCellValue.FromObject(denpyoDr[key]);
                 }
 
                 addr = firstMapDict[key].Addr1;
@@ -303,7 +302,7 @@ namespace CALLEMEX.Print
                             wksheet.Cell(addr).Style.NumberFormat.Format = "@";
                         }
                     }
-                    wksheet.Cell(addr).Value = denpyoDr[key];
+                    wksheet.Cell(addr).Value = XLCellValue.FromObject(denpyoDr[key]);
                 }
             }
 
@@ -332,7 +331,7 @@ namespace CALLEMEX.Print
                         {
                             if (!string.IsNullOrWhiteSpace(headerMapData.HeaderColumn))
                             {
-                                wksheet.Cell(curRowIdx + headerMapData.HeaderRowIdx - 1, headerMapData.HeaderColumn).Value = cDr[headerMapData.FieldName];
+                                wksheet.Cell(curRowIdx + headerMapData.HeaderRowIdx - 1, headerMapData.HeaderColumn).Value = XLCellValue.FromObject(cDr[headerMapData.FieldName]);
                             }
                         }
                         curRowIdx += _gyounit;
@@ -342,7 +341,7 @@ namespace CALLEMEX.Print
                         foreach (string key in detailMapDict.Keys)
                         {
                             MeisaiMapInfo meisaiMapData = detailMapDict[key];
-                            wksheet.Cell(curRowIdx + meisaiMapData.RowIdx - 1, meisaiMapData.ColIdx).Value = cDr[key];
+                            wksheet.Cell(curRowIdx + meisaiMapData.RowIdx - 1, meisaiMapData.ColIdx).Value = XLCellValue.FromObject(cDr[key]);
                         }
                         curRowIdx += _gyounit;
                     },
@@ -352,7 +351,7 @@ namespace CALLEMEX.Print
                         {
                             if (!string.IsNullOrWhiteSpace(footerMapData.FooterColumn))
                             {
-                                wksheet.Cell(curRowIdx + footerMapData.FooterRowIdx - 1, footerMapData.FooterColumn).Value = cDr[footerMapData.FieldName];
+                                wksheet.Cell(curRowIdx + footerMapData.FooterRowIdx - 1, footerMapData.FooterColumn).Value = XLCellValue.FromObject(cDr[footerMapData.FieldName]);
                             }
                         }
                         curRowIdx += _gyounit;
@@ -444,7 +443,7 @@ namespace CALLEMEX.Print
                         {
                             if (!string.IsNullOrWhiteSpace(headerMapData.HeaderColumn))
                             {
-                                meisaist.Cell(curRowIdx + headerMapData.HeaderRowIdx - 1, headerMapData.HeaderColumn).Value = cDr[headerMapData.FieldName];
+                                meisaist.Cell(curRowIdx + headerMapData.HeaderRowIdx - 1, headerMapData.HeaderColumn).Value = XLCellValue.FromObject(cDr[headerMapData.FieldName]);
                             }
                         }
                         curRowIdx += _gyounit;
@@ -467,7 +466,7 @@ namespace CALLEMEX.Print
                         foreach (string key in detailMapDict.Keys)
                         {
                             MeisaiMapInfo meisaiMapData = detailMapDict[key];
-                            meisaist.Cell(curRowIdx + meisaiMapData.RowIdx - 1, meisaiMapData.ColIdx).Value = cDr[key];
+                            meisaist.Cell(curRowIdx + meisaiMapData.RowIdx - 1, meisaiMapData.ColIdx).Value = XLCellValue.FromObject(cDr[key]);
                         }
                         curRowIdx += _gyounit;
                     },
@@ -492,7 +491,7 @@ namespace CALLEMEX.Print
                         {
                             if (!string.IsNullOrWhiteSpace(footerMapData.FooterColumn))
                             {
-                                meisaist.Cell(curRowIdx + footerMapData.FooterRowIdx - 1, footerMapData.FooterColumn).Value = cDr[footerMapData.FieldName];
+                                meisaist.Cell(curRowIdx + footerMapData.FooterRowIdx - 1, footerMapData.FooterColumn).Value = XLCellValue.FromObject(cDr[footerMapData.FieldName]);
                             }
                         }
                         curRowIdx += _gyounit;
@@ -559,7 +558,7 @@ namespace CALLEMEX.Print
                     // Detail cells are cleared from _secondgyooffset even on the "last" sheet, so
                     // the template must put the last page detail rows at the same row as the
                     // second page detail rows.
-                    meisaist.Cell(curRowIdx * _gyounit + meisaiMapData.RowIdx - 1 + _secondgyooffset, meisaiMapData.ColIdx).Value = null;
+                    meisaist.Cell(curRowIdx * _gyounit + meisaiMapData.RowIdx - 1 + _secondgyooffset, meisaiMapData.ColIdx).Value = Blank.Value;
                 }
             }
 
@@ -575,12 +574,12 @@ namespace CALLEMEX.Print
                         //ヘッダ部分をクリア
                         if (!string.IsNullOrWhiteSpace(headerInfo.HeaderColumn))
                         {
-                            meisaist.Cell(rowIdx + _secondgyooffset + headerInfo.HeaderRowIdx - 1, headerInfo.HeaderColumn).Value = null;
+                            meisaist.Cell(rowIdx + _secondgyooffset + headerInfo.HeaderRowIdx - 1, headerInfo.HeaderColumn).Value = Blank.Value;
                         }
                         //フッタ部分をクリア
                         if (!string.IsNullOrWhiteSpace(headerInfo.FooterColumn))
                         {
-                            meisaist.Cell(rowIdx + _secondgyooffset + headerInfo.FooterRowIdx - 1, headerInfo.FooterColumn).Value = null;
+                            meisaist.Cell(rowIdx + _secondgyooffset + headerInfo.FooterRowIdx - 1, headerInfo.FooterColumn).Value = Blank.Value;
                         }
                     }
                 }
@@ -631,7 +630,7 @@ namespace CALLEMEX.Print
                         // such as codes with leading zeros from being turned into numbers.
                         meisaist.Cell(addr).Style.NumberFormat.Format = "@";
                     }
-                    meisaist.Cell(addr).Value = denpyoDr[key];
+                    meisaist.Cell(addr).Value = XLCellValue.FromObject(denpyoDr[key]);
                 }
 
                 addr = fixedMapDict[key].Addr1;
@@ -642,7 +641,7 @@ namespace CALLEMEX.Print
                     {
                         meisaist.Cell(addr).Style.NumberFormat.Format = "@";
                     }
-                    meisaist.Cell(addr).Value = denpyoDr[key];
+                    meisaist.Cell(addr).Value = XLCellValue.FromObject(denpyoDr[key]);
                 }
             }
 
@@ -847,14 +846,14 @@ namespace CALLEMEX.Print
             // All layout values are read from fixed cells N2 to N9 of the "detail" sheet. A blank
             // or non-numeric cell makes Convert throw. A unit of 0 would make the page maths
             // meaningless.
-            _gyounit = Convert.ToInt32(wksheet.Cell("N2").Value);           //帳票1行単位数
-            _firstgyooffset = Convert.ToInt32(wksheet.Cell("N3").Value);    //明細1行目位置
-            _firstonlygyonum = Convert.ToInt32(wksheet.Cell("N4").Value);   //1ページのみの出力可能な明細行数
-            _firstgyonum = Convert.ToInt32(wksheet.Cell("N5").Value);       //1ページ目の明細出力可能行数
-            _secondgyooffset = Convert.ToInt32(wksheet.Cell("N6").Value);   //2ページ目以降の明細1行目位置
-            _secondgyonum =Convert.ToInt32(wksheet.Cell("N7").Value);       //2ページ目以降の明細出力可能行数
-            _lastgyooffset = Convert.ToInt32(wksheet.Cell("N8").Value);     //最終ページの明細1行目位置
-            _lastgyonum = Convert.ToInt32(wksheet.Cell("N9").Value);        //最終ページの明細出力可能行数
+            _gyounit = Convert.ToInt32(wksheet.Cell("N2").Value.ToString());           //帳票1行単位数
+            _firstgyooffset = Convert.ToInt32(wksheet.Cell("N3").Value.ToString());    //明細1行目位置
+            _firstonlygyonum = Convert.ToInt32(wksheet.Cell("N4").Value.ToString());   //1ページのみの出力可能な明細行数
+            _firstgyonum = Convert.ToInt32(wksheet.Cell("N5").Value.ToString());       //1ページ目の明細出力可能行数
+            _secondgyooffset = Convert.ToInt32(wksheet.Cell("N6").Value.ToString());   //2ページ目以降の明細1行目位置
+            _secondgyonum =Convert.ToInt32(wksheet.Cell("N7").Value.ToString());       //2ページ目以降の明細出力可能行数
+            _lastgyooffset = Convert.ToInt32(wksheet.Cell("N8").Value.ToString());     //最終ページの明細1行目位置
+            _lastgyonum = Convert.ToInt32(wksheet.Cell("N9").Value.ToString());        //最終ページの明細出力可能行数
         }
 
         /// <summary>
@@ -1033,7 +1032,7 @@ namespace CALLEMEX.Print
                     MeisaiMapInfo inf = new MeisaiMapInfo();
                     inf.FieldName = wksheet.Cell(rowIdx, 1).Value.ToString();
                     inf.Col = wksheet.Cell(rowIdx, 2).Value.ToString();
-                    inf.RowIdx = Convert.ToInt32(wksheet.Cell(rowIdx, 3).Value);
+                    inf.RowIdx = Convert.ToInt32(wksheet.Cell(rowIdx, 3).Value.ToString());
 
                     dic.Add(inf.FieldName, inf);
                 }

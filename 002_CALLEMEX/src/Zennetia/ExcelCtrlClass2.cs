@@ -154,7 +154,8 @@ namespace Zennetia
             // Quit must come before the release. After this the field is null, so this instance
             // cannot open another workbook.
             m_oXls.Quit();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(m_oXls);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(m_oXls))
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_oXls);
             m_oXls = null;
             // Forces collection so leftover COM wrappers are finalized and Excel can exit.
             GC.Collect();

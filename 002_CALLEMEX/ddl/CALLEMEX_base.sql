@@ -1,0 +1,299 @@
+-- CALLEMEX base schema: the tables and seed rows that the Ver*.sql files build on.
+-- tools/make_init_backup.sh loads this file, then every ddl/Ver*.sql in initCALLEMEX's order, and dumps init.backup.
+
+-- システムマスタ
+create table mst_system (
+    paramkb character varying(30) primary key,
+    strparam1 character varying(200),
+    strparam2 character varying(200),
+    numparam1 numeric,
+    numparam2 numeric,
+    dateparam1 date,
+    dateparam2 date,
+    naiyo character varying(200),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+insert into mst_system (paramkb, strparam1, numparam1, naiyo, sakuseiuserid, koshinuserid) values
+('kishu', null, 4, '期首月', 'admin', 'admin'),
+('shohizeiritsu', null, 10, '消費税率(%)', 'admin', 'admin'),
+('zaikohasushorikb', '1', null, '在庫金額端数処理区分 1:切捨 2:切上 3:四捨五入', 'admin', 'admin'),
+('saibankb', '1', null, '採番区分', 'admin', 'admin');
+
+-- 部署マスタ
+create table mst_busho (
+    bushocd character varying(10) primary key,
+    oyabushocd character varying(10) not null default ' ',
+    bushomei character varying(50) not null,
+    bushokanamei character varying(50),
+    bushoshamei character varying(50),
+    bushoyubinbango character varying(10),
+    bushojusho1 character varying(100),
+    bushojusho2 character varying(100),
+    bushodenwabango character varying(20),
+    bushofax character varying(20),
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+insert into mst_busho (bushocd, bushomei, sakuseiuserid, koshinuserid) values ('001', '本社', 'admin', 'admin');
+
+-- ユーザーマスタ (password は CommonFuncs.EncSHA256 の値)
+create table mst_user (
+    userid character varying(20) primary key,
+    password character varying(64) not null,
+    usermei character varying(50) not null,
+    bushocd character varying(10) not null,
+    kengengrp character varying(10) not null,
+    denwabango character varying(20),
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+insert into mst_user (userid, password, usermei, bushocd, kengengrp, sakuseiuserid, koshinuserid) values
+('admin', '8c6976e5b5410415bde908bd4dee15dfb167a9c873fc4bb8a81f6f2ab448a918', '管理者', '001', '1', 'admin', 'admin');
+
+-- 区分マスタ
+create table mst_kbn (
+    kbtype character varying(20) not null,
+    kbcd character varying(10) not null,
+    kbmei character varying(50) not null,
+    hyojijun numeric(4) not null default 0,
+    hyojimei character varying(100) not null,
+    biko character varying(200),
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (kbtype, kbcd)
+);
+insert into mst_kbn (kbtype, kbcd, kbmei, hyojijun, hyojimei, sakuseiuserid, koshinuserid) values
+('KENGEN', '1', '管理者', 1, '管理者', 'admin', 'admin'),
+('KENGEN', '2', '一般', 2, '一般', 'admin', 'admin'),
+('HAISHIFG', '0', '有効', 1, '有効', 'admin', 'admin'),
+('HAISHIFG', '1', '廃止', 2, '廃止', 'admin', 'admin'),
+('HYOJIKB', '1', 'フォルダ', 1, 'フォルダ', 'admin', 'admin'),
+('HYOJIKB', '2', '機能', 2, '機能', 'admin', 'admin');
+
+-- メニューマスタ (先頭行がルート)
+create table mst_menu (
+    kengengrp character varying(10) not null,
+    menucd character varying(10) not null,
+    oyamenucd character varying(10) not null default ' ',
+    menumei character varying(100) not null,
+    hyojikb character varying(1) not null,
+    kinocd character varying(10) not null default ' ',
+    hyojijun numeric(4) not null default 0,
+    gaiyo character varying(200),
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (kengengrp, menucd)
+);
+insert into mst_menu (kengengrp, menucd, oyamenucd, menumei, hyojikb, kinocd, hyojijun, gaiyo, haishifg, sakuseiuserid, koshinuserid) values
+('1', '0000', ' ', 'CALLEMEX', '1', ' ', 0, 'メニュー', '0', 'admin', 'admin'),
+('1', '0001', '0000', '見積', '1', ' ', 1, '見積', '0', 'admin', 'admin'),
+('1', '1001', '0001', '見積書入力', '2', 'A000000001', 1, '見積書入力', '0', 'admin', 'admin'),
+('1', '1002', '0001', '見積プルーフリスト', '2', 'A000000002', 2, '見積プルーフリスト', '0', 'admin', 'admin'),
+('1', '0002', '0000', '受注・出荷', '1', ' ', 2, '受注・出荷', '0', 'admin', 'admin'),
+('1', '1003', '0002', '受注入力', '2', 'B000000001', 1, '受注入力', '0', 'admin', 'admin'),
+('1', '1004', '0002', '受注プルーフリスト', '2', 'B000000002', 2, '受注プルーフリスト', '0', 'admin', 'admin'),
+('1', '1005', '0002', 'ピッキングリスト(個別)', '2', 'B000000003', 3, 'ピッキングリスト(個別)', '0', 'admin', 'admin'),
+('1', '1006', '0002', 'ピッキングリスト(合計)', '2', 'B000000004', 4, 'ピッキングリスト(合計)', '0', 'admin', 'admin'),
+('1', '1007', '0002', '出荷確定', '2', 'B000000005', 5, '出荷確定', '0', 'admin', 'admin'),
+('1', '1008', '0002', '出荷プルーフリスト', '2', 'B000000006', 6, '出荷プルーフリスト', '0', 'admin', 'admin'),
+('1', '1009', '0002', '受注取込', '2', 'B000000007', 7, '受注取込', '0', 'admin', 'admin'),
+('1', '0003', '0000', '発注', '1', ' ', 3, '発注', '0', 'admin', 'admin'),
+('1', '1010', '0003', '発注入力', '2', 'C000000001', 1, '発注入力', '0', 'admin', 'admin'),
+('1', '1011', '0003', '発注一括作成', '2', 'C000000002', 2, '発注一括作成', '0', 'admin', 'admin'),
+('1', '1012', '0003', '在庫発注一括作成', '2', 'C000000003', 3, '在庫発注一括作成', '0', 'admin', 'admin'),
+('1', '1013', '0003', '発注確定', '2', 'C000000004', 4, '発注確定', '0', 'admin', 'admin'),
+('1', '1014', '0003', '発注書', '2', 'C000000005', 5, '発注書', '0', 'admin', 'admin'),
+('1', '1015', '0003', '発注プルーフリスト', '2', 'C000000006', 6, '発注プルーフリスト', '0', 'admin', 'admin'),
+('1', '1016', '0003', '発注書プルーフリスト', '2', 'C000000007', 7, '発注書プルーフリスト', '0', 'admin', 'admin'),
+('1', '1017', '0003', '発注一括原価計画', '2', 'C000000008', 8, '発注一括原価計画', '0', 'admin', 'admin'),
+('1', '0004', '0000', '仕入', '1', ' ', 4, '仕入', '0', 'admin', 'admin'),
+('1', '1018', '0004', '仕入入力', '2', 'D000000001', 1, '仕入入力', '0', 'admin', 'admin'),
+('1', '1019', '0004', '仕入作成', '2', 'D000000002', 2, '仕入作成', '0', 'admin', 'admin'),
+('1', '1020', '0004', '仕入プルーフリスト', '2', 'D000000003', 3, '仕入プルーフリスト', '0', 'admin', 'admin'),
+('1', '1021', '0004', '仕入取込', '2', 'D000000004', 4, '仕入取込', '0', 'admin', 'admin'),
+('1', '0005', '0000', '売上', '1', ' ', 5, '売上', '0', 'admin', 'admin'),
+('1', '1022', '0005', '売上入力', '2', 'E000000001', 1, '売上入力', '0', 'admin', 'admin'),
+('1', '1023', '0005', '売上一括作成', '2', 'E000000002', 2, '売上一括作成', '0', 'admin', 'admin'),
+('1', '1024', '0005', '売上明細表(売上日別)', '2', 'E000000003', 3, '売上明細表(売上日別)', '0', 'admin', 'admin'),
+('1', '1025', '0005', '売上明細表(品目別)', '2', 'E000000004', 4, '売上明細表(品目別)', '0', 'admin', 'admin'),
+('1', '1026', '0005', '売上明細表(担当者別)', '2', 'E000000005', 5, '売上明細表(担当者別)', '0', 'admin', 'admin'),
+('1', '1027', '0005', '売上明細表(得意先別)', '2', 'E000000006', 6, '売上明細表(得意先別)', '0', 'admin', 'admin'),
+('1', '1028', '0005', '売上プルーフリスト', '2', 'E000000007', 7, '売上プルーフリスト', '0', 'admin', 'admin'),
+('1', '1029', '0005', '売上一覧入力', '2', 'E000000008', 8, '売上一覧入力', '0', 'admin', 'admin'),
+('1', '0006', '0000', '在庫', '1', ' ', 6, '在庫', '0', 'admin', 'admin'),
+('1', '1030', '0006', '受払入力', '2', 'F000000001', 1, '受払入力', '0', 'admin', 'admin'),
+('1', '1031', '0006', '棚卸', '2', 'F000000002', 2, '棚卸', '0', 'admin', 'admin'),
+('1', '1032', '0006', '在庫元帳', '2', 'F000000003', 3, '在庫元帳', '0', 'admin', 'admin'),
+('1', '1033', '0006', '受払一括作成', '2', 'F000000004', 4, '受払一括作成', '0', 'admin', 'admin'),
+('1', '1034', '0006', '在庫単価計算', '2', 'F000000005', 5, '在庫単価計算', '0', 'admin', 'admin'),
+('1', '1035', '0006', '受払プルーフリスト', '2', 'F000000006', 6, '受払プルーフリスト', '0', 'admin', 'admin'),
+('1', '1036', '0006', '在庫一覧表', '2', 'F000000007', 7, '在庫一覧表', '0', 'admin', 'admin'),
+('1', '1037', '0006', '棚卸表', '2', 'F000000008', 8, '棚卸表', '0', 'admin', 'admin'),
+('1', '1038', '0006', '在庫分析', '2', 'F000000009', 9, '在庫分析', '0', 'admin', 'admin'),
+('1', '0007', '0000', '入金', '1', ' ', 7, '入金', '0', 'admin', 'admin'),
+('1', '1039', '0007', '入金入力', '2', 'G000000001', 1, '入金入力', '0', 'admin', 'admin'),
+('1', '1040', '0007', '入金消込', '2', 'G000000002', 2, '入金消込', '0', 'admin', 'admin'),
+('1', '1041', '0007', '入金プルーフリスト', '2', 'G000000003', 3, '入金プルーフリスト', '0', 'admin', 'admin'),
+('1', '0008', '0000', '出金', '1', ' ', 8, '出金', '0', 'admin', 'admin'),
+('1', '1042', '0008', '出金入力', '2', 'H000000001', 1, '出金入力', '0', 'admin', 'admin'),
+('1', '1043', '0008', '出金プルーフリスト', '2', 'H000000002', 2, '出金プルーフリスト', '0', 'admin', 'admin'),
+('1', '1044', '0008', '出金消込', '2', 'H000000003', 3, '出金消込', '0', 'admin', 'admin'),
+('1', '1045', '0008', '振込FB作成', '2', 'H000000004', 4, '振込FB作成', '0', 'admin', 'admin'),
+('1', '0009', '0000', '原価', '1', ' ', 9, '原価', '0', 'admin', 'admin'),
+('1', '1046', '0009', '原価入力', '2', 'I000000001', 1, '原価入力', '0', 'admin', 'admin'),
+('1', '1047', '0009', '原価プルーフリスト', '2', 'I000000002', 2, '原価プルーフリスト', '0', 'admin', 'admin'),
+('1', '0010', '0000', '請求', '1', ' ', 10, '請求', '0', 'admin', 'admin'),
+('1', '1048', '0010', '請求締処理', '2', 'J000000001', 1, '請求締処理', '0', 'admin', 'admin'),
+('1', '1049', '0010', '請求明細表', '2', 'J000000002', 2, '請求明細表', '0', 'admin', 'admin'),
+('1', '1050', '0010', '前受請求', '2', 'J000000003', 3, '前受請求', '0', 'admin', 'admin'),
+('1', '1051', '0010', '回収予定表', '2', 'J000000004', 4, '回収予定表', '0', 'admin', 'admin'),
+('1', '1052', '0010', '回収予定表(担当別)', '2', 'J000000005', 5, '回収予定表(担当別)', '0', 'admin', 'admin'),
+('1', '1053', '0010', '売掛一覧表', '2', 'J000000006', 6, '売掛一覧表', '0', 'admin', 'admin'),
+('1', '1054', '0010', '請求プルーフリスト', '2', 'J000000007', 7, '請求プルーフリスト', '0', 'admin', 'admin'),
+('1', '1055', '0010', '前受請求プルーフリスト', '2', 'J000000008', 8, '前受請求プルーフリスト', '0', 'admin', 'admin'),
+('1', '0011', '0000', '支払', '1', ' ', 11, '支払', '0', 'admin', 'admin'),
+('1', '1056', '0011', '支払締処理', '2', 'K000000001', 1, '支払締処理', '0', 'admin', 'admin'),
+('1', '1057', '0011', '支払プルーフリスト', '2', 'K000000002', 2, '支払プルーフリスト', '0', 'admin', 'admin'),
+('1', '0012', '0000', '会計', '1', ' ', 12, '会計', '0', 'admin', 'admin'),
+('1', '1058', '0012', '仕訳帳', '2', 'L000000001', 1, '仕訳帳', '0', 'admin', 'admin'),
+('1', '1060', '0012', '会計月次締', '2', 'L000000002', 2, '会計月次締', '0', 'admin', 'admin'),
+('1', '1061', '0012', '総勘定元帳', '2', 'L000000003', 3, '総勘定元帳', '0', 'admin', 'admin'),
+('1', '1062', '0012', '売掛帳', '2', 'L000000004', 4, '売掛帳', '0', 'admin', 'admin'),
+('1', '1063', '0012', '買掛帳', '2', 'L000000005', 5, '買掛帳', '0', 'admin', 'admin'),
+('1', '1064', '0012', '現金出納帳', '2', 'L000000006', 6, '現金出納帳', '0', 'admin', 'admin'),
+('1', '1065', '0012', '預金出納帳', '2', 'L000000007', 7, '預金出納帳', '0', 'admin', 'admin'),
+('1', '1066', '0012', '売掛元帳', '2', 'L000000008', 8, '売掛元帳', '0', 'admin', 'admin'),
+('1', '1067', '0012', '買掛元帳', '2', 'L000000009', 9, '買掛元帳', '0', 'admin', 'admin'),
+('1', '1068', '0012', '商品有高帳', '2', 'L000000010', 10, '商品有高帳', '0', 'admin', 'admin'),
+('1', '1069', '0012', '固定資産入力', '2', 'L000000011', 11, '固定資産入力', '0', 'admin', 'admin'),
+('1', '1070', '0012', '合計残高試算表', '2', 'L000000012', 12, '合計残高試算表', '0', 'admin', 'admin'),
+('1', '1071', '0012', '振替伝票入力', '2', 'L000000013', 13, '振替伝票入力', '0', 'admin', 'admin'),
+('1', '1072', '0012', '振替プルーフリスト', '2', 'L000000014', 14, '振替プルーフリスト', '0', 'admin', 'admin'),
+('1', '1073', '0012', '決算処理', '2', 'L000000015', 15, '決算処理', '0', 'admin', 'admin'),
+('1', '1074', '0012', '貸借対照表', '2', 'L000000016', 16, '貸借対照表', '0', 'admin', 'admin'),
+('1', '1075', '0012', '損益計算書', '2', 'L000000017', 17, '損益計算書', '0', 'admin', 'admin'),
+('1', '0013', '0000', 'マスタ', '1', ' ', 13, 'マスタ', '0', 'admin', 'admin'),
+('1', '1076', '0013', '得意先テンプレート', '2', 'X000000001', 1, '得意先テンプレート', '0', 'admin', 'admin'),
+('1', '1077', '0013', '得意先マスタ', '2', 'X000000002', 2, '得意先マスタ', '0', 'admin', 'admin'),
+('1', '1078', '0013', '取引先マスタ', '2', 'X000000003', 3, '取引先マスタ', '0', 'admin', 'admin'),
+('1', '1079', '0013', '配送先マスタ', '2', 'X000000004', 4, '配送先マスタ', '0', 'admin', 'admin'),
+('1', '1080', '0013', '品目マスタ', '2', 'X000000005', 5, '品目マスタ', '0', 'admin', 'admin'),
+('1', '1081', '0013', '帳票マスタ', '2', 'X000000006', 6, '帳票マスタ', '0', 'admin', 'admin'),
+('1', '1082', '0013', 'ユーザーマスタ', '2', 'X000000007', 7, 'ユーザーマスタ', '0', 'admin', 'admin'),
+('1', '1083', '0013', '仕入先マスタ', '2', 'X000000008', 8, '仕入先マスタ', '0', 'admin', 'admin'),
+('1', '1084', '0013', '案件マスタ', '2', 'X000000009', 9, '案件マスタ', '0', 'admin', 'admin'),
+('1', '1085', '0013', '荷姿マスタ', '2', 'X000000010', 10, '荷姿マスタ', '0', 'admin', 'admin'),
+('1', '1086', '0013', '単位マスタ', '2', 'X000000011', 11, '単位マスタ', '0', 'admin', 'admin'),
+('1', '1087', '0013', '単価ランクマスタ', '2', 'X000000012', 12, '単価ランクマスタ', '0', 'admin', 'admin'),
+('1', '1088', '0013', '単価マスタ', '2', 'X000000013', 13, '単価マスタ', '0', 'admin', 'admin'),
+('1', '1089', '0013', '倉庫マスタ', '2', 'X000000014', 14, '倉庫マスタ', '0', 'admin', 'admin'),
+('1', '1090', '0013', '区分マスタ', '2', 'X000000015', 15, '区分マスタ', '0', 'admin', 'admin'),
+('1', '1091', '0013', '単位換算マスタ', '2', 'X000000016', 16, '単位換算マスタ', '0', 'admin', 'admin'),
+('1', '1092', '0013', '部署マスタ', '2', 'X000000017', 17, '部署マスタ', '0', 'admin', 'admin'),
+('1', '1093', '0013', 'ロットマスタ', '2', 'X000000018', 18, 'ロットマスタ', '0', 'admin', 'admin'),
+('1', '1094', '0013', '口座マスタ', '2', 'X000000019', 19, '口座マスタ', '0', 'admin', 'admin'),
+('1', '1095', '0013', '勘定科目マスタ', '2', 'X000000020', 20, '勘定科目マスタ', '0', 'admin', 'admin'),
+('1', '1096', '0013', '伝票仕訳マスタ', '2', 'X000000021', 21, '伝票仕訳マスタ', '0', 'admin', 'admin'),
+('1', '1097', '0013', 'システムマスタ', '2', 'X000000024', 24, 'システムマスタ', '0', 'admin', 'admin'),
+('1', '1098', '0013', 'メニューマスタ', '2', 'X000000025', 25, 'メニューマスタ', '0', 'admin', 'admin'),
+('1', '0014', '0000', 'システム', '1', ' ', 14, 'システム', '0', 'admin', 'admin'),
+('1', '1099', '0014', '操作ログ', '2', 'Z000000001', 1, '操作ログ', '0', 'admin', 'admin'),
+('1', '1100', '0014', '伝票履歴', '2', 'Z000000002', 2, '伝票履歴', '0', 'admin', 'admin'),
+('1', '1101', '0014', '帳票発行履歴', '2', 'Z000000003', 3, '帳票発行履歴', '0', 'admin', 'admin'),
+('1', '1102', '0014', 'DBバックアップ', '2', 'Z000000004', 4, 'DBバックアップ', '0', 'admin', 'admin'),
+('1', '1103', '0014', 'DBリストア', '2', 'Z000000005', 5, 'DBリストア', '0', 'admin', 'admin'),
+('1', '1104', '0014', '状況照会', '2', 'Z000000006', 6, '状況照会', '0', 'admin', 'admin');
+
+-- 操作ログ
+create table dat_sosalog (
+    sosalogno serial primary key,
+    sosanichiji timestamp not null default now(),
+    tanmatsumei character varying(100),
+    sosakb character varying(2) not null,
+    kinocd character varying(10),
+    parameter text,
+    kensu numeric,
+    riyosha character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- 排他 (同じキーの行は一つだけ)
+create table dat_haita (
+    haitakb character varying(1) not null,
+    denpyoshuruicd character varying(10) not null,
+    srclist text not null,
+    mastercd character varying(30) not null,
+    tokuisakicd character varying(20) not null,
+    shiiresakicd character varying(20) not null,
+    tanaoroshibi date not null,
+    tanaoroshisokocd character varying(10) not null,
+    kinocd character varying(10),
+    riyosha character varying(20),
+    tanmatsumei character varying(100),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (haitakb, denpyoshuruicd, srclist, mastercd, tokuisakicd, shiiresakicd, tanaoroshibi, tanaoroshisokocd)
+);
+
+-- 承認
+create table mst_shonin (
+    kinocd character varying(10) not null,
+    tantoshaid character varying(20) not null,
+    shoninshaid character varying(20) not null,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (kinocd, tantoshaid, shoninshaid)
+);
+
+-- 帳票発行履歴
+create table dat_chohyohakkorireki (
+    chohyokb character varying(2) not null,
+    chohyono numeric not null,
+    kijunbi date,
+    hakkosha character varying(20),
+    hakkonichiji timestamp not null default now(),
+    hakkoriyu character varying(200),
+    tantoshaid character varying(20),
+    bushocd character varying(10),
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- 帳票内訳
+create table dat_chohyouchiwake (
+    chohyokb character varying(2) not null,
+    chohyono numeric not null,
+    denpyoshuruicd character varying(10) not null,
+    denpyono numeric not null,
+    rirekino numeric not null,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
