@@ -62,7 +62,7 @@ insert into mst_user (userid, password, usermei, bushocd, kengengrp, sakuseiuser
 -- 区分マスタ
 create table mst_kbn (
     kbtype character varying(20) not null,
-    kbcd character varying(10) not null,
+    kbcd character varying(20) not null,
     kbmei character varying(50) not null,
     hyojijun numeric(4) not null default 0,
     hyojimei character varying(100) not null,
@@ -81,6 +81,133 @@ insert into mst_kbn (kbtype, kbcd, kbmei, hyojijun, hyojimei, sakuseiuserid, kos
 ('HAISHIFG', '1', '廃止', 2, '廃止', 'admin', 'admin'),
 ('HYOJIKB', '1', 'フォルダ', 1, 'フォルダ', 'admin', 'admin'),
 ('HYOJIKB', '2', '機能', 2, '機能', 'admin', 'admin');
+insert into mst_kbn (kbtype, kbcd, kbmei, hyojijun, hyojimei, sakuseiuserid, koshinuserid) values
+('MEISAIKB', '1', '明細', 1, '明細', 'admin', 'admin'),
+('MEISAIKB', '2', 'コメント', 2, 'コメント', 'admin', 'admin'),
+('MEISAIKB', '3', '小計', 3, '小計', 'admin', 'admin'),
+('MEISAIKB', '9', '削除', 4, '削除', 'admin', 'admin'),
+('KAZEIKB', '1', '外税', 1, '外税', 'admin', 'admin'),
+('KAZEIKB', '2', '内税', 2, '内税', 'admin', 'admin'),
+('KAZEIKB', '3', '非課税', 3, '非課税', 'admin', 'admin'),
+('HASUSHORIKB', '1', '切捨て', 1, '切捨て', 'admin', 'admin'),
+('HASUSHORIKB', '2', '切上げ', 2, '切上げ', 'admin', 'admin'),
+('HASUSHORIKB', '3', '四捨五入', 3, '四捨五入', 'admin', 'admin'),
+('KESSAIKB', '1', '現金', 1, '現金', 'admin', 'admin'),
+('KESSAIKB', '2', '口座振込', 2, '口座振込', 'admin', 'admin'),
+('KESSAIKB', '3', '手形', 3, '手形', 'admin', 'admin'),
+('KESSAIKB', '4', '相殺', 4, '相殺', 'admin', 'admin'),
+('NYUSHUKKINKB', '1', '通常', 1, '通常', 'admin', 'admin'),
+('NYUSHUKKINKB', '2', '前受・前払', 2, '前受・前払', 'admin', 'admin'),
+('NYUSHUKKINKB', '3', '手数料', 3, '手数料', 'admin', 'admin'),
+('NYUSHUKKINKB', '4', '値引', 4, '値引', 'admin', 'admin'),
+('NYUSHUKKINKB', '5', '相殺', 5, '相殺', 'admin', 'admin'),
+('NYUKINYOTEIKB', '1', '締日から月数・日', 1, '締日から月数・日', 'admin', 'admin'),
+('NYUKINYOTEIKB', '2', '締日から日数', 2, '締日から日数', 'admin', 'admin'),
+('SHUKKINYOTEIKB', '1', '締日から月数・日', 1, '締日から月数・日', 'admin', 'admin'),
+('SHUKKINYOTEIKB', '2', '締日から日数', 2, '締日から日数', 'admin', 'admin'),
+('KAIKEIBUNRUIKB', '01', '一般', 1, '一般', 'admin', 'admin'),
+('KAIKEIBUNRUIKB', '02', 'その他', 2, 'その他', 'admin', 'admin'),
+('KOZAKB', '1', '普通', 1, '普通', 'admin', 'admin'),
+('KOZAKB', '2', '当座', 2, '当座', 'admin', 'admin'),
+('KOZAKB', '4', '貯蓄', 3, '貯蓄', 'admin', 'admin'),
+('ZAIKOKANRIFG', '0', '管理しない', 1, '管理しない', 'admin', 'admin'),
+('ZAIKOKANRIFG', '1', '管理する', 2, '管理する', 'admin', 'admin'),
+('ZAIKOTANKAKEISANKB', '1', '総平均法', 1, '総平均法', 'admin', 'admin'),
+('ZAIKOTANKAKEISANKB', '2', '移動平均法', 2, '移動平均法', 'admin', 'admin'),
+('ZAIKOTANKAKEISANKB', '3', '最終仕入原価法', 3, '最終仕入原価法', 'admin', 'admin'),
+('ENZANKB', '1', '乗算', 1, '乗算', 'admin', 'admin'),
+('ENZANKB', '2', '除算', 2, '除算', 'admin', 'admin'),
+('KAMOKUBUNRUIKB', '1', '資産', 1, '資産', 'admin', 'admin'),
+('KAMOKUBUNRUIKB', '2', '負債', 2, '負債', 'admin', 'admin'),
+('KAMOKUBUNRUIKB', '3', '純資産', 3, '純資産', 'admin', 'admin'),
+('KAMOKUBUNRUIKB', '4', '収益', 4, '収益', 'admin', 'admin'),
+('KAMOKUBUNRUIKB', '5', '費用', 5, '費用', 'admin', 'admin'),
+('HOJOKAMOKUFIELDKB', '0', '使用しない', 1, '使用しない', 'admin', 'admin'),
+('HOJOKAMOKUFIELDKB', '1', '伝票の値', 2, '伝票の値', 'admin', 'admin'),
+('HOJOKAMOKUFIELDKB', '2', '固定値', 3, '固定値', 'admin', 'admin'),
+('BUSHOFIELDKB', '0', '使用しない', 1, '使用しない', 'admin', 'admin'),
+('BUSHOFIELDKB', '1', '伝票の値', 2, '伝票の値', 'admin', 'admin'),
+('BUSHOFIELDKB', '2', '固定値', 3, '固定値', 'admin', 'admin'),
+('SHOHIZEIRITSUFIELDKB', '0', '使用しない', 1, '使用しない', 'admin', 'admin'),
+('SHOHIZEIRITSUFIELDKB', '1', '伝票の値', 2, '伝票の値', 'admin', 'admin'),
+('SHOHIZEIRITSUFIELDKB', '2', '固定値', 3, '固定値', 'admin', 'admin'),
+('TEKIYOFIELDKB', '0', '使用しない', 1, '使用しない', 'admin', 'admin'),
+('TEKIYOFIELDKB', '1', '伝票の値', 2, '伝票の値', 'admin', 'admin'),
+('TEKIYOFIELDKB', '2', '固定値', 3, '固定値', 'admin', 'admin'),
+('PROJECTFIELDKB', '0', '使用しない', 1, '使用しない', 'admin', 'admin'),
+('PROJECTFIELDKB', '1', '伝票の値', 2, '伝票の値', 'admin', 'admin'),
+('PROJECTFIELDKB', '2', '固定値', 3, '固定値', 'admin', 'admin'),
+('KOZAFIELDKB', '0', '使用しない', 1, '使用しない', 'admin', 'admin'),
+('KOZAFIELDKB', '1', '伝票の値', 2, '伝票の値', 'admin', 'admin'),
+('KOZAFIELDKB', '2', '固定値', 3, '固定値', 'admin', 'admin'),
+('TORIHIKISAKIFIELDKB', '0', '使用しない', 1, '使用しない', 'admin', 'admin'),
+('TORIHIKISAKIFIELDKB', '1', '伝票の値', 2, '伝票の値', 'admin', 'admin'),
+('TORIHIKISAKIFIELDKB', '2', '固定値', 3, '固定値', 'admin', 'admin'),
+('DENPYOSHURUIKB', 'MITSUMORI', '見積', 1, '見積', 'admin', 'admin'),
+('DENPYOSHURUIKB', 'JUCHU', '受注', 2, '受注', 'admin', 'admin'),
+('DENPYOSHURUIKB', 'URIAGE', '売上', 3, '売上', 'admin', 'admin'),
+('DENPYOSHURUIKB', 'NYUKIN', '入金', 4, '入金', 'admin', 'admin'),
+('DENPYOSHURUIKB', 'HATCHU', '発注', 5, '発注', 'admin', 'admin'),
+('DENPYOSHURUIKB', 'SHIIRE', '仕入', 6, '仕入', 'admin', 'admin'),
+('DENPYOSHURUIKB', 'SHUKKIN', '出金', 7, '出金', 'admin', 'admin'),
+('DENPYOSHURUIKB', 'UKEHARAI', '受払', 8, '受払', 'admin', 'admin'),
+('DENPYOSHURUIKB', 'GENKA', '原価', 9, '原価', 'admin', 'admin'),
+('DENPYOSHURUIKB', 'FURIKAE', '振替', 10, '振替', 'admin', 'admin'),
+('DENPYOSHURUIKB', 'KOTEISHISAN', '固定資産', 11, '固定資産', 'admin', 'admin'),
+('JUCHUJOTAI', '1', '未売上', 1, '未売上', 'admin', 'admin'),
+('JUCHUJOTAI', '2', '売上済', 2, '売上済', 'admin', 'admin'),
+('HATCHUJOTAI', '1', '発注なし', 1, '発注なし', 'admin', 'admin'),
+('HATCHUJOTAI', '2', '発注依頼', 2, '発注依頼', 'admin', 'admin'),
+('HATCHUJOTAI', '3', '発注済', 3, '発注済', 'admin', 'admin'),
+('HATCHUJOTAI', '4', '仕入済', 4, '仕入済', 'admin', 'admin'),
+('SHUKKAJOTAI', '1', '引当前', 1, '引当前', 'admin', 'admin'),
+('SHUKKAJOTAI', '2', '引当済', 2, '引当済', 'admin', 'admin'),
+('SHUKKAJOTAI', '3', '出荷済', 3, '出荷済', 'admin', 'admin'),
+('SHUKKAJOTAI', '4', '納品済', 4, '納品済', 'admin', 'admin'),
+('HATCHUSHUBETSUKB', '1', '受注発注', 1, '受注発注', 'admin', 'admin'),
+('HATCHUSHUBETSUKB', '2', '在庫発注', 2, '在庫発注', 'admin', 'admin'),
+('SHISANSHURUIKB', '1', '建物', 1, '建物', 'admin', 'admin'),
+('SHISANSHURUIKB', '2', '建物附属設備', 2, '建物附属設備', 'admin', 'admin'),
+('SHISANSHURUIKB', '3', '構築物', 3, '構築物', 'admin', 'admin'),
+('SHISANSHURUIKB', '4', '機械装置', 4, '機械装置', 'admin', 'admin'),
+('SHISANSHURUIKB', '5', '車両運搬具', 5, '車両運搬具', 'admin', 'admin'),
+('SHISANSHURUIKB', '6', '工具器具備品', 6, '工具器具備品', 'admin', 'admin'),
+('SHISANSHURUIKB', '7', 'ソフトウェア', 7, 'ソフトウェア', 'admin', 'admin'),
+('SHOKYAKUHOHOKB', '1', '定額法', 1, '定額法', 'admin', 'admin'),
+('SHOKYAKUHOHOKB', '2', '定率法', 2, '定率法', 'admin', 'admin'),
+('CHOHYOKB', '1', '請求書', 1, '請求書', 'admin', 'admin'),
+('CHOHYOKB', '2', '支払書', 2, '支払書', 'admin', 'admin'),
+('CHOHYOKB', '3', '見積書', 3, '見積書', 'admin', 'admin'),
+('CHOHYOKB', '4', '注文請書', 4, '注文請書', 'admin', 'admin'),
+('CHOHYOKB', '5', '出荷指図書', 5, '出荷指図書', 'admin', 'admin'),
+('CHOHYOKB', '6', '前受請求書', 6, '前受請求書', 'admin', 'admin'),
+('CHOHYOKB', '7', 'ピッキングリスト', 7, 'ピッキングリスト', 'admin', 'admin'),
+('CHOHYOKB', '8', '売上明細表', 8, '売上明細表', 'admin', 'admin'),
+('CHOHYOKB', '9', '納品書', 9, '納品書', 'admin', 'admin'),
+('CHOHYOKB', '10', '回収予定表', 10, '回収予定表', 'admin', 'admin'),
+('CHOHYOKB', '11', '領収書', 11, '領収書', 'admin', 'admin'),
+('CHOHYOKB', '12', '売掛残高一覧表', 12, '売掛残高一覧表', 'admin', 'admin'),
+('CHOHYOKB', '13', '仕訳帳', 13, '仕訳帳', 'admin', 'admin'),
+('CHOHYOKB', '14', '発注書', 14, '発注書', 'admin', 'admin'),
+('CHOHYOKB', '15', '売掛帳', 15, '売掛帳', 'admin', 'admin'),
+('CHOHYOKB', '16', '買掛帳', 16, '買掛帳', 'admin', 'admin'),
+('CHOHYOKB', '17', '現金出納帳', 17, '現金出納帳', 'admin', 'admin'),
+('CHOHYOKB', '18', '預金出納帳', 18, '預金出納帳', 'admin', 'admin'),
+('CHOHYOKB', '19', '売掛金元帳', 19, '売掛金元帳', 'admin', 'admin'),
+('CHOHYOKB', '20', '買掛金元帳', 20, '買掛金元帳', 'admin', 'admin'),
+('CHOHYOKB', '21', '商品有高帳', 21, '商品有高帳', 'admin', 'admin'),
+('CHOHYOKB', '22', '固定資産台帳', 22, '固定資産台帳', 'admin', 'admin'),
+('CHOHYOKB', '23', '試算表', 23, '試算表', 'admin', 'admin'),
+('CHOHYOKB', '24', '貸借対照表', 24, '貸借対照表', 'admin', 'admin'),
+('CHOHYOKB', '25', '損益計算書', 25, '損益計算書', 'admin', 'admin'),
+('CHOHYOKB', '26', '総勘定元帳', 26, '総勘定元帳', 'admin', 'admin'),
+('CHOHYOKB', '27', '在庫元帳', 27, '在庫元帳', 'admin', 'admin'),
+('CHOHYOKB', '28', '在庫一覧表', 28, '在庫一覧表', 'admin', 'admin'),
+('CHOHYOKB', '29', '棚卸表', 29, '棚卸表', 'admin', 'admin'),
+('CHOHYOKB', '30', '在庫分析', 30, '在庫分析', 'admin', 'admin'),
+('CHOHYOKB', '31', '対象ロット含有品目一覧表', 31, '対象ロット含有品目一覧表', 'admin', 'admin'),
+('CHOHYOKB', '32', '対象ロット構成品目一覧表', 32, '対象ロット構成品目一覧表', 'admin', 'admin'),
+('CHOHYOKB', '33', 'ロットトレース表', 33, 'ロットトレース表', 'admin', 'admin');
 
 -- メニューマスタ (先頭行がルート)
 create table mst_menu (
@@ -219,6 +346,342 @@ insert into mst_menu (kengengrp, menucd, oyamenucd, menumei, hyojikb, kinocd, hy
 ('1', '1103', '0014', 'DBリストア', '2', 'Z000000005', 5, 'DBリストア', '0', 'admin', 'admin'),
 ('1', '1104', '0014', '状況照会', '2', 'Z000000006', 6, '状況照会', '0', 'admin', 'admin');
 
+-- 取引先マスタ
+create table mst_torihikisaki (
+    torihikisakicd character varying(20) primary key,
+    oyatorihikisakicd character varying(20) not null default ' ',
+    torihikisakimei character varying(100) not null,
+    torihikisakikanamei character varying(100) not null,
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- 得意先マスタ
+create table mst_tokuisaki (
+    tokuisakicd character varying(20) primary key,
+    oyatokuisakicd character varying(20) not null default ' ',
+    torihikisakicd character varying(20) not null,
+    tokuisakimei character varying(100) not null,
+    tokuisakiatena character varying(100),
+    tokuisakikanamei character varying(100) not null,
+    tokuisakiyubinbango character varying(10),
+    tokuisakijusho character varying(200),
+    tokuisakidenwabango character varying(20),
+    tokuisakifax character varying(20),
+    tantobushocd character varying(10) not null,
+    tantoshamei character varying(40),
+    kessaikb character varying(10),
+    nyukinkozacd character varying(20),
+    tankarankcd character varying(20) not null default ' ',
+    tokuisakicomment character varying(200),
+    shanaitantoshacd character varying(20) not null,
+    kingakuhasushorikb character varying(10) not null,
+    shohizeihasushorikb character varying(10) not null,
+    maeukenyukinyoteibi numeric,
+    maeukenyukinwariai numeric,
+    tokuisakishimebi numeric not null,
+    nyukinyoteikb character varying(10) not null,
+    nyukinyoteitsuki numeric not null,
+    nyukinyoteibi numeric not null,
+    nyukinyoteinissu numeric not null,
+    tokuisakishimegroupno numeric not null,
+    kaikeibunruicd character varying(10) not null,
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- 仕入先マスタ
+create table mst_shiiresaki (
+    shiiresakicd character varying(20) primary key,
+    oyashiiresakicd character varying(20) not null default ' ',
+    torihikisakicd character varying(20) not null,
+    shiiresakimei character varying(100) not null,
+    shiiresakikanamei character varying(100) not null,
+    shiiresakiyubinbango character varying(10),
+    shiiresakijusho character varying(200),
+    shiiresakidenwabango character varying(20),
+    shiiresakifax character varying(20),
+    tantobushocd character varying(10) not null,
+    tantoshamei character varying(40),
+    kessaikb character varying(10),
+    shukkinkozacd character varying(20),
+    furikomikozacd character varying(20),
+    comment character varying(200),
+    shanaitantoshacd character varying(20) not null,
+    kingakuhasushorikb character varying(10) not null,
+    shohizeihasushorikb character varying(10) not null,
+    maebaraishukkinyoteibi numeric,
+    maebaraishukkinwariai numeric,
+    shiiresakishimebi numeric not null,
+    shukkinyoteikb character varying(10) not null,
+    shukkinyoteitsuki numeric not null,
+    shukkinyoteibi numeric not null,
+    shukkinyoteinissu numeric not null,
+    shiiresakishimegroupno numeric not null,
+    kaikeibunruicd character varying(10) not null,
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- 配送先マスタ
+create table mst_haisosaki (
+    torihikisakicd character varying(20) not null,
+    haisosakino numeric not null,
+    haisosakiatena1 character varying(100) not null,
+    haisosakikanamei character varying(100) not null,
+    haisosakiyubinbango character varying(10),
+    haisosakijusho1 character varying(50),
+    haisosakijusho2 character varying(50),
+    haisosakijusho3 character varying(50),
+    haisosakidenwabango character varying(20),
+    haisosakifax character varying(20),
+    haiosakitantosha character varying(40),
+    saishuhaisosakimei character varying(100),
+    shanaitantoshacd character varying(20),
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (torihikisakicd, haisosakino)
+);
+
+-- 品目マスタ
+create table mst_hinmoku (
+    hinmokucd character varying(20) primary key,
+    oyahinmokucd character varying(20) not null default ' ',
+    hinmokumei character varying(100) not null,
+    kanamei character varying(100) not null,
+    kikaku character varying(100) not null default ' ',
+    kataban character varying(100) not null default ' ',
+    teika numeric,
+    biko character varying(200) not null default ' ',
+    nisugatacd character varying(20) not null,
+    tanicd character varying(20) not null,
+    tanicdzaiko character varying(20) not null,
+    shukkosokocd character varying(20) not null,
+    nyukosokocd character varying(20) not null,
+    shiiresakicd character varying(20) not null,
+    kaikeibunruicd character varying(10) not null,
+    tekiseizaikosu numeric,
+    jidohatchusuryo numeric,
+    hyojungenkatanka numeric not null,
+    kazeikb character varying(10) not null,
+    shohizeiritsu numeric not null,
+    zaikokanrifg character varying(1) not null,
+    zaikotankakeisankb character varying(10) not null,
+    ararijogen numeric,
+    ararikagen numeric,
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- レポートマスタ
+create table mst_report (
+    kinocd character varying(20) not null,
+    torihikisakicd character varying(20) not null default ' ',
+    haisosakino numeric not null default 0,
+    chohyokb character varying(2) not null,
+    reportfilemei character varying(100) not null,
+    param character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (kinocd, torihikisakicd, haisosakino, chohyokb)
+);
+
+-- プロジェクトマスタ
+create table mst_project (
+    projectcd character varying(20) primary key,
+    oyaprojectcd character varying(20) not null default ' ',
+    projectmei character varying(100) not null,
+    projectjun numeric(3) not null,
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- 荷姿マスタ
+create table mst_nisugata (
+    nisugatacd character varying(20) primary key,
+    nisugatamei character varying(50) not null,
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- 単位マスタ
+create table mst_tani (
+    tanicd character varying(20) primary key,
+    tanimei character varying(50) not null,
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- 単価ランクマスタ
+create table mst_tankarank (
+    tankarankcd character varying(20) primary key,
+    tankarankmei character varying(50) not null,
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- 単価マスタ (取引先cd・単価ランクcd の空白は指定なし)
+create table mst_tanka (
+    hinmokucd character varying(20) not null,
+    torihikisakicd character varying(20) not null default ' ',
+    nisugatacd character varying(20) not null,
+    tankarankcd character varying(20) not null default ' ',
+    tanicd character varying(20) not null,
+    uriagetanka numeric not null,
+    shiiretanka numeric not null,
+    uriagekazeikb character varying(10) not null,
+    shiirekazeikb character varying(10),
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (hinmokucd, torihikisakicd, nisugatacd, tankarankcd, tanicd)
+);
+
+-- 倉庫マスタ
+create table mst_soko (
+    sokocd character varying(10) primary key,
+    sokomei character varying(100) not null,
+    sokomeikana character varying(100) not null,
+    sokoyubinbango character varying(10),
+    sokojusho character varying(200),
+    sokotantoshamei character varying(40),
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- 単位換算マスタ
+create table mst_tanikansan (
+    hinmokucd character varying(20) not null,
+    kansanmaetanicd character varying(20) not null,
+    kansangotanicd character varying(20) not null,
+    kansanenzankb character varying(10) not null,
+    kansanchi numeric not null,
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (hinmokucd, kansanmaetanicd, kansangotanicd)
+);
+
+-- ロットマスタ
+create table mst_lot (
+    hinmokucd character varying(20) not null,
+    lotno character varying(50) not null,
+    seizobi date not null,
+    shohikigen date not null,
+    memo character varying(200),
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (hinmokucd, lotno)
+);
+
+-- 口座マスタ (依頼人は Ver20240313_updatetable.sql で追加)
+create table mst_koza (
+    kozacd character varying(20) primary key,
+    kozamei character varying(40) not null,
+    kozakanamei character varying(40) not null,
+    ginkocd character varying(4),
+    shitencd character varying(3),
+    kozabango character varying(7),
+    kozakb character varying(10),
+    kozameiginin character varying(40),
+    kokyakucd1 character varying(20),
+    kokyakucd2 character varying(20),
+    fbfurikomikb character varying(1),
+    fbshikibetsuhyoji character varying(1),
+    comment character varying(200),
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- 勘定科目マスタ (フィールド区分 0:使用しない 1:伝票の値 2:固定値)
+create table mst_kamoku (
+    kamokucd character varying(20) primary key,
+    oyakamokucd character varying(20) not null default ' ',
+    kamokumei character varying(50) not null,
+    hojokamokufield character varying(10) not null,
+    kamokubunruicd character varying(10) not null,
+    hojokamoku character varying(30),
+    bushofield character varying(10) not null,
+    busho character varying(20),
+    shohizeiritsufield character varying(10) not null,
+    shohizeiritsu numeric,
+    tekiyofield character varying(10) not null,
+    tekiyo character varying(200),
+    projectfield character varying(10) not null,
+    project character varying(40),
+    kozafield character varying(10) not null,
+    koza character varying(20),
+    torihikisakifield character varying(10) not null,
+    torihikisaki character varying(20),
+    memo character varying(50),
+    hyojijun numeric(4) not null,
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+
+-- 伝票仕訳マスタ (入出金区分は Ver20240327_updatetable.sql で追加)
+create table mst_denpyoshiwake (
+    denpyoshuruicd character varying(20) not null,
+    torihikisakibunruicd character varying(10) not null default ' ',
+    hinmokubunruicd character varying(10) not null default ' ',
+    kazeikb character varying(10) not null default ' ',
+    kozacd character varying(20) not null default ' ',
+    kessaikb character varying(10) not null default ' ',
+    karikatakamokucd character varying(20) not null,
+    kashikatakamokucd character varying(20) not null,
+    haishifg character varying(1) not null default '0',
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    constraint mst_denpyoshiwake_pkey primary key (denpyoshuruicd, torihikisakibunruicd, hinmokubunruicd, kazeikb, kozacd, kessaikb)
+);
+
 -- 操作ログ
 create table dat_sosalog (
     sosalogno serial primary key,
@@ -238,7 +701,7 @@ create table dat_sosalog (
 -- 排他 (同じキーの行は一つだけ)
 create table dat_haita (
     haitakb character varying(1) not null,
-    denpyoshuruicd character varying(10) not null,
+    denpyoshuruicd character varying(20) not null,
     srclist text not null,
     mastercd character varying(30) not null,
     tokuisakicd character varying(20) not null,
@@ -289,7 +752,7 @@ create table dat_chohyohakkorireki (
 create table dat_chohyouchiwake (
     chohyokb character varying(2) not null,
     chohyono numeric not null,
-    denpyoshuruicd character varying(10) not null,
+    denpyoshuruicd character varying(20) not null,
     denpyono numeric not null,
     rirekino numeric not null,
     sakuseiuserid character varying(20),

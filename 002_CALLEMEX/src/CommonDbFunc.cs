@@ -381,6 +381,20 @@ namespace CALLEMEX
 			Sakujo = 8
 		}
 
+		public enum EnumMeisaiKb
+		{
+			Ippan = 1,
+			Shokei = 3,
+			Chokkin = 9
+		}
+
+		public enum EnumRokuroKubun
+		{
+			Meisai = 1,
+			Biko = 3,
+			Mass = 9
+		}
+
 		public enum EnumHaitaKb
 		{
 			DenpyoNyuryoku = 0,

@@ -14,7 +14,7 @@ namespace CALLEMEX
     /// <summary>
     /// 汎用的な関数群
     /// </summary>
-    public class CommonFuncs
+    public static class CommonFuncs
     {
         // 列幅情報ファイル名
         private const string _retsuhabaFileName = "Retsuhaba.xml";
@@ -46,7 +46,7 @@ namespace CALLEMEX
         /// </summary>
         /// <param name="val"></param>
         /// <returns></returns>
-        public static bool IsNull(object val)
+        public static bool IsNull(this object val)
         {
             // Both checks are needed because a value read from a DataRow is DBNull.Value rather
             // than null.

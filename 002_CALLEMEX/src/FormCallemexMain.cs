@@ -82,6 +82,7 @@ namespace CALLEMEX
         public FormCallemexMain()
         {
             this.InitializeComponent();
+            this.dockPanel2.Theme = new DockTheme();
         }
 
         private void Form1_Load(object sender, EventArgs e)

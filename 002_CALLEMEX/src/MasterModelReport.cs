@@ -281,7 +281,7 @@ namespace CALLEMEX
         {
             var result = execNonQuery("ReportMaster.InsertReport", dbParam, repStr);
             // ログ記録
-            CommonDbFunc.InsertSosaLog(GetKinoCd(), CommonDbFunc.EnumSosaKb.Toroku, string.Format("追加件数 {0}", result));
+            CommonDbFunc.InsertSosaLog(GetKinoCd(), CommonDbFunc.EnumSosaKb.Toroku, string.Format("追加件数 {0}", result), 1);
             return result;
         }
 
@@ -295,7 +295,7 @@ namespace CALLEMEX
         {
             var result = execNonQuery("ReportMaster.UpdateReport", dbParam);
             // ログ記録
-            CommonDbFunc.InsertSosaLog(GetKinoCd(), CommonDbFunc.EnumSosaKb.Toroku, string.Format("機能CD {0} 取引先 {1} 配送先No {2}", dbParam["kinocd"].ToString(), dbParam["torihikisakicd"].ToString(), dbParam["haisosakino"].ToString()));
+            CommonDbFunc.InsertSosaLog(GetKinoCd(), CommonDbFunc.EnumSosaKb.Toroku, string.Format("機能CD {0} 取引先 {1} 配送先No {2}", dbParam["kinocd"].ToString(), dbParam["torihikisakicd"].ToString(), dbParam["haisosakino"].ToString()), 1);
             return result;
         }
         #endregion

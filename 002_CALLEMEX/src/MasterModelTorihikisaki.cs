@@ -217,7 +217,7 @@ namespace CALLEMEX
         {
             var result = execNonQuery("TorihikisakiMaster.InsertTorihikisaki", dbParam, repStr);
             // ログ記録
-            CommonDbFunc.InsertSosaLog(GetKinoCd(), CommonDbFunc.EnumSosaKb.Toroku, string.Format("追加件数 {0}", result));
+            CommonDbFunc.InsertSosaLog(GetKinoCd(), CommonDbFunc.EnumSosaKb.Toroku, string.Format("追加件数 {0}", result), 1);
             return result;
         }
 
@@ -231,7 +231,7 @@ namespace CALLEMEX
         {
             var result = execNonQuery("TorihikisakiMaster.UpdateTorihikisaki", dbParam);
             // ログ記録
-            CommonDbFunc.InsertSosaLog(GetKinoCd(), CommonDbFunc.EnumSosaKb.Toroku, string.Format("取引先 {0} {1}", _header.textBoxTorihikisakiCd.Text, _header.textBoxTorihikisakimei.Text));
+            CommonDbFunc.InsertSosaLog(GetKinoCd(), CommonDbFunc.EnumSosaKb.Toroku, string.Format("取引先 {0} {1}", _header.textBoxTorihikisakiCd.Text, _header.textBoxTorihikisakimei.Text), 1);
             return result;
         }
         #endregion

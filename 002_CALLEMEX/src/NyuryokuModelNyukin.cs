@@ -378,10 +378,10 @@ namespace CALLEMEX
             dv.Columns["ColNyukinKingaku"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             dv.Columns["ColNyukinKingaku"].DefaultCellStyle.Format = "#,0";
             dv.Columns.Add("ColKazeiKb", "課税区分");
-            dv.Columns.Add("ColShohizeiRitsu", "消費税率");
-            dv.Columns["ColShohizeiRitsu"].ValueType = typeof(decimal);
-            dv.Columns["ColShohizeiRitsu"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            dv.Columns["ColShohizeiRitsu"].DefaultCellStyle.Format = "#,0";
+            dv.Columns.Add("ColShohizeiritsu", "消費税率");
+            dv.Columns["ColShohizeiritsu"].ValueType = typeof(decimal);
+            dv.Columns["ColShohizeiritsu"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            dv.Columns["ColShohizeiritsu"].DefaultCellStyle.Format = "#,0";
             dv.Columns.Add("ColShohizeigaku", "消費税額");
             dv.Columns["ColShohizeigaku"].ValueType = typeof(decimal);
             dv.Columns["ColShohizeigaku"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;

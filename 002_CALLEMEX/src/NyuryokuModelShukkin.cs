@@ -351,10 +351,10 @@ namespace CALLEMEX
             dv.Columns["ColShukkinKingaku"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             dv.Columns["ColShukkinKingaku"].DefaultCellStyle.Format = "#,0";
             dv.Columns.Add("ColKazeiKb", "課税区分");
-            dv.Columns.Add("ColShohizeiRitsu", "消費税率");
-            dv.Columns["ColShohizeiRitsu"].ValueType = typeof(decimal);
-            dv.Columns["ColShohizeiRitsu"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            dv.Columns["ColShohizeiRitsu"].DefaultCellStyle.Format = "#,0";
+            dv.Columns.Add("ColShohizeiritsu", "消費税率");
+            dv.Columns["ColShohizeiritsu"].ValueType = typeof(decimal);
+            dv.Columns["ColShohizeiritsu"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            dv.Columns["ColShohizeiritsu"].DefaultCellStyle.Format = "#,0";
             dv.Columns.Add("ColShohizeigaku", "消費税額");
             dv.Columns["ColShohizeigaku"].ValueType = typeof(decimal);
             dv.Columns["ColShohizeigaku"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -917,7 +917,7 @@ namespace CALLEMEX
                     {
                         // The rate cell holds a percentage such as 10 and is divided by 100 here.
                         // The column read here is "ColShohizeiritsu", while InitMeisai adds
-                        // "ColShohizeiRitsu". The cast to decimal assumes the cell holds a boxed
+                        // "ColShohizeiritsu". The cast to decimal assumes the cell holds a boxed
                         // decimal, so any other boxed type throws.
                         shohizeiritsu = (decimal)_grid["ColShohizeiritsu", i].Value / 100;
                     }

@@ -1,0 +1,130 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+
+namespace CALLEMEX
+{
+    /// <summary>
+    /// 帳票出力フォーム
+    /// </summary>
+    public partial class FormReport : DockContent
+    {
+        #region 帳票出力固有メンバ
+
+        private IReport _report;
+
+        #endregion
+
+        #region コンストラクタ
+
+        public FormReport(IReport report)
+        {
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            InitializeComponent();
+
+            _report = report;
+        }
+
+        #endregion
+
+        #region イベントハンドラ
+
+        private void FormReport_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                //起動ログ書き込み
+                CommonDbFunc.InsertSosaLog(_report.GetKinoCd(), CommonDbFunc.EnumSosaKb.KinoKaishi, string.Empty, 0);
+
+                //ヘッダレイアウトの splitContainerMain.Panel1 への配置
+                var uc = _report.GetHeaderLayout();
+                uc.Parent = splitContainerMain.Panel1;
+                uc.Dock = System.Windows.Forms.DockStyle.Fill;
+
+                //ウィンドウタイトル設定
+                this.Text = _report.Title;
+                this.TabText = _report.Title;
+
+                //ヘッダフィールド初期値設定
+                _report.InitHeader();
+
+                //明細グリッドビュー初期値設定
+                _report.InitMeisai(this.dataGridViewMain);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void FormReport_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            try
+            {
+                //終了ログ書き込み
+                CommonDbFunc.InsertSosaLog(_report.GetKinoCd(), CommonDbFunc.EnumSosaKb.KinoShuryo, string.Empty, 0);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void FormReport_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == Keys.F10)
+            {
+                e.Handled = true;
+                this.ToolStripMenuItemHyoji.PerformClick();
+            }
+        }
+
+        /// <summary>
+        /// 表示：帳票データを明細に表示
+        /// </summary>
+        private void ToolStripMenuItemHyoji_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DataTable dt = _report.GetData();
+                this.dataGridViewMain.DataSource = dt;
+                CommonDbFunc.InsertSosaLog(_report.GetKinoCd(), CommonDbFunc.EnumSosaKb.Etsuran, string.Empty, dt.Rows.Count);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// CSV出力：表示中の明細を見出し付きで出力
+        /// </summary>
+        private void ToolStripMenuItemCsv_Click(object sender, EventArgs e)
+        {
+            this.saveFileDialogCsv.FileName = string.Format("{0}_{1:yyyyMMdd_HHmmss}.csv", _report.Title, DateTime.Now);
+            if (this.saveFileDialogCsv.ShowDialog() != DialogResult.OK) return;
+            try
+            {
+                var cols = this.dataGridViewMain.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+                Func<object, string> q = v => "\"" + (v ?? string.Empty).ToString().Replace("\"", "\"\"") + "\"";
+                var sb = new StringBuilder();
+                sb.AppendLine(string.Join(",", cols.Select(c => q(c.HeaderText))));
+                foreach (DataGridViewRow row in this.dataGridViewMain.Rows)
+                {
+                    sb.AppendLine(string.Join(",", cols.Select(c => q(row.Cells[c.Index].FormattedValue))));
+                }
+                File.WriteAllText(this.saveFileDialogCsv.FileName, sb.ToString(), new UTF8Encoding(true));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,120 @@
+using System.Windows.Forms;
+
+namespace CALLEMEX
+{
+    /// <summary>
+    /// プロジェクト検索ヘッダ
+    /// </summary>
+    public class HeaderKensakuProject : UserControl
+    {
+        private System.ComponentModel.IContainer components;
+        private Label label1;
+        public TextBox textBoxProjectCd;
+        private Label label2;
+        public TextBox textBoxProjectmei;
+        private Label label3;
+        public TextBox textBoxOyaProjectCd;
+
+        public HeaderKensakuProject()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 使用されているリソースに後処理を実行します。
+        /// </summary>
+        /// <param name="disposing">マネージリソースを破棄する場合は true を指定し、その他の場合は false を指定します。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region コンポーネント デザイナーで生成されたコード
+
+        /// <summary>
+        /// デザイナー サポートに必要なメソッドです。このメソッドの内容を
+        /// コード エディターで変更しないでください。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.textBoxProjectCd = new System.Windows.Forms.TextBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.textBoxProjectmei = new System.Windows.Forms.TextBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.textBoxOyaProjectCd = new System.Windows.Forms.TextBox();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(12, 15);
+            this.label1.Name = "label1";
+            this.label1.TabIndex = 0;
+            this.label1.Text = "ﾌﾟﾛｼﾞｪｸﾄCD";
+            // 
+            // textBoxProjectCd
+            // 
+            this.textBoxProjectCd.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.textBoxProjectCd.Location = new System.Drawing.Point(130, 12);
+            this.textBoxProjectCd.Name = "textBoxProjectCd";
+            this.textBoxProjectCd.Size = new System.Drawing.Size(176, 27);
+            this.textBoxProjectCd.TabIndex = 1;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(12, 43);
+            this.label2.Name = "label2";
+            this.label2.TabIndex = 2;
+            this.label2.Text = "ﾌﾟﾛｼﾞｪｸﾄ名";
+            // 
+            // textBoxProjectmei
+            // 
+            this.textBoxProjectmei.ImeMode = System.Windows.Forms.ImeMode.Hiragana;
+            this.textBoxProjectmei.Location = new System.Drawing.Point(130, 40);
+            this.textBoxProjectmei.Name = "textBoxProjectmei";
+            this.textBoxProjectmei.Size = new System.Drawing.Size(176, 27);
+            this.textBoxProjectmei.TabIndex = 3;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(12, 71);
+            this.label3.Name = "label3";
+            this.label3.TabIndex = 4;
+            this.label3.Text = "親ﾌﾟﾛｼﾞｪｸﾄCD";
+            // 
+            // textBoxOyaProjectCd
+            // 
+            this.textBoxOyaProjectCd.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.textBoxOyaProjectCd.Location = new System.Drawing.Point(130, 68);
+            this.textBoxOyaProjectCd.Name = "textBoxOyaProjectCd";
+            this.textBoxOyaProjectCd.Size = new System.Drawing.Size(176, 27);
+            this.textBoxOyaProjectCd.TabIndex = 5;
+            // 
+            // HeaderKensakuProject
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.textBoxProjectCd);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.textBoxProjectmei);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.textBoxOyaProjectCd);
+            this.Font = new System.Drawing.Font("Meiryo UI", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.Name = "HeaderKensakuProject";
+            this.Size = new System.Drawing.Size(318, 108);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,119 @@
+using System.Windows.Forms;
+
+namespace CALLEMEX
+{
+    /// <summary>
+    /// 仕入先マスタヘッダ
+    /// </summary>
+    public class HeaderMstShiiresaki : UserControl
+    {
+        private System.ComponentModel.IContainer components = null;
+        private Label label1;
+        public TextBox textBoxShiiresakiCd;
+        private Label label2;
+        public TextBox textBoxShiiresakiMei;
+        private Label label3;
+        public TextBox textBoxShiiresakiTel;
+
+        public HeaderMstShiiresaki()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 使用されているリソースに後処理を実行します。
+        /// </summary>
+        /// <param name="disposing">マネージリソースを破棄する場合は true を指定し、その他の場合は false を指定します。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region コンポーネント デザイナーで生成されたコード
+
+        /// <summary>
+        /// デザイナー サポートに必要なメソッドです。このメソッドの内容を
+        /// コード エディターで変更しないでください。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.textBoxShiiresakiCd = new System.Windows.Forms.TextBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.textBoxShiiresakiMei = new System.Windows.Forms.TextBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.textBoxShiiresakiTel = new System.Windows.Forms.TextBox();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(12, 15);
+            this.label1.Name = "label1";
+            this.label1.TabIndex = 0;
+            this.label1.Text = "仕入先CD";
+            // 
+            // textBoxShiiresakiCd
+            // 
+            this.textBoxShiiresakiCd.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.textBoxShiiresakiCd.Location = new System.Drawing.Point(130, 12);
+            this.textBoxShiiresakiCd.Name = "textBoxShiiresakiCd";
+            this.textBoxShiiresakiCd.Size = new System.Drawing.Size(176, 27);
+            this.textBoxShiiresakiCd.TabIndex = 1;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(12, 43);
+            this.label2.Name = "label2";
+            this.label2.TabIndex = 2;
+            this.label2.Text = "仕入先名";
+            // 
+            // textBoxShiiresakiMei
+            // 
+            this.textBoxShiiresakiMei.ImeMode = System.Windows.Forms.ImeMode.Hiragana;
+            this.textBoxShiiresakiMei.Location = new System.Drawing.Point(130, 40);
+            this.textBoxShiiresakiMei.Name = "textBoxShiiresakiMei";
+            this.textBoxShiiresakiMei.Size = new System.Drawing.Size(341, 27);
+            this.textBoxShiiresakiMei.TabIndex = 3;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(12, 71);
+            this.label3.Name = "label3";
+            this.label3.TabIndex = 4;
+            this.label3.Text = "電話番号";
+            // 
+            // textBoxShiiresakiTel
+            // 
+            this.textBoxShiiresakiTel.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.textBoxShiiresakiTel.Location = new System.Drawing.Point(130, 68);
+            this.textBoxShiiresakiTel.Name = "textBoxShiiresakiTel";
+            this.textBoxShiiresakiTel.Size = new System.Drawing.Size(176, 27);
+            this.textBoxShiiresakiTel.TabIndex = 5;
+            // 
+            // HeaderMstShiiresaki
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.textBoxShiiresakiCd);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.textBoxShiiresakiMei);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.textBoxShiiresakiTel);
+            this.Font = new System.Drawing.Font("Meiryo UI", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.Name = "HeaderMstShiiresaki";
+            this.Size = new System.Drawing.Size(500, 108);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,97 @@
+using System.Windows.Forms;
+
+namespace CALLEMEX
+{
+    /// <summary>
+    /// 単価ランクマスタヘッダ
+    /// </summary>
+    public class HeaderMstTankaRank : UserControl
+    {
+        private System.ComponentModel.IContainer components = null;
+        private Label label1;
+        public TextBox textBoxTankaRankCd;
+        private Label label2;
+        public TextBox textBoxTankaRankMei;
+
+        public HeaderMstTankaRank()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 使用されているリソースに後処理を実行します。
+        /// </summary>
+        /// <param name="disposing">マネージリソースを破棄する場合は true を指定し、その他の場合は false を指定します。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region コンポーネント デザイナーで生成されたコード
+
+        /// <summary>
+        /// デザイナー サポートに必要なメソッドです。このメソッドの内容を
+        /// コード エディターで変更しないでください。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.textBoxTankaRankCd = new System.Windows.Forms.TextBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.textBoxTankaRankMei = new System.Windows.Forms.TextBox();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(12, 15);
+            this.label1.Name = "label1";
+            this.label1.TabIndex = 0;
+            this.label1.Text = "単価ランクCD";
+            // 
+            // textBoxTankaRankCd
+            // 
+            this.textBoxTankaRankCd.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.textBoxTankaRankCd.Location = new System.Drawing.Point(130, 12);
+            this.textBoxTankaRankCd.Name = "textBoxTankaRankCd";
+            this.textBoxTankaRankCd.Size = new System.Drawing.Size(176, 27);
+            this.textBoxTankaRankCd.TabIndex = 1;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(12, 43);
+            this.label2.Name = "label2";
+            this.label2.TabIndex = 2;
+            this.label2.Text = "単価ランク名";
+            // 
+            // textBoxTankaRankMei
+            // 
+            this.textBoxTankaRankMei.ImeMode = System.Windows.Forms.ImeMode.Hiragana;
+            this.textBoxTankaRankMei.Location = new System.Drawing.Point(130, 40);
+            this.textBoxTankaRankMei.Name = "textBoxTankaRankMei";
+            this.textBoxTankaRankMei.Size = new System.Drawing.Size(341, 27);
+            this.textBoxTankaRankMei.TabIndex = 3;
+            // 
+            // HeaderMstTankaRank
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.textBoxTankaRankCd);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.textBoxTankaRankMei);
+            this.Font = new System.Drawing.Font("Meiryo UI", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.Name = "HeaderMstTankaRank";
+            this.Size = new System.Drawing.Size(500, 80);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+    }
+}

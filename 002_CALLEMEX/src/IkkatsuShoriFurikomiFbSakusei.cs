@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+
+namespace CALLEMEX
+{
+    /// <summary>
+    /// 振込FB作成
+    /// </summary>
+    public class IkkatsuShoriFurikomiFbSakusei : IIkkatsuShori
+    {
+        public FormCallemexMain CallemexMainDlg { get; set; }
+
+        #region -- バッチ処理共通
+        public string GetKinoCd() { return "H000000004"; }
+        public string Title { get { return "振込FB作成"; } }
+
+        public UserControl GetHeaderLayout() { throw new NotImplementedException("振込FB作成: 一括処理は未実装"); }
+
+        /// <summary>ヘッダ部コントロール初期表示時処理</summary>
+        public void InitHeader() { throw new NotImplementedException("振込FB作成: 一括処理は未実装"); }
+
+        /// <summary>明細部DGV初期表示時処理</summary>
+        public void InitMeisai(DataGridView dv) { throw new NotImplementedException("振込FB作成: 一括処理は未実装"); }
+        #endregion
+    }
+}

@@ -1,0 +1,15 @@
+#!/bin/bash
+# Starts CALLEMEX: a local PostgreSQL on 127.0.0.1:5432 (data in /tmp/callemex_db, made from init.backup the first time)
+# when none is running there, then CALLEMEX.exe with its config pointing at localhost (see 002_CALLEMEX/App.config).
+set -e
+cd "$(dirname "$0")/.."
+[ -f 001_initCALLEMEX/init.backup ] || bash tools/make_init_backup.sh
+dotnet build 002_CALLEMEX/CALLEMEX.csproj -nologo -v q >/dev/null
+if ! pg_isready -q -h 127.0.0.1 -p 5432; then
+    bash tools/db.sh start /tmp/callemex_db 5432
+fi
+if ! psql -h 127.0.0.1 -p 5432 -U postgres -Atc "select 1 from pg_database where datname = 'CALLEMEX'" postgres | grep -q 1; then
+    pg_restore -h 127.0.0.1 -p 5432 -U postgres --create -d postgres 001_initCALLEMEX/init.backup
+fi
+cd 002_CALLEMEX/bin/Debug/net48
+MONO_IOMAP=all exec mono CALLEMEX.exe
