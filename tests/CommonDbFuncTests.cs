@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
 using CALLEMEX;
 using Npgsql;
 using Xunit;
@@ -18,6 +20,9 @@ namespace Tests
             DbAccess.GetInstance().ConnectionStr = Db.ConnectionString;
             CommonInfo.GetInstance().RemoteDbConnectionStr = Db.ConnectionString;
             CommonInfo.GetInstance().LoginUserId = "admin";
+            // the column-width file ships beside CALLEMEX.exe; under the test runner the "exe" is the runner
+            string retsuhaba = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Retsuhaba.xml");
+            if (!File.Exists(retsuhaba)) File.Copy(Path.Combine(TestDb.Root, "002_CALLEMEX", "Retsuhaba.xml"), retsuhaba);
         }
 
         public void Dispose() => Db.Dispose();

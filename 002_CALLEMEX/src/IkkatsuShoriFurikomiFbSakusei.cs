@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriFurikomiFbSakusei() { throw new NotImplementedException("振込FB作成: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "H000000004"; }
         public string Title { get { return "振込FB作成"; } }

@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriHatchuIkkatsuGenkaKeikaku() { throw new NotImplementedException("発注一括原価計画: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "C000000008"; }
         public string Title { get { return "発注一括原価計画"; } }

@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriHatchuKakutei() { throw new NotImplementedException("発注確定: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "C000000004"; }
         public string Title { get { return "発注確定"; } }

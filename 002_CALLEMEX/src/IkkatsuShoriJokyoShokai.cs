@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriJokyoShokai() { throw new NotImplementedException("状況照会: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "Z000000006"; }
         public string Title { get { return "状況照会"; } }

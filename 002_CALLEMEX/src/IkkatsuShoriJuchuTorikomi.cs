@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriJuchuTorikomi() { throw new NotImplementedException("受注取込: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "B000000007"; }
         public string Title { get { return "受注取込"; } }

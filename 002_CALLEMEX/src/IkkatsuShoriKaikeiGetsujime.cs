@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriKaikeiGetsujime() { throw new NotImplementedException("会計月次締: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "L000000002"; }
         public string Title { get { return "会計月次締"; } }

@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriKessan() { throw new NotImplementedException("決算処理: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "L000000015"; }
         public string Title { get { return "決算処理"; } }

@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriNyukinKeshikomi() { throw new NotImplementedException("入金消込: 一括処理は未実装"); }
+
         private HeaderNyukinKeshikomi _header = new HeaderNyukinKeshikomi();
 
         #region -- バッチ処理共通

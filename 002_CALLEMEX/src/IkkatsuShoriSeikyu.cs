@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriSeikyu() { throw new NotImplementedException("請求締処理: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "J000000001"; }
         public string Title { get { return "請求締処理"; } }

@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriSeikyuMaeuke() { throw new NotImplementedException("前受請求: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "J000000003"; }
         public string Title { get { return "前受請求"; } }

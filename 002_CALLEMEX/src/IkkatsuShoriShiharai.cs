@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriShiharai() { throw new NotImplementedException("支払締処理: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "K000000001"; }
         public string Title { get { return "支払締処理"; } }

@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriShiireSakusei() { throw new NotImplementedException("仕入作成: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "D000000002"; }
         public string Title { get { return "仕入作成"; } }

@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriShukkaKakutei() { throw new NotImplementedException("出荷確定: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "B000000005"; }
         public string Title { get { return "出荷確定"; } }

@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriShukkinKeshikomi() { throw new NotImplementedException("出金消込: 一括処理は未実装"); }
+
         private HeaderShukkinKeshikomi _header = new HeaderShukkinKeshikomi();
 
         #region -- バッチ処理共通

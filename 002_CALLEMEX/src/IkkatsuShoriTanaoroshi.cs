@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriTanaoroshi() { throw new NotImplementedException("棚卸: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "F000000002"; }
         public string Title { get { return "棚卸"; } }

@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriUkeharaiIkkatsuSakusei() { throw new NotImplementedException("受払一括作成: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "F000000004"; }
         public string Title { get { return "受払一括作成"; } }

@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriUriageIkkatsuSakusei() { throw new NotImplementedException("売上一括作成: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "E000000002"; }
         public string Title { get { return "売上一括作成"; } }

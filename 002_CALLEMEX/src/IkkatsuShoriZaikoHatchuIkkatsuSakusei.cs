@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriZaikoHatchuIkkatsuSakusei() { throw new NotImplementedException("在庫発注一括作成: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "C000000003"; }
         public string Title { get { return "在庫発注一括作成"; } }

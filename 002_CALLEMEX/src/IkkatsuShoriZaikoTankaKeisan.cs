@@ -10,6 +10,8 @@ namespace CALLEMEX
     {
         public FormCallemexMain CallemexMainDlg { get; set; }
 
+        public IkkatsuShoriZaikoTankaKeisan() { throw new NotImplementedException("在庫単価計算: 一括処理は未実装"); }
+
         #region -- バッチ処理共通
         public string GetKinoCd() { return "F000000005"; }
         public string Title { get { return "在庫単価計算"; } }

@@ -14,6 +14,8 @@ namespace CALLEMEX
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // 画面の処理で捕まえられなかった例外はメッセージを表示して続行する
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message, "CALLEMEX", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             // 接続先（CALLEMEX.exe.config）
             string conStr = ConfigurationManager.AppSettings["RemoteConnectionString"];
