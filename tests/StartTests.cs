@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CALLEMEX;
@@ -85,7 +84,6 @@ namespace Tests
                     catch (Exception ex) { failures.Add(row["kinocd"] + " " + ex.Message); }
                     failures.AddRange(answers.Messages.Skip(before).Where(m => !m.Contains("未実装")).Select(m => row["kinocd"] + " " + m));
                 }
-                File.WriteAllText("/tmp/fail.txt", string.Join("\n----\n", failures));
                 Assert.True(failures.Count == 0, string.Join("\n", failures));
             }
         }
