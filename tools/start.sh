@@ -12,4 +12,4 @@ if ! psql -h 127.0.0.1 -p 5432 -U postgres -Atc "select 1 from pg_database where
     pg_restore -h 127.0.0.1 -p 5432 -U postgres --create -d postgres 001_initCALLEMEX/init.backup
 fi
 cd 002_CALLEMEX/bin/Debug/net48
-LANG=ja_JP.UTF-8 MONO_IOMAP=all exec mono CALLEMEX.exe
+MONO_IOMAP=all exec mono CALLEMEX.exe

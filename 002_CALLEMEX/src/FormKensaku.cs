@@ -154,8 +154,8 @@ namespace CALLEMEX
                 if (this.DockState != DockState.Unknown && this.DockState != DockState.Hidden)
                 {
                     this.DockState = DockState.Hidden;
-                    // 呼出し元の画面をアクティブに戻す（次に同じ検索画面を開いたときに再び表示されるように）
-                    (this.DockPanel.ActiveDocument as DockContent)?.Activate();
+                    // 隠した検索画面にフォーカスが残らないよう、呼出し元の画面へ戻す
+                    (this.DockPanel.ActiveDocument as Form)?.ActiveControl?.Focus();
                 }
             }
             catch (Exception ex)

@@ -339,6 +339,7 @@ namespace CALLEMEX
                 chk.ErrorCheckDlg = dlg;
                 dlg.ShowDialog(GetMasterDlg());
             }
+            _grid.Focus();
         }
 
         /// <summary>
@@ -574,6 +575,11 @@ namespace CALLEMEX
                 return;
             }
             map.SelectAction();
+            // モーダル画面を閉じた後はフォーカスが戻らないことがあるので明細へ戻す
+            if (!CallemexMainDlg.ContainsFocus)
+            {
+                _grid.Focus();
+            }
         }
 
         /// <summary>
