@@ -1,201 +1,54 @@
-using System;
+using System.Data;
 using System.Windows.Forms;
 
 namespace CALLEMEX
 {
     /// <summary>
     /// マスタエラーチェック画面（チェック・登録）
+    /// 伝票エラーチェック画面にマスタのチェックモデルを渡し、コード補完は出さない
     /// </summary>
-    public class FormErrorCheckMaster : Form
+    public class FormErrorCheckMaster : FormErrorCheck
     {
-        private IErrorCheckMaster _model;
-
         public FormErrorCheckMaster(IErrorCheckMaster model)
+            : base(new MasterCheck(model))
         {
-            InitializeComponent();
-
-            _model = model;
-            _model.ErrorCheckDlg = this;
-        }
-
-        #region イベントハンドラ
-
-        private void FormErrorCheckMaster_Load(object sender, EventArgs e)
-        {
-            try
-            {
-                //ヘッダレイアウトの splitContainerMain.Panel1 への配置
-                var uc = _model.GetDenpyoHeaderLayout();
-                uc.Parent = this.splitContainerMain.Panel1;
-                uc.Dock = DockStyle.Fill;
-
-                this.Text = _model.Text;
-
-                _model.InitHeader();
-                _model.InitMeisai(this.dataGridViewMain);
-                _model.CheckError(this.dataGridViewMain);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            this.ToolStripMenuItemCodeHokan.Visible = false;
+            this.Name = "FormErrorCheckMaster";
+            this.Text = "マスタエラーチェック";
         }
 
         /// <summary>
-        /// F5:エラーチェック F10:登録
+        /// IErrorCheckMaster を IErrorCheck として見せる
         /// </summary>
-        private void FormErrorCheckMaster_KeyDown(object sender, KeyEventArgs e)
+        private class MasterCheck : IErrorCheck
         {
-            ToolStripMenuItem item = null;
-            switch (e.KeyData)
+            private readonly IErrorCheckMaster _master;
+
+            public MasterCheck(IErrorCheckMaster master) { _master = master; }
+
+            public string Text => _master.Text;
+
+            public FormErrorCheck ErrorCheckDlg
             {
-                case Keys.F5: item = this.ToolStripMenuItemErrorCheck; break;
-                case Keys.F10: item = this.ToolStripMenuItemDenpyoToroku; break;
+                get { return _master.ErrorCheckDlg; }
+                set { _master.ErrorCheckDlg = (FormErrorCheckMaster)value; }
             }
-            if (item == null) return;
-            e.Handled = true;
-            item.PerformClick();
+
+            public UserControl GetDenpyoHeaderLayout() => _master.GetDenpyoHeaderLayout();
+
+            public void InitHeader() => _master.InitHeader();
+
+            public void InitMeisai(DataGridView dv) => _master.InitMeisai(dv);
+
+            public DataSet GetSelectedItem(DataGridView dv) => _master.GetSelectedItem(dv);
+
+            public void CheckError(DataGridView dv) => _master.CheckError(dv);
+
+            public void CodeComplete(DataGridView dv) { }
+
+            public bool EnableToroku => _master.EnableToroku;
+
+            public void UpdateDenpyo() => _master.UpdateMaster();
         }
-
-        private void ToolStripMenuItemErrorCheck_Click(object sender, EventArgs e)
-        {
-            this.Execute(() => _model.CheckError(this.dataGridViewMain));
-        }
-
-        private void ToolStripMenuItemDenpyoToroku_Click(object sender, EventArgs e)
-        {
-            if (!_model.EnableToroku) return;
-            this.Execute(() =>
-            {
-                _model.UpdateMaster();
-                this.DialogResult = DialogResult.OK;
-                this.Close();
-            });
-        }
-
-        #endregion
-
-        private void Execute(Action action)
-        {
-            try
-            {
-                action();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        #region Windows フォーム デザイナーで生成されたコード
-
-        private System.ComponentModel.IContainer components = null;
-        private ToolStrip toolStripMain;
-        private ToolStripDropDownButton toolStripDropDownButtonSosa;
-        public ToolStripMenuItem ToolStripMenuItemErrorCheck;
-        public ToolStripMenuItem ToolStripMenuItemDenpyoToroku;
-        private SplitContainer splitContainerMain;
-        private DataGridView dataGridViewMain;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            this.toolStripMain = new System.Windows.Forms.ToolStrip();
-            this.toolStripDropDownButtonSosa = new System.Windows.Forms.ToolStripDropDownButton();
-            this.ToolStripMenuItemErrorCheck = new System.Windows.Forms.ToolStripMenuItem();
-            this.ToolStripMenuItemDenpyoToroku = new System.Windows.Forms.ToolStripMenuItem();
-            this.splitContainerMain = new System.Windows.Forms.SplitContainer();
-            this.dataGridViewMain = new System.Windows.Forms.DataGridView();
-            this.toolStripMain.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.splitContainerMain)).BeginInit();
-            this.splitContainerMain.Panel2.SuspendLayout();
-            this.splitContainerMain.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewMain)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // toolStripMain
-            // 
-            this.toolStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripDropDownButtonSosa});
-            this.toolStripMain.Name = "toolStripMain";
-            this.toolStripMain.TabIndex = 0;
-            // 
-            // toolStripDropDownButtonSosa
-            // 
-            this.toolStripDropDownButtonSosa.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.toolStripDropDownButtonSosa.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ToolStripMenuItemErrorCheck,
-            this.ToolStripMenuItemDenpyoToroku});
-            this.toolStripDropDownButtonSosa.Name = "toolStripDropDownButtonSosa";
-            this.toolStripDropDownButtonSosa.Text = "操作(&S)";
-            // 
-            // ToolStripMenuItemErrorCheck
-            // 
-            this.ToolStripMenuItemErrorCheck.Name = "ToolStripMenuItemErrorCheck";
-            this.ToolStripMenuItemErrorCheck.Text = "エラーチェック(F5)";
-            this.ToolStripMenuItemErrorCheck.Click += new System.EventHandler(this.ToolStripMenuItemErrorCheck_Click);
-            // 
-            // ToolStripMenuItemDenpyoToroku
-            // 
-            this.ToolStripMenuItemDenpyoToroku.Enabled = false;
-            this.ToolStripMenuItemDenpyoToroku.Name = "ToolStripMenuItemDenpyoToroku";
-            this.ToolStripMenuItemDenpyoToroku.Text = "登録(F10)";
-            this.ToolStripMenuItemDenpyoToroku.Click += new System.EventHandler(this.ToolStripMenuItemDenpyoToroku_Click);
-            // 
-            // splitContainerMain
-            // 
-            this.splitContainerMain.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.splitContainerMain.Name = "splitContainerMain";
-            this.splitContainerMain.Orientation = System.Windows.Forms.Orientation.Horizontal;
-            // 
-            // splitContainerMain.Panel2
-            // 
-            this.splitContainerMain.Panel2.Controls.Add(this.dataGridViewMain);
-            this.splitContainerMain.Size = new System.Drawing.Size(760, 455);
-            this.splitContainerMain.SplitterDistance = 120;
-            this.splitContainerMain.TabIndex = 1;
-            // 
-            // dataGridViewMain
-            // 
-            this.dataGridViewMain.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridViewMain.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.dataGridViewMain.Name = "dataGridViewMain";
-            this.dataGridViewMain.ReadOnly = true;
-            this.dataGridViewMain.RowTemplate.Height = 21;
-            this.dataGridViewMain.TabIndex = 0;
-            // 
-            // FormErrorCheckMaster
-            // 
-            this.ClientSize = new System.Drawing.Size(760, 480);
-            this.Controls.Add(this.splitContainerMain);
-            this.Controls.Add(this.toolStripMain);
-            this.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.KeyPreview = true;
-            this.MinimizeBox = false;
-            this.Name = "FormErrorCheckMaster";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "マスタエラーチェック";
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormErrorCheckMaster_KeyDown);
-            this.Load += new System.EventHandler(this.FormErrorCheckMaster_Load);
-            this.toolStripMain.ResumeLayout(false);
-            this.toolStripMain.PerformLayout();
-            this.splitContainerMain.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.splitContainerMain)).EndInit();
-            this.splitContainerMain.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewMain)).EndInit();
-            this.ResumeLayout(false);
-            this.PerformLayout();
-        }
-
-        #endregion
     }
 }
