@@ -1,10 +1,12 @@
 #!/bin/bash
 # Starts CALLEMEX: a local PostgreSQL on 127.0.0.1:5432 (data in /tmp/callemex_db, made from init.backup the first time)
-# when none is running there, then CALLEMEX.exe with its config pointing at localhost (see 002_CALLEMEX/App.config).
+# when none is running there, then CALLEMEX.exe with its config pointing at 127.0.0.1 and stubs/PostgreSQL.
 set -e
 cd "$(dirname "$0")/.."
 [ -f 001_initCALLEMEX/init.backup ] || bash tools/make_init_backup.sh
 dotnet build 002_CALLEMEX/CALLEMEX.csproj -nologo -v q >/dev/null
+# as initCALLEMEX's server connection setting writes it for 127.0.0.1:5432 and the PostgreSQL folder stubs/PostgreSQL
+sed -i -e 's|localhost|127.0.0.1|g' -e 's|C:\\Program Files\\PostgreSQL\\15\\bin\\|'"$PWD"'/stubs/PostgreSQL/bin/|g' 002_CALLEMEX/bin/Debug/net48/CALLEMEX.exe.config
 if ! pg_isready -q -h 127.0.0.1 -p 5432; then
     bash tools/db.sh start /tmp/callemex_db 5432
 fi

@@ -114,7 +114,9 @@ namespace CALLEMEX
                     bw.Options.Hints.Add(ZXing.EncodeHintType.ERROR_CORRECTION, ZXing.QrCode.Internal.ErrorCorrectionLevel.M);
 
 
-                    _header.pictureBoxQrCode.Image = bw.Write(hostAddr);
+                    // BarcodeWriter gives a 24bpp bitmap, which Mono's PictureBox paints as nothing on
+                    // screen; a 32bpp ARGB copy of it shows.
+                    using (var qr = bw.Write(hostAddr)) _header.pictureBoxQrCode.Image = new System.Drawing.Bitmap(qr);
                 }
 
                 // 操作ログ
