@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using CALLEMEX;
-using Npgsql;
 using Xunit;
 
 namespace Tests
@@ -58,7 +57,7 @@ namespace Tests
             DbAccess dba = DbAccess.GetInstance();
             Assert.Equal(1, dba.TransactionExecute((q, n) => CommonDbFunc.InsertHaita(q, n, haita)));
             Assert.Equal("1|12_:13| |admin", _db.Psql("select haitakb || '|' || srclist || '|' || mastercd || '|' || riyosha from dat_haita where denpyoshuruicd = '01'"));
-            Assert.Throws<PostgresException>(() => dba.TransactionExecute((q, n) => CommonDbFunc.InsertHaita(q, n, haita)));
+            Assert.Equal(0, dba.TransactionExecute((q, n) => CommonDbFunc.InsertHaita(q, n, haita)));
 
             Assert.Equal(1, dba.TransactionExecute((q, n) => CommonDbFunc.DeleteHaita(q, n, haita)));
             Assert.Equal("0", _db.Psql("select count(*) from dat_haita where denpyoshuruicd = '01'"));

@@ -760,3 +760,75 @@ create table dat_chohyouchiwake (
     koshinuserid character varying(20),
     koshinnichiji timestamp default now()
 );
+create sequence seq_chohyono;
+
+-- 受注伝票 (受注Noは seq_juchuno で採番)
+create sequence seq_juchuno;
+create table dat_d_juchu (
+    juchuno numeric primary key,
+    juchubi date not null,
+    tokuisakicd character varying(20) not null,
+    tokuisakimei character varying(100),
+    torihikisakicd character varying(20),
+    tankarankcd character varying(20),
+    projectcd character varying(20),
+    mitsumorino numeric,
+    biko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    denpyosakuseikb character varying(2) not null default '1'
+);
+
+-- 受注明細 (明細CDは seq_juchumeisaicd で採番)
+create sequence seq_juchumeisaicd;
+create table dat_m_juchu (
+    juchuno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    kikaku character varying(100),
+    kataban character varying(100),
+    suryo numeric,
+    nisugatacd character varying(20),
+    tanicd character varying(20),
+    tanka numeric,
+    kingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    genkatanka numeric,
+    nokibi date,
+    shukkosokocd character varying(20),
+    nyukosokocd character varying(20),
+    haisosakino character varying(10),
+    juchujotai character varying(2),
+    hatchujotai character varying(2),
+    shukkajotai character varying(2),
+    biko character varying(200),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (juchuno, meisaicd)
+);
+
+-- 受注伝票履歴 (insert_r_juchu が登録・更新のたびに伝票を写す。列の並びは dat_d_juchu と同じにする)
+create table dat_rd_juchu (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_d_juchu including defaults,
+    primary key (juchuno, rirekino)
+);
+
+-- 伝票入力から印刷する帳票 (template/ のファイル)
+insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinuserid) values
+('B000000001', '4', 'ChumonUkesho.xlsx', 'admin', 'admin');
