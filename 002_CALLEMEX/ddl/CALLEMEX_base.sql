@@ -829,6 +829,12 @@ create table dat_rd_juchu (
     primary key (juchuno, rirekino)
 );
 
+-- 見積・発注・仕入・売上伝票
+
 -- 伝票入力から印刷する帳票 (template/ のファイル)
 insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinuserid) values
 ('B000000001', '4', 'ChumonUkesho.xlsx', 'admin', 'admin');
+
+-- 原価・固定資産・振替伝票
+
+-- 受払・入金・出金伝票
