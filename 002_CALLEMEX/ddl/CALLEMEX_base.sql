@@ -836,5 +836,189 @@ insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinus
 ('B000000001', '4', 'ChumonUkesho.xlsx', 'admin', 'admin');
 
 -- 原価・固定資産・振替伝票
+-- 原価伝票 (原価Noは seq_genkano、明細CDは seq_genkameisaicd で採番)
+create sequence seq_genkano;
+create sequence seq_genkameisaicd;
+create table dat_d_genka (
+    genkano numeric primary key,
+    uriageno numeric,
+    keijobi date not null,
+    projectcd character varying(20),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_genka (
+    genkano numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    kikaku character varying(100),
+    kataban character varying(100),
+    lotno character varying(20),
+    nisugatacd character varying(20),
+    suryo numeric,
+    tanicd character varying(20),
+    tanka numeric,
+    kingaku numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    genkakarikatakamokucd character varying(20),
+    genkakashikatakamokucd character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (genkano, meisaicd)
+);
+
+-- 固定資産 (固定資産Noは seq_koteishisanno、明細CDは seq_koteishisanmeisaicd、固定資産台帳の帳票Noは seq_koteishisandaichono で採番)
+create sequence seq_koteishisanno;
+create sequence seq_koteishisanmeisaicd;
+create sequence seq_koteishisandaichono;
+create table dat_d_koteishisan (
+    koteishisanno numeric primary key,
+    shutokubi date not null,
+    kyoyobi date not null,
+    koteishisanmei character varying(100) not null,
+    projectcd character varying(20),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shisanshuruicd character varying(10) not null,
+    suryo numeric not null,
+    tanimei character varying(20) not null,
+    taiyonensu numeric not null,
+    shokyakuhohokb character varying(10) not null,
+    shokyakuritsu numeric not null,
+    kaiteishokyakuritsu numeric,
+    hoshoritsu numeric,
+    secchibasho character varying(100),
+    zanzonkagaku numeric not null,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    torihikisakicd character varying(20) not null default ' ',
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_koteishisan (
+    koteishisanno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hasseibi date,
+    tekiyo character varying(200),
+    shutokukagaku numeric,
+    genkashokyakuhi numeric,
+    chobokagaku numeric,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (koteishisanno, meisaicd)
+);
+
+-- 振替伝票 (振替Noは seq_furikaeno、明細CDは seq_furikaemeisaicd で採番。元伝票は入金・出金伝票)
+create sequence seq_furikaeno;
+create sequence seq_furikaemeisaicd;
+create table dat_d_furikae (
+    furikaeno numeric primary key,
+    denpyoshuruicd character varying(20),
+    motodenpyono numeric,
+    hasseibi date not null,
+    projectcd character varying(20),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_furikae (
+    furikaeno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    furikaekingaku numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    furikaekarikatakamokucd character varying(20),
+    furikaekashikatakamokucd character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (furikaeno, meisaicd)
+);
+
+-- 原価・固定資産・振替の伝票履歴と明細履歴 (列の並びは伝票・明細と同じ)。
+-- 画面は伝票の登録・更新で明細を書いてから伝票を書くので、伝票の insert/update のトリガで insert_r_* が伝票と明細を同じ履歴Noで写す。
+-- 削除は画面が <領域>.UpdateSakujoDRireki / UpdateSakujoMRireki で履歴に削除を記録する。
+create table dat_rd_genka (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_genka including defaults, primary key (genkano, rirekino));
+create table dat_rm_genka (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_genka including defaults, primary key (genkano, rirekino, meisaicd));
+create table dat_rd_koteishisan (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_koteishisan including defaults, primary key (koteishisanno, rirekino));
+create table dat_rm_koteishisan (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_koteishisan including defaults, primary key (koteishisanno, rirekino, meisaicd));
+create table dat_rd_furikae (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_furikae including defaults, primary key (furikaeno, rirekino));
+create table dat_rm_furikae (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_furikae including defaults, primary key (furikaeno, rirekino, meisaicd));
+
+create function insert_r_genka() returns trigger as $$
+declare
+    v_rirekino numeric;
+begin
+    select coalesce(max(rirekino), 0) + 1 into v_rirekino from dat_rd_genka where genkano = new.genkano;
+    insert into dat_rd_genka select v_rirekino, '0', d.* from dat_d_genka d where d.genkano = new.genkano;
+    insert into dat_rm_genka select v_rirekino, '0', m.* from dat_m_genka m where m.genkano = new.genkano;
+    return new;
+end;
+$$ language plpgsql;
+create trigger insert_r_genka after insert or update on dat_d_genka for each row execute function insert_r_genka();
+
+create function insert_r_koteishisan() returns trigger as $$
+declare
+    v_rirekino numeric;
+begin
+    select coalesce(max(rirekino), 0) + 1 into v_rirekino from dat_rd_koteishisan where koteishisanno = new.koteishisanno;
+    insert into dat_rd_koteishisan select v_rirekino, '0', d.* from dat_d_koteishisan d where d.koteishisanno = new.koteishisanno;
+    insert into dat_rm_koteishisan select v_rirekino, '0', m.* from dat_m_koteishisan m where m.koteishisanno = new.koteishisanno;
+    return new;
+end;
+$$ language plpgsql;
+create trigger insert_r_koteishisan after insert or update on dat_d_koteishisan for each row execute function insert_r_koteishisan();
+
+create function insert_r_furikae() returns trigger as $$
+declare
+    v_rirekino numeric;
+begin
+    select coalesce(max(rirekino), 0) + 1 into v_rirekino from dat_rd_furikae where furikaeno = new.furikaeno;
+    insert into dat_rd_furikae select v_rirekino, '0', d.* from dat_d_furikae d where d.furikaeno = new.furikaeno;
+    insert into dat_rm_furikae select v_rirekino, '0', m.* from dat_m_furikae m where m.furikaeno = new.furikaeno;
+    return new;
+end;
+$$ language plpgsql;
+create trigger insert_r_furikae after insert or update on dat_d_furikae for each row execute function insert_r_furikae();
+
+-- 原価伝票・固定資産台帳の帳票 (template/ のファイル)
+insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinuserid) values
+('I000000001', '3', 'GenkaDenpyo.xlsx', 'admin', 'admin'),
+('L000000011', '22', 'KoteiShisanDaicho.xlsx', 'admin', 'admin');
 
 -- 受払・入金・出金伝票

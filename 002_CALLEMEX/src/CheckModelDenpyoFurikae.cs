@@ -239,7 +239,7 @@ namespace CALLEMEX
                                     break;
                                 case "furikaekingaku":
                                     // A missing transfer amount is accepted when kingaku is set.
-                                    if (dr["kingaku"] != DBNull.Value)
+                                    if (dr["furikaekingaku"] != DBNull.Value)
                                     {
                                         break;
                                     }
