@@ -29,6 +29,10 @@ namespace CALLEMEX
             InitializeComponent();
 
             _ploofList = ploofList;
+            this.ToolStripMenuItemHyoji.Click += (s, e) => FormReport.Hyoji(this.dataGridViewMain, _ploofList.GetData, _ploofList.GetKinoCd(), this.Text);
+            this.ToolStripMenuItemCsv.Click += (s, e) => FormReport.WriteCsv(this.dataGridViewMain, this.saveFileDialogCsv, _ploofList.Title);
+            this.toolStripMenuItemRetsuhaba.Click += ToolStripMenuItemRetsuhaba_Click;
+            this.KeyDown += FormProofList_KeyDown;
         }
 
         #endregion
@@ -57,6 +61,33 @@ namespace CALLEMEX
 
             //明細グリッドビュー初期値設定
             _ploofList.InitMeisai(this.dataGridViewMain);
+            //列幅の読込
+            CommonFuncs.ApplyGridRetsuhaba(this.dataGridViewMain, CommonFuncs.LoadGridRetsuhaba(_ploofList.GetKinoCd(), CommonInfo.GetInstance().LoginUserId, "proof"));
+        }
+
+        private void FormProofList_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == Keys.F10)
+            {
+                e.Handled = true;
+                this.ToolStripMenuItemHyoji.PerformClick();
+            }
+        }
+
+        /// <summary>
+        /// 列幅を記録します
+        /// </summary>
+        private void ToolStripMenuItemRetsuhaba_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                CommonFuncs.SaveGridRetsuhaba(CommonFuncs.GetGridRetsuhaba(_ploofList.GetKinoCd(), CommonInfo.GetInstance().LoginUserId, "proof", this.dataGridViewMain));
+                MessageBox.Show("列幅を記録しました。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void FormProofList_FormClosed(object sender, FormClosedEventArgs e)

@@ -88,15 +88,23 @@ namespace CALLEMEX
         /// </summary>
         private void ToolStripMenuItemHyoji_Click(object sender, EventArgs e)
         {
+            Hyoji(this.dataGridViewMain, _report.GetData, _report.GetKinoCd(), this.Text);
+        }
+
+        /// <summary>
+        /// 表示：データを明細に表示し閲覧を記録する (プルーフリストと共通)
+        /// </summary>
+        internal static void Hyoji(DataGridView dv, Func<DataTable> getData, string kinoCd, string title)
+        {
             try
             {
-                DataTable dt = _report.GetData();
-                this.dataGridViewMain.DataSource = dt;
-                CommonDbFunc.InsertSosaLog(_report.GetKinoCd(), CommonDbFunc.EnumSosaKb.Etsuran, string.Empty, dt.Rows.Count);
+                DataTable dt = getData();
+                dv.DataSource = dt;
+                CommonDbFunc.InsertSosaLog(kinoCd, CommonDbFunc.EnumSosaKb.Etsuran, string.Empty, dt.Rows.Count);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -105,23 +113,31 @@ namespace CALLEMEX
         /// </summary>
         private void ToolStripMenuItemCsv_Click(object sender, EventArgs e)
         {
-            this.saveFileDialogCsv.FileName = string.Format("{0}_{1:yyyyMMdd_HHmmss}.csv", _report.Title, DateTime.Now);
-            if (this.saveFileDialogCsv.ShowDialog() != DialogResult.OK) return;
+            WriteCsv(this.dataGridViewMain, this.saveFileDialogCsv, _report.Title);
+        }
+
+        /// <summary>
+        /// CSV出力：表示中の明細を見出し付きで出力 (プルーフリストと共通)
+        /// </summary>
+        internal static void WriteCsv(DataGridView dv, SaveFileDialog saveFileDialogCsv, string title)
+        {
+            saveFileDialogCsv.FileName = string.Format("{0}_{1:yyyyMMdd_HHmmss}.csv", title, DateTime.Now);
+            if (saveFileDialogCsv.ShowDialog() != DialogResult.OK) return;
             try
             {
-                var cols = this.dataGridViewMain.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+                var cols = dv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
                 Func<object, string> q = v => "\"" + (v ?? string.Empty).ToString().Replace("\"", "\"\"") + "\"";
                 var sb = new StringBuilder();
                 sb.AppendLine(string.Join(",", cols.Select(c => q(c.HeaderText))));
-                foreach (DataGridViewRow row in this.dataGridViewMain.Rows)
+                foreach (DataGridViewRow row in dv.Rows)
                 {
                     sb.AppendLine(string.Join(",", cols.Select(c => q(row.Cells[c.Index].FormattedValue))));
                 }
-                File.WriteAllText(this.saveFileDialogCsv.FileName, sb.ToString(), new UTF8Encoding(true));
+                File.WriteAllText(saveFileDialogCsv.FileName, sb.ToString(), new UTF8Encoding(true));
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message + "\r\n" + ex.StackTrace, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

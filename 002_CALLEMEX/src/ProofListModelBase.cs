@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace CALLEMEX
@@ -23,7 +25,7 @@ namespace CALLEMEX
             this._kinoCd = kinoCd;
             this._title = title;
             // 明細を持たないプルーフリストは画面を開く前に未実装を知らせる
-            if (this.GetType().GetMethod("InitMeisai").DeclaringType == typeof(ProofListModelBase<THeader>))
+            if (this.GetType().GetMethod("InitMeisai").DeclaringType == typeof(ProofListModelBase<THeader>) && this.DenpyoColumns == null)
             {
                 throw new NotImplementedException(title + ": プルーフリストは未実装");
             }
@@ -56,11 +58,44 @@ namespace CALLEMEX
             return this._header;
         }
 
+        //------------------------------
+        // 伝票のプルーフリスト: "ProofList.<領域>" が条件に合う明細行を伝票の列とともに返し、
+        // 伝票単位では伝票Noごとに1行にまとめて合計項目を合算する
+        //------------------------------
+
+        /// <summary>伝票単位の列（{列名, 見出し}）</summary>
+        protected virtual string[,] DenpyoColumns => null;
+
+        /// <summary>明細単位の列（出力単位の選択が無いプルーフリストはnull）</summary>
+        protected virtual string[,] MeisaiColumns => null;
+
+        /// <summary>伝票Noの項目名</summary>
+        protected virtual string DenpyoNoField => null;
+
+        /// <summary>伝票単位で合算する項目</summary>
+        protected virtual string[] GokeiFields => new string[] { "kingaku", "shohizeigaku" };
+
+        private DataGridView _dv;
+
+        private bool IsMeisaiTani
+        {
+            get
+            {
+                RadioButton rb = this._header.Controls.Find("radioButtonMeisai", true).FirstOrDefault() as RadioButton;
+                return this.MeisaiColumns != null && rb != null && rb.Checked;
+            }
+        }
+
         /// <summary>
-        /// ヘッダ情報の初期化
+        /// ヘッダ情報の初期化（日付の範囲は初期値マスタの開始日～終了日）
         /// </summary>
         public virtual void InitHeader()
         {
+            foreach (DateTimePicker dtp in AllControls(this._header).OfType<DateTimePicker>().Where(x => x.Name.EndsWith("Fr") || x.Name.EndsWith("To")))
+            {
+                dtp.Value = CommonDbFunc.GetShokichiDate(GetKinoCd(), dtp.Name.Substring("dateTimePicker".Length),
+                    dtp.Name.EndsWith("Fr") ? CommonDbFunc.EnumDateShokichiType.Kaishibi : CommonDbFunc.EnumDateShokichiType.Shuryobi);
+            }
         }
 
         /// <summary>
@@ -68,7 +103,8 @@ namespace CALLEMEX
         /// </summary>
         public virtual void InitMeisai(DataGridView dv)
         {
-            throw new NotImplementedException(this.Title + ": プルーフリストは未実装");
+            this._dv = dv;
+            SetMeisaiColumns(dv, this.DenpyoColumns);
         }
 
         /// <summary>
@@ -76,7 +112,63 @@ namespace CALLEMEX
         /// </summary>
         public virtual DataTable GetData()
         {
-            throw new NotImplementedException(this.Title + ": プルーフリストは未実装");
+            DataTable dt = DbAccess.GetInstance().ExecuteQuery("ProofList." + this.GetType().Name.Substring("ProofListModel".Length), GetHeaderParam());
+            if (this.IsMeisaiTani)
+            {
+                SetMeisaiColumns(this._dv, this.MeisaiColumns);
+                return dt;
+            }
+            SetMeisaiColumns(this._dv, this.DenpyoColumns);
+            if (this.MeisaiColumns == null)
+            {
+                return dt;
+            }
+            DataTable ret = dt.Clone();
+            foreach (var denpyo in dt.AsEnumerable().GroupBy(x => x[this.DenpyoNoField]))
+            {
+                DataRow dr = ret.Rows.Add(denpyo.First().ItemArray);
+                foreach (string field in this.GokeiFields.Where(x => ret.Columns.Contains(x)))
+                {
+                    dr[field] = denpyo.Sum(x => CommonFuncs.IsNull(x[field]) ? 0 : Convert.ToDecimal(x[field]));
+                }
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// ヘッダの条件（textBoxXxx は部分一致、textBoxXxxFr/To は数値の範囲、dateTimePickerXxxFr/To は日付の範囲）を
+        /// コントロール名を小文字にしたパラメータにする
+        /// </summary>
+        protected Dictionary<string, object> GetHeaderParam()
+        {
+            this._header.ValidateChildren();
+            Dictionary<string, object> param = new Dictionary<string, object>();
+            foreach (Control c in AllControls(this._header))
+            {
+                if (c is TextBox && c.Name.StartsWith("textBox"))
+                {
+                    string name = c.Name.Substring("textBox".Length).ToLower();
+                    decimal val;
+                    if (name.EndsWith("fr") || name.EndsWith("to"))
+                    {
+                        param.Add(name, decimal.TryParse(c.Text.Replace(",", string.Empty), out val) ? val : name.EndsWith("fr") ? -9999999999999m : 9999999999999m);
+                    }
+                    else
+                    {
+                        param.Add(name, "%" + c.Text.Trim() + "%");
+                    }
+                }
+                else if (c is DateTimePicker && c.Name.StartsWith("dateTimePicker"))
+                {
+                    param.Add(c.Name.Substring("dateTimePicker".Length).ToLower(), ((DateTimePicker)c).Value.Date);
+                }
+            }
+            return param;
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
         }
 
         /// <summary>
