@@ -838,3 +838,199 @@ insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinus
 -- 原価・固定資産・振替伝票
 
 -- 受払・入金・出金伝票
+-- 受払伝票 (受払Noは seq_ukeharaino、明細CDは seq_ukeharaimeisaicd で採番)。在庫の入庫・出庫はすべて受払明細に記録する
+create sequence seq_ukeharaino;
+create sequence seq_ukeharaimeisaicd;
+create table dat_d_ukeharai (
+    ukeharaino numeric primary key,
+    uriageno numeric not null default 0,
+    shiireno numeric not null default 0,
+    ukeharaibi date not null,
+    projectcd character varying(20),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    hinmokuhenkan numeric not null default 0,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+-- 受払明細 (出庫倉庫のみ:出庫、入庫倉庫のみ:入庫、両方:倉庫間移動。未指定の倉庫・ロケーション・ロットは ' ')
+create table dat_m_ukeharai (
+    ukeharaino numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    kikaku character varying(100),
+    kataban character varying(100),
+    lotno character varying(50) not null default ' ',
+    seizobi date,
+    shohikigen date,
+    suryo numeric,
+    tanicd character varying(20),
+    zaikotanka numeric,
+    zaikokingaku numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    shukkosokocd character varying(20) not null default ' ',
+    shukkolocationcd character varying(20) not null default ' ',
+    nyukosokocd character varying(20) not null default ' ',
+    nyukolocationcd character varying(20) not null default ' ',
+    ukeharaikarikatakamokucd character varying(20),
+    ukeharaikashikatakamokucd character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (ukeharaino, meisaicd)
+);
+-- 受払伝票・明細履歴 (トリガー insert_r_ukeharai が伝票の登録・更新のたびに写す。列の並びは元のテーブルと同じにする)
+create table dat_rd_ukeharai (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_d_ukeharai including defaults,
+    primary key (ukeharaino, rirekino)
+);
+create table dat_rm_ukeharai (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_m_ukeharai including defaults,
+    primary key (ukeharaino, rirekino, meisaicd)
+);
+
+-- 入金伝票 (入金Noは seq_nyukinno、明細CDは seq_nyukinmeisaicd、領収書Noは seq_ryoshushono で採番)
+create sequence seq_nyukinno;
+create sequence seq_nyukinmeisaicd;
+create sequence seq_ryoshushono;
+create table dat_d_nyukin (
+    nyukinno numeric primary key,
+    nyukinbi date not null,
+    tokuisakicd character varying(20) not null,
+    tokuisakimei character varying(100),
+    torihikisakicd character varying(20),
+    projectcd character varying(20),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_nyukin (
+    nyukinno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    kessaikb character varying(10),
+    nyukinkb character varying(10),
+    nyukinkingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    kozacd character varying(20),
+    tegatabango character varying(50),
+    tegatafuridashibasho character varying(100),
+    tegatafuridashibi date,
+    tegatamankibi date,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    nyukinkarikatakamokucd character varying(20),
+    nyukinkashikatakamokucd character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (nyukinno, meisaicd)
+);
+-- 入金伝票・明細履歴 (トリガー insert_r_nyukin が写す)
+create table dat_rd_nyukin (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_d_nyukin including defaults,
+    primary key (nyukinno, rirekino)
+);
+create table dat_rm_nyukin (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_m_nyukin including defaults,
+    primary key (nyukinno, rirekino, meisaicd)
+);
+
+-- 出金伝票 (出金Noは seq_shukkinno、明細CDは seq_shukkinmeisaicd で採番)
+create sequence seq_shukkinno;
+create sequence seq_shukkinmeisaicd;
+create table dat_d_shukkin (
+    shukkinno numeric primary key,
+    shukkinbi date not null,
+    shiiresakicd character varying(20) not null,
+    shiiresakimei character varying(100),
+    torihikisakicd character varying(20),
+    projectcd character varying(20),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_shukkin (
+    shukkinno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    kessaikb character varying(10),
+    shukkinkb character varying(10),
+    shukkinkingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    kozacd character varying(20),
+    tegatabango character varying(50),
+    tegatafuridashibasho character varying(100),
+    tegatafuridashibi date,
+    tegatamankibi date,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    shukkinkarikatakamokucd character varying(20),
+    shukkinkashikatakamokucd character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (shukkinno, meisaicd)
+);
+-- 出金伝票・明細履歴 (トリガー insert_r_shukkin が写す)
+create table dat_rd_shukkin (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_d_shukkin including defaults,
+    primary key (shukkinno, rirekino)
+);
+create table dat_rm_shukkin (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_m_shukkin including defaults,
+    primary key (shukkinno, rirekino, meisaicd)
+);
+
+-- 入金入力の領収書、出金入力の支払書 (template/ のファイル)
+insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinuserid) values
+('G000000001', '11', 'Ryoshusho.xlsx', 'admin', 'admin'),
+('H000000001', '2', 'Shiharaisho.xlsx', 'admin', 'admin');

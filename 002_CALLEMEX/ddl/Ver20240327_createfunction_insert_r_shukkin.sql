@@ -1,0 +1,13 @@
+-- 出金伝票の登録・更新のたびに伝票と明細の履歴を作成するトリガー (明細を先に書き、伝票を最後に書くので伝票の行トリガーで両方を写す)
+set client_min_messages = warning;
+create or replace function insert_r_shukkin() returns trigger as $$
+declare
+    v_rirekino numeric;
+begin
+    select coalesce(max(rirekino), 0) + 1 into v_rirekino from dat_rd_shukkin where shukkinno = new.shukkinno;
+    insert into dat_rd_shukkin select v_rirekino, '0', d.* from dat_d_shukkin d where d.shukkinno = new.shukkinno;
+    insert into dat_rm_shukkin select v_rirekino, '0', m.* from dat_m_shukkin m where m.shukkinno = new.shukkinno;
+    return new;
+end;
+$$ language plpgsql;
+create or replace trigger trg_insert_r_shukkin after insert or update on dat_d_shukkin for each row execute function insert_r_shukkin();
