@@ -1515,6 +1515,7 @@ namespace CALLEMEX
             // again.
             DataTable maxMeisairDt = execQuery("Ukeharai.GetUkeharaiNo", tehaiParamDic);
             decimal ukeharaiNo = Convert.ToDecimal(maxMeisairDt.Rows[0][0]);
+            headerDt.Rows[0]["ukeharaino"] = ukeharaiNo;
 
             foreach (DataRow dr in detailDt.Rows)
             {
