@@ -830,6 +830,264 @@ create table dat_rd_juchu (
 );
 
 -- 見積・発注・仕入・売上伝票
+-- 見積伝票 (見積Noは seq_mitsumorino、明細CDは seq_mitsumorimeisaicd で採番)
+create sequence seq_mitsumorino;
+create sequence seq_mitsumorimeisaicd;
+create table dat_d_mitsumori (
+    mitsumorino numeric primary key,
+    mitsumoribi date not null,
+    tokuisakicd character varying(20) not null,
+    tokuisakimei character varying(100),
+    torihikisakicd character varying(20),
+    tankarankcd character varying(20),
+    projectcd character varying(20),
+    mitsumorikenmei character varying(200),
+    nohinbi character varying(100),
+    yukokigen character varying(100),
+    shiharaijoken character varying(100),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_mitsumori (
+    mitsumorino numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    kikaku character varying(100),
+    kataban character varying(100),
+    suryo numeric,
+    nisugatacd character varying(20),
+    tanicd character varying(20),
+    tanka numeric,
+    kingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    genkatanka numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (mitsumorino, meisaicd)
+);
+
+-- 発注伝票 (受注Noは元の受注。明細の確定配送日・確定着日は発注確定で入る)
+create sequence seq_hatchuno;
+create sequence seq_hatchumeisaicd;
+create table dat_d_hatchu (
+    hatchuno numeric primary key,
+    hatchubi date not null,
+    shiiresakicd character varying(20) not null,
+    torihikisakicd character varying(20),
+    projectcd character varying(20),
+    noki date,
+    hatchushubetsukb character varying(10),
+    kessaikb character varying(10),
+    juchuno numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_hatchu (
+    hatchuno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    kikaku character varying(100),
+    kataban character varying(100),
+    suryo numeric,
+    nisugatacd character varying(20),
+    tanicd character varying(20),
+    tanka numeric,
+    kingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    nokibi date,
+    nyukosokocd character varying(20),
+    kakuteihaisobi date,
+    kakuteichakubi date,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (hatchuno, meisaicd)
+);
+
+-- 仕入伝票 (明細の発注No・発注明細CDは仕入のもとになった発注明細。支払締日・支払Noは支払処理で入る)
+create sequence seq_shiireno;
+create sequence seq_shiiremeisaicd;
+create table dat_d_shiire (
+    shiireno numeric primary key,
+    shiirebi date not null,
+    shiiresakicd character varying(20) not null,
+    torihikisakicd character varying(20),
+    projectcd character varying(20),
+    kessaikb character varying(10),
+    shiharaiyoteibi date,
+    shiharaishimeyoteibi date,
+    shiharaishimebi date,
+    shiharaino numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_shiire (
+    shiireno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    kikaku character varying(100),
+    kataban character varying(100),
+    lotno character varying(20),
+    suryo numeric,
+    nisugatacd character varying(20),
+    tanicd character varying(20),
+    tanka numeric,
+    kingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    nyukosokocd character varying(20),
+    shiirekarikatakamokucd character varying(20),
+    shiirekashikatakamokucd character varying(20),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    hatchuno numeric,
+    hatchumeisaicd character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (shiireno, meisaicd)
+);
+
+-- 売上伝票 (受注Noは元の受注)
+create sequence seq_uriageno;
+create sequence seq_uriagemeisaicd;
+create table dat_d_uriage (
+    uriageno numeric primary key,
+    uriagebi date not null,
+    tokuisakicd character varying(20) not null,
+    tokuisakimei character varying(100),
+    torihikisakicd character varying(20),
+    tankarankcd character varying(20),
+    projectcd character varying(20),
+    seikyubi date,
+    juchuno numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_uriage (
+    uriageno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    kikaku character varying(100),
+    kataban character varying(100),
+    lotno character varying(20),
+    suryo numeric,
+    nisugatacd character varying(20),
+    tanicd character varying(20),
+    tanka numeric,
+    kingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    genkatanka numeric,
+    shukkosokocd character varying(20),
+    uriagekarikatakamokucd character varying(20),
+    uriagekashikatakamokucd character varying(20),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (uriageno, meisaicd)
+);
+
+-- 見積・発注・仕入・売上の伝票・明細履歴 (insert_r_* が登録・更新のたびに写す。列の並びはもとの表と同じにする)
+create table dat_rd_mitsumori (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_mitsumori including defaults, primary key (mitsumorino, rirekino));
+create table dat_rm_mitsumori (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_mitsumori including defaults, primary key (mitsumorino, rirekino, meisaicd));
+create table dat_rd_hatchu (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_hatchu including defaults, primary key (hatchuno, rirekino));
+create table dat_rm_hatchu (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_hatchu including defaults, primary key (hatchuno, rirekino, meisaicd));
+create table dat_rd_shiire (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_shiire including defaults, primary key (shiireno, rirekino));
+create table dat_rm_shiire (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_shiire including defaults, primary key (shiireno, rirekino, meisaicd));
+create table dat_rd_uriage (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_uriage including defaults, primary key (uriageno, rirekino));
+create table dat_rm_uriage (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_uriage including defaults, primary key (uriageno, rirekino, meisaicd));
+
+-- 発注伝票の履歴 (発注には Ver ファイルが無いので関数はここで作る)
+create or replace function insert_r_hatchu(p_hatchuno numeric, p_userid character varying) returns numeric as $$
+declare
+    v_rirekino numeric;
+begin
+    select coalesce(max(rirekino), 0) + 1 into v_rirekino from dat_rd_hatchu where hatchuno = p_hatchuno;
+    insert into dat_rd_hatchu select v_rirekino, '0', d.* from dat_d_hatchu d where d.hatchuno = p_hatchuno;
+    insert into dat_rm_hatchu select v_rirekino, '0', m.* from dat_m_hatchu m where m.hatchuno = p_hatchuno;
+    update dat_rd_hatchu set koshinuserid = p_userid, koshinnichiji = now() where hatchuno = p_hatchuno and rirekino = v_rirekino;
+    return v_rirekino;
+end;
+$$ language plpgsql;
+create or replace function delete_r_hatchu(p_hatchuno numeric, p_userid character varying) returns numeric as $$
+begin
+    update dat_rd_hatchu set sakujofg = '1', koshinuserid = p_userid, koshinnichiji = now() where hatchuno = p_hatchuno;
+    update dat_rm_hatchu set sakujofg = '1' where hatchuno = p_hatchuno;
+    return p_hatchuno;
+end;
+$$ language plpgsql;
+
+-- 見積書・発注書・納品書 (伝票入力から印刷する帳票)
+insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinuserid) values
+('A000000001', '3', 'Mitsumorisho.xlsx', 'admin', 'admin'),
+('C000000001', '14', 'Hatchusho.xlsx', 'admin', 'admin'),
+('E000000001', '9', 'Nohinsho.xlsx', 'admin', 'admin');
 
 -- 伝票入力から印刷する帳票 (template/ のファイル)
 insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinuserid) values
