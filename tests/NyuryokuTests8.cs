@@ -48,15 +48,15 @@ namespace Tests
         /// <summary>One entry screen: its menu code, table stem, partner field and search dialog.</summary>
         private sealed class Screen
         {
-            public string KinoCd, Table, AiteBox, AiteCd, SearchCol;
+            public string KinoCd, Table, AiteBox, AiteCd, SearchCol, Template, AiteMei;
             public Func<FormCallemexMain, FormKensaku> Search;
             public string No => Table + "no";
         }
 
-        private static readonly Screen Mitsumori = new Screen { KinoCd = "A000000001", Table = "mitsumori", AiteBox = "textBoxTokuisakiCd", AiteCd = "EK1", SearchCol = "ColMitsumoriNo", Search = m => m.DlgMitsumoriKensaku };
-        private static readonly Screen Hatchu = new Screen { KinoCd = "C000000001", Table = "hatchu", AiteBox = "textBoxShiiresakiCd", AiteCd = "ES1", SearchCol = "ColHatchuNo", Search = m => m.DlgHatchuKensaku };
+        private static readonly Screen Mitsumori = new Screen { KinoCd = "A000000001", Table = "mitsumori", AiteBox = "textBoxTokuisakiCd", AiteCd = "EK1", SearchCol = "ColMitsumoriNo", Template = "Mitsumorisho.xlsx", AiteMei = "伝票得意先", Search = m => m.DlgMitsumoriKensaku };
+        private static readonly Screen Hatchu = new Screen { KinoCd = "C000000001", Table = "hatchu", AiteBox = "textBoxShiiresakiCd", AiteCd = "ES1", SearchCol = "ColHatchuNo", Template = "Hatchusho.xlsx", AiteMei = "伝票仕入先", Search = m => m.DlgHatchuKensaku };
         private static readonly Screen Shiire = new Screen { KinoCd = "D000000001", Table = "shiire", AiteBox = "textBoxShiiresakiCd", AiteCd = "ES1", SearchCol = "ColShiireNo", Search = m => m.DlgShiireKensaku };
-        private static readonly Screen Uriage = new Screen { KinoCd = "E000000001", Table = "uriage", AiteBox = "textBoxTokuisakiCd", AiteCd = "EK1", SearchCol = "ColUriageNo", Search = m => m.DlgUriageKensaku };
+        private static readonly Screen Uriage = new Screen { KinoCd = "E000000001", Table = "uriage", AiteBox = "textBoxTokuisakiCd", AiteCd = "EK1", SearchCol = "ColUriageNo", Template = "Nohinsho.xlsx", AiteMei = "伝票得意先", Search = m => m.DlgUriageKensaku };
 
         /// <summary>Answers the error check dialog as a user: reads its errors, registers (F10) when it may.</summary>
         private DialogAnswerer Answers()
@@ -64,9 +64,14 @@ namespace Tests
             var seen = new HashSet<Form>();
             return new DialogAnswerer(f =>
             {
-                if (!f.Visible || !(f is FormErrorCheck) || !seen.Add(f)) return false;
+                if (!f.Visible || !(f is FormErrorCheck || f is FormSelectChohyo) || !seen.Add(f)) return false;
                 f.BeginInvoke((Action)(() =>
                 {
+                    if (f is FormSelectChohyo)
+                    {
+                        Call(f, "buttonShutsuryoku_Click", null, EventArgs.Empty);
+                        return;
+                    }
                     var ec = (FormErrorCheck)f;
                     var errors = Field<DataGridView>(ec, "dataGridViewMain").DataSource as DataTable;
                     _checkResults.Add(string.Join("|", errors == null ? new string[0] : errors.AsEnumerable().Select(r => r["errornaiyo"].ToString()).ToArray()));
@@ -99,9 +104,9 @@ namespace Tests
 
         /// <summary>
         /// A slip with two lines is registered (items completed from the master), found again with the screen's search
-        /// and loaded, and deleted; history rows follow it. Returns the slip number when it is kept.
+        /// and loaded, printed on its template, and deleted; history rows follow it. Returns the slip number when it is kept.
         /// </summary>
-        private decimal RegisterRecallDelete(Screen s, bool delete = true)
+        private decimal RegisterRecallDelete(Screen s, DialogAnswerer answers, bool delete = true)
         {
             var (main, model, header, grid) = Open(s.KinoCd);
             Field<TextBox>(header, s.AiteBox).Text = s.AiteCd;
@@ -129,6 +134,26 @@ namespace Tests
             Assert.Equal("EH2", grid["ColHinmokuCd", 1].Value);
             Assert.Equal(s.AiteCd, Field<TextBox>(header, s.AiteBox).Text);
 
+            // the loaded slip prints on its template (beside the running exe, as the build puts them beside CALLEMEX.exe)
+            if (s.Template != null)
+            {
+                string exeDir = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(exeDir, "template"));
+                System.IO.File.Copy(System.IO.Path.Combine(TestDb.Root, "002_CALLEMEX", "template", s.Template), System.IO.Path.Combine(exeDir, "template", s.Template), true);
+                Call(model, "ToolStripMenuItemInsatsu_Click", null, EventArgs.Empty);
+                string path = answers.Messages.Last(m => m.StartsWith("ファイル出力が完了しました。")).Substring("ファイル出力が完了しました。".Length);
+                using (var wb = new ClosedXML.Excel.XLWorkbook(path))
+                {
+                    var ws = wb.Worksheet(1);
+                    Assert.Equal(no, ws.Cell("B3").GetValue<decimal>());
+                    Assert.Equal(s.AiteMei, ws.Cell("B5").GetString());
+                    Assert.Equal("EH1|品目一|300", ws.Cell("B10").GetString() + "|" + ws.Cell("C10").GetString() + "|" + ws.Cell("G10").GetString());
+                    Assert.Equal("EH2", ws.Cell("B11").GetString());
+                    Assert.Equal(s.Table == "hatchu" ? 429m : 462m, ws.Cell("G28").GetValue<decimal>());
+                }
+                Assert.Equal("1", _db.Psql($"select count(*) from dat_chohyouchiwake where denpyoshuruicd = '{s.Table.ToUpper()}' and denpyono = {no}"));
+            }
+
             if (delete)
             {
                 Call(model, "ToolStripMenuItemSakujo_Click", null, EventArgs.Empty);
@@ -143,25 +168,25 @@ namespace Tests
         [Fact]
         public void Estimate_RegisteredRecalledDeleted()
         {
-            using (Answers()) RegisterRecallDelete(Mitsumori);
+            using (var a = Answers()) RegisterRecallDelete(Mitsumori, a);
         }
 
         [Fact]
         public void SupplierOrder_RegisteredRecalledDeleted()
         {
-            using (Answers()) RegisterRecallDelete(Hatchu);
+            using (var a = Answers()) RegisterRecallDelete(Hatchu, a);
         }
 
         [Fact]
         public void Purchase_RegisteredRecalledDeleted()
         {
-            using (Answers()) RegisterRecallDelete(Shiire);
+            using (var a = Answers()) RegisterRecallDelete(Shiire, a);
         }
 
         [Fact]
         public void Sales_RegisteredRecalledDeleted()
         {
-            using (Answers()) RegisterRecallDelete(Uriage);
+            using (var a = Answers()) RegisterRecallDelete(Uriage, a);
         }
 
         /// <summary>Enters one line on a new slip of the screen and returns what its error check reported.</summary>
@@ -192,9 +217,9 @@ namespace Tests
         [Fact]
         public void SalesList_UpdatesTheLinesItLists_AndRefusesAnEmptyItem()
         {
-            using (Answers())
+            using (var a = Answers())
             {
-                decimal no = RegisterRecallDelete(Uriage, false);
+                decimal no = RegisterRecallDelete(Uriage, a, false);
                 var (main, model, header, grid) = Open("E000000008");
                 Field<TextBox>(header, "textBoxTokuisakiCd").Text = "EK1";
                 model.LoadShiteiDenpyo(0);
