@@ -1300,3 +1300,9 @@ create table dat_rm_shukkin (
 insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinuserid) values
 ('G000000001', '11', 'Ryoshusho.xlsx', 'admin', 'admin'),
 ('H000000001', '2', 'Shiharaisho.xlsx', 'admin', 'admin');
+
+-- 一括処理 (受注・発注・仕入・売上・在庫)
+
+-- 請求・支払・会計
+
+-- 帳票 (販売・在庫)
