@@ -1306,3 +1306,5 @@ insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinus
 -- 請求・支払・会計
 
 -- 帳票 (販売・在庫)
+
+-- 一括処理 (仕入・売上・在庫)
