@@ -68,6 +68,28 @@ namespace Tests
             }
         }
 
+        [Theory]
+        [InlineData("A000000002")]
+        [InlineData("C000000006")]
+        [InlineData("D000000003")]
+        [InlineData("E000000007")]
+        [InlineData("F000000006")]
+        [InlineData("G000000003")]
+        [InlineData("H000000002")]
+        public void SlipProofLists_RunTheirCriteriaBySlipAndByLine(string kinoCd)
+        {
+            using (var answers = new DialogAnswerer())
+            {
+                var (main, frm, header, grid) = Open(kinoCd);
+                Assert.NotNull(Show(frm, grid));
+                ((RadioButton)header.Controls.Find("radioButtonMeisai", true)[0]).Checked = true;
+                Assert.NotNull(Show(frm, grid));
+                Assert.True(grid.Columns.Contains("Colmeisaibiko"));
+                Assert.Empty(answers.Messages);
+                main.Close();
+            }
+        }
+
         [Fact]
         public void SystemProofLists_ShowTheOperationLogSlipHistoryAndReportHistory()
         {
