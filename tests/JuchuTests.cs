@@ -156,6 +156,26 @@ namespace Tests
         }
 
         [Fact]
+        public void TypedAmount_IsKeptAsTheColumnsTypeForTheModelsCasts()
+        {
+            using (new DialogAnswerer())
+            {
+                var main = new FormCallemexMain();
+                main.Show();
+                DataRow row = DbAccess.GetInstance().ExecuteQuery("MenuMaster.GetMenu", new Dictionary<string, object> { { "kengengrp", "1" } })
+                    .AsEnumerable().First(r => (string)r["kinocd"] == "G000000001");
+                Call(Field<FormMainMenu>(main, "_menuDlg"), "StartKino", row);
+                var grid = Field<DataGridView>(main.dockPanel2.Documents.OfType<FormDenpyoNyuryoku>().Single(), "dataGridViewMain");
+                grid.CurrentCell = grid["ColNyukinKingaku", 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "1,528";
+                grid.EndEdit();
+                Assert.Equal(1528m, grid["ColNyukinKingaku", 0].Value);
+                main.Close();
+            }
+        }
+
+        [Fact]
         public void ErrorCheck_ReportsUnknownCodesFirstThenEmptyRequiredFields()
         {
             using (Answers())

@@ -13,6 +13,28 @@ namespace CALLEMEX
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             InitializeComponent();
             _denpyoNyuryoku = denpyoNyuryoku;
+            this.dataGridViewMain.CellEndEdit += DataGridViewMain_CellEndEdit;
+        }
+        /// <summary>
+        /// Mono's DataGridView keeps typed text as a string whatever the column's ValueType; the value is
+        /// converted to that type on commit, as the .NET grid does, so the models can cast it.
+        /// </summary>
+        private void DataGridViewMain_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            DataGridViewCell cell = this.dataGridViewMain[e.ColumnIndex, e.RowIndex];
+            Type valueType = this.dataGridViewMain.Columns[e.ColumnIndex].ValueType;
+            string text = cell.Value as string;
+            if (text == null || valueType == null || valueType == typeof(string) || valueType == typeof(object))
+            {
+                return;
+            }
+            try
+            {
+                cell.Value = string.IsNullOrWhiteSpace(text) ? null : Convert.ChangeType(text.Replace(",", string.Empty), valueType);
+            }
+            catch (FormatException)
+            {
+            }
         }
         private void FormDenpyoNyuryoku_Load(object sender, EventArgs e)
         {
