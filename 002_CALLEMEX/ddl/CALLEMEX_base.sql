@@ -1304,6 +1304,109 @@ insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinus
 -- 一括処理 (受注・発注・仕入・売上・在庫)
 
 -- 請求・支払・会計
+-- 請求 (請求Noは seq_seikyuno。請求区分 1:締請求 (insertseikyu) 2:前受請求。明細は請求に含めた伝票: U:売上 N:入金 J:受注)
+create sequence seq_seikyuno;
+create table dat_d_seikyu (
+    seikyuno numeric primary key,
+    seikyukb character varying(1) not null default '1',
+    seikyushimebi date not null,
+    tokuisakicd character varying(20) not null,
+    tokuisakimei character varying(100),
+    zenkaiseikyugaku numeric not null default 0,
+    nyukingaku numeric not null default 0,
+    kurikoshigaku numeric not null default 0,
+    uriagegaku numeric not null default 0,
+    shohizeigaku numeric not null default 0,
+    konkaiseikyugaku numeric not null default 0,
+    nyukinyoteibi date,
+    keshikomigaku numeric not null default 0,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_seikyu (
+    seikyuno numeric not null,
+    gyono numeric not null,
+    denpyokb character varying(1) not null,
+    denpyono numeric not null,
+    denpyobi date,
+    kingaku numeric not null default 0,
+    shohizeigaku numeric not null default 0,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (seikyuno, gyono)
+);
+-- 請求・明細履歴 (insert_r_seikyu が作成のたびに写す。列の並びはもとの表と同じにする)
+create table dat_rd_seikyu (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_seikyu including defaults, primary key (seikyuno, rirekino));
+create table dat_rm_seikyu (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_seikyu including defaults, primary key (seikyuno, rirekino, gyono));
+-- 入金消込 (入金を請求に充てた額)
+create table dat_nyukinkeshikomi (
+    nyukinno numeric not null,
+    seikyuno numeric not null,
+    keshikomigaku numeric not null,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (nyukinno, seikyuno)
+);
+
+-- 支払 (支払Noは seq_shiharaino。insertshiharai が作り、含めた仕入伝票に支払締日・支払Noを入れる。明細 S:仕入 K:出金)
+create sequence seq_shiharaino;
+create table dat_d_shiharai (
+    shiharaino numeric primary key,
+    shiharaishimebi date not null,
+    shiiresakicd character varying(20) not null,
+    shiiresakimei character varying(100),
+    zenkaishiharaigaku numeric not null default 0,
+    shukkingaku numeric not null default 0,
+    kurikoshigaku numeric not null default 0,
+    shiiregaku numeric not null default 0,
+    shohizeigaku numeric not null default 0,
+    konkaishiharaigaku numeric not null default 0,
+    shiharaiyoteibi date,
+    keshikomigaku numeric not null default 0,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_shiharai (
+    shiharaino numeric not null,
+    gyono numeric not null,
+    denpyokb character varying(1) not null,
+    denpyono numeric not null,
+    denpyobi date,
+    kingaku numeric not null default 0,
+    shohizeigaku numeric not null default 0,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (shiharaino, gyono)
+);
+-- 出金消込 (出金を支払に充てた額)
+create table dat_shukkinkeshikomi (
+    shukkinno numeric not null,
+    shiharaino numeric not null,
+    keshikomigaku numeric not null,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (shukkinno, shiharaino)
+);
 
 -- 帳票 (販売・在庫)
 
