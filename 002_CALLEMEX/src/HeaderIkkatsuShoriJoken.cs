@@ -11,7 +11,7 @@ namespace CALLEMEX
     public class HeaderIkkatsuShoriJoken : UserControl
     {
         public Label labelKijunbi = new Label { Left = 8, Top = 11, AutoSize = true };
-        public DateTimePicker dateTimePickerKijunbi = new DateTimePicker { Left = 140, Top = 8, Width = 175 };
+        public DateTimePicker dateTimePickerKijunbi = new DateTimePicker { Left = 140, Top = 8, Width = 175, Format = DateTimePickerFormat.Short };
         public Label labelCd = new Label { Left = 8, Top = 42, AutoSize = true };
         public TextBox textBoxCd = new TextBox { Left = 140, Top = 39, Width = 175, MaxLength = 20 };
         public Label labelFile = new Label { Left = 8, Top = 73, AutoSize = true, Text = "出力ファイル" };
