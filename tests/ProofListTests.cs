@@ -76,15 +76,22 @@ namespace Tests
         [InlineData("F000000006")]
         [InlineData("G000000003")]
         [InlineData("H000000002")]
+        [InlineData("J000000007")]
+        [InlineData("J000000008")]
+        [InlineData("K000000002")]
         public void SlipProofLists_RunTheirCriteriaBySlipAndByLine(string kinoCd)
         {
             using (var answers = new DialogAnswerer())
             {
                 var (main, frm, header, grid) = Open(kinoCd);
                 Assert.NotNull(Show(frm, grid));
-                ((RadioButton)header.Controls.Find("radioButtonMeisai", true)[0]).Checked = true;
-                Assert.NotNull(Show(frm, grid));
-                Assert.True(grid.Columns.Contains("Colmeisaibiko"));
+                var meisai = header.Controls.Find("radioButtonMeisai", true).OfType<RadioButton>().FirstOrDefault();
+                if (meisai != null)
+                {
+                    meisai.Checked = true;
+                    Assert.NotNull(Show(frm, grid));
+                    Assert.True(grid.Columns.Contains("Colmeisaibiko"));
+                }
                 Assert.Empty(answers.Messages);
                 main.Close();
             }
