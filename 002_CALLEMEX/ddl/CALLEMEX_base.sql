@@ -1302,6 +1302,32 @@ insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinus
 ('H000000001', '2', 'Shiharaisho.xlsx', 'admin', 'admin');
 
 -- 一括処理 (受注・発注・仕入・売上・在庫)
+-- 原価計画 (見積明細ごとの仕入の計画。発注一括原価計画 C000000008 の FormGenkaKeikaku で登録し、発注を作った行には発注Noが入る)
+create table dat_m_genkakeikaku (
+    mitsumorino numeric not null,
+    oyameisaicd character varying(20) not null,
+    genkakeikakugyono numeric not null,
+    meisaikb character varying(2) not null,
+    shiiresakicd character varying(20),
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    nisugatacd character varying(20),
+    suryo numeric,
+    tanicd character varying(20),
+    genkatanka numeric,
+    kakeritsu numeric,
+    mitsumoritanka numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    karikatakamokucd character varying(20),
+    kashikatakamokucd character varying(20),
+    hatchuno numeric,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (mitsumorino, oyameisaicd, genkakeikakugyono)
+);
 
 -- 請求・支払・会計
 
