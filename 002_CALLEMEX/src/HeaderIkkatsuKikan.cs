@@ -96,9 +96,9 @@ namespace CALLEMEX
             // 
             // buttonHyoji
             // 
-            this.buttonHyoji.Location = new System.Drawing.Point(460, 6);
+            this.buttonHyoji.Location = new System.Drawing.Point(460, 3);
             this.buttonHyoji.Name = "buttonHyoji";
-            this.buttonHyoji.Size = new System.Drawing.Size(150, 30);
+            this.buttonHyoji.Size = new System.Drawing.Size(150, 34);
             this.buttonHyoji.TabIndex = 6;
             this.buttonHyoji.Text = "対象を表示";
             this.buttonHyoji.UseVisualStyleBackColor = true;
@@ -107,7 +107,7 @@ namespace CALLEMEX
             // 
             this.buttonJikko.Location = new System.Drawing.Point(460, 39);
             this.buttonJikko.Name = "buttonJikko";
-            this.buttonJikko.Size = new System.Drawing.Size(150, 30);
+            this.buttonJikko.Size = new System.Drawing.Size(150, 34);
             this.buttonJikko.TabIndex = 7;
             this.buttonJikko.Text = "実行";
             this.buttonJikko.UseVisualStyleBackColor = true;

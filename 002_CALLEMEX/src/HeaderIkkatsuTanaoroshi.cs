@@ -108,9 +108,9 @@ namespace CALLEMEX
             // 
             // buttonHyoji
             // 
-            this.buttonHyoji.Location = new System.Drawing.Point(520, 6);
+            this.buttonHyoji.Location = new System.Drawing.Point(520, 3);
             this.buttonHyoji.Name = "buttonHyoji";
-            this.buttonHyoji.Size = new System.Drawing.Size(150, 30);
+            this.buttonHyoji.Size = new System.Drawing.Size(150, 34);
             this.buttonHyoji.TabIndex = 7;
             this.buttonHyoji.Text = "棚卸表を表示";
             this.buttonHyoji.UseVisualStyleBackColor = true;
@@ -119,7 +119,7 @@ namespace CALLEMEX
             // 
             this.buttonHinmokuTsuika.Location = new System.Drawing.Point(520, 39);
             this.buttonHinmokuTsuika.Name = "buttonHinmokuTsuika";
-            this.buttonHinmokuTsuika.Size = new System.Drawing.Size(150, 30);
+            this.buttonHinmokuTsuika.Size = new System.Drawing.Size(150, 34);
             this.buttonHinmokuTsuika.TabIndex = 8;
             this.buttonHinmokuTsuika.Text = "品目追加";
             this.buttonHinmokuTsuika.UseVisualStyleBackColor = true;
@@ -128,7 +128,7 @@ namespace CALLEMEX
             // 
             this.buttonJikko.Location = new System.Drawing.Point(680, 39);
             this.buttonJikko.Name = "buttonJikko";
-            this.buttonJikko.Size = new System.Drawing.Size(150, 30);
+            this.buttonJikko.Size = new System.Drawing.Size(150, 34);
             this.buttonJikko.TabIndex = 9;
             this.buttonJikko.Text = "実行";
             this.buttonJikko.UseVisualStyleBackColor = true;

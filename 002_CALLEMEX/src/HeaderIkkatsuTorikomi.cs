@@ -67,9 +67,9 @@ namespace CALLEMEX
             // 
             // buttonSansho
             // 
-            this.buttonSansho.Location = new System.Drawing.Point(745, 6);
+            this.buttonSansho.Location = new System.Drawing.Point(745, 3);
             this.buttonSansho.Name = "buttonSansho";
-            this.buttonSansho.Size = new System.Drawing.Size(80, 30);
+            this.buttonSansho.Size = new System.Drawing.Size(80, 34);
             this.buttonSansho.TabIndex = 2;
             this.buttonSansho.Text = "参照";
             this.buttonSansho.UseVisualStyleBackColor = true;
@@ -84,7 +84,7 @@ namespace CALLEMEX
             // 
             this.buttonHyoji.Location = new System.Drawing.Point(139, 41);
             this.buttonHyoji.Name = "buttonHyoji";
-            this.buttonHyoji.Size = new System.Drawing.Size(150, 30);
+            this.buttonHyoji.Size = new System.Drawing.Size(150, 34);
             this.buttonHyoji.TabIndex = 3;
             this.buttonHyoji.Text = "内容を表示";
             this.buttonHyoji.UseVisualStyleBackColor = true;
@@ -93,7 +93,7 @@ namespace CALLEMEX
             // 
             this.buttonJikko.Location = new System.Drawing.Point(295, 41);
             this.buttonJikko.Name = "buttonJikko";
-            this.buttonJikko.Size = new System.Drawing.Size(150, 30);
+            this.buttonJikko.Size = new System.Drawing.Size(150, 34);
             this.buttonJikko.TabIndex = 4;
             this.buttonJikko.Text = "実行";
             this.buttonJikko.UseVisualStyleBackColor = true;
