@@ -281,7 +281,7 @@ namespace Tests
             }
         }
 
-        [Fact(Skip = "UpdateV20231129 runs Ver20231129_createfunction_insertshukka.sql, which the shipping-confirmation batch (issue 12) writes; passes with it")]
+        [Fact]
         public void DefinitionUpdate_RunsEveryStepOnARestoredDatabase()
         {
             using (var db = new TestDb(true))
