@@ -1306,5 +1306,10 @@ insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinus
 -- 請求・支払・会計
 
 -- 帳票 (販売・在庫)
+-- ピッキングリストと発注書の帳票 (帳票出力画面の印刷。template/ のファイル)
+insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinuserid) values
+('B000000003', '7', 'PickingList.xlsx', 'admin', 'admin'),
+('B000000004', '7', 'PickingListTotal.xlsx', 'admin', 'admin'),
+('C000000005', '14', 'Hatchusho.xlsx', 'admin', 'admin');
 
 -- 一括処理 (仕入・売上・在庫)
