@@ -215,5 +215,20 @@ namespace Tests
                 main.Close();
             }
         }
+
+        [Fact]
+        public void InvoiceDetailList_ListsTheSlipsOfEachInvoiceWithItsSubtotal()
+        {
+            _db.Psql("insert into dat_d_seikyu (seikyuno, seikyushimebi, tokuisakicd, tokuisakimei, konkaiseikyugaku) values (9451, '2001-05-31', 'RV1', '請求得意先', 1650);" +
+                "insert into dat_m_seikyu (seikyuno, gyono, denpyokb, denpyono, denpyobi, kingaku, shohizeigaku) values (9451, 1, 'U', 9451, '2001-05-10', 1000, 100), (9451, 2, 'U', 9452, '2001-05-20', 500, 50)");
+            using (new DialogAnswerer())
+            {
+                var (main, frm, header) = Open("J000000002", "2001-05-01", "2001-05-31", "TorihikisakiCd", "RV1");
+                Assert.Equal(":9451:売上:1000|:9451:売上:500|小計:9451::1500|合計:::1500", Rows(Show(frm), "kubun", "seikyuno", "denpyokbmei", "kingaku"));
+                Period(header, "2000-01-01", "2000-12-31");
+                Assert.Empty(Show(frm).Rows);
+                main.Close();
+            }
+        }
     }
 }
