@@ -71,6 +71,7 @@ namespace Tests
         [Theory]
         [InlineData("A000000002")]
         [InlineData("C000000006")]
+        [InlineData("C000000007")]
         [InlineData("D000000003")]
         [InlineData("E000000007")]
         [InlineData("F000000006")]
@@ -84,7 +85,7 @@ namespace Tests
             using (var answers = new DialogAnswerer())
             {
                 var (main, frm, header, grid) = Open(kinoCd);
-                Assert.NotNull(Show(frm, grid));
+                Assert.True(Show(frm, grid) != null, string.Join("\n", answers.Messages));
                 var meisai = header.Controls.Find("radioButtonMeisai", true).OfType<RadioButton>().FirstOrDefault();
                 if (meisai != null)
                 {
