@@ -1442,3 +1442,5 @@ insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinus
 ('C000000005', '14', 'Hatchusho.xlsx', 'admin', 'admin');
 
 -- 一括処理 (仕入・売上・在庫)
+
+-- 帳票 (会計)
