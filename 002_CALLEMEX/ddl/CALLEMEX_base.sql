@@ -143,6 +143,14 @@ insert into mst_kbn (kbtype, kbcd, kbmei, hyojijun, hyojimei, sakuseiuserid, kos
 ('TORIHIKISAKIFIELDKB', '0', '使用しない', 1, '使用しない', 'admin', 'admin'),
 ('TORIHIKISAKIFIELDKB', '1', '伝票の値', 2, '伝票の値', 'admin', 'admin'),
 ('TORIHIKISAKIFIELDKB', '2', '固定値', 3, '固定値', 'admin', 'admin'),
+('SOSAKB', '1', 'ログイン', 1, 'ログイン', 'admin', 'admin'),
+('SOSAKB', '2', 'ログアウト', 2, 'ログアウト', 'admin', 'admin'),
+('SOSAKB', '3', '機能開始', 3, '機能開始', 'admin', 'admin'),
+('SOSAKB', '4', '機能終了', 4, '機能終了', 'admin', 'admin'),
+('SOSAKB', '5', '閲覧', 5, '閲覧', 'admin', 'admin'),
+('SOSAKB', '6', '印刷', 6, '印刷', 'admin', 'admin'),
+('SOSAKB', '7', '登録', 7, '登録', 'admin', 'admin'),
+('SOSAKB', '8', '削除', 8, '削除', 'admin', 'admin'),
 ('DENPYOSHURUIKB', 'MITSUMORI', '見積', 1, '見積', 'admin', 'admin'),
 ('DENPYOSHURUIKB', 'JUCHU', '受注', 2, '受注', 'admin', 'admin'),
 ('DENPYOSHURUIKB', 'URIAGE', '売上', 3, '売上', 'admin', 'admin'),
@@ -830,6 +838,264 @@ create table dat_rd_juchu (
 );
 
 -- 見積・発注・仕入・売上伝票
+-- 見積伝票 (見積Noは seq_mitsumorino、明細CDは seq_mitsumorimeisaicd で採番)
+create sequence seq_mitsumorino;
+create sequence seq_mitsumorimeisaicd;
+create table dat_d_mitsumori (
+    mitsumorino numeric primary key,
+    mitsumoribi date not null,
+    tokuisakicd character varying(20) not null,
+    tokuisakimei character varying(100),
+    torihikisakicd character varying(20),
+    tankarankcd character varying(20),
+    projectcd character varying(20),
+    mitsumorikenmei character varying(200),
+    nohinbi character varying(100),
+    yukokigen character varying(100),
+    shiharaijoken character varying(100),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_mitsumori (
+    mitsumorino numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    kikaku character varying(100),
+    kataban character varying(100),
+    suryo numeric,
+    nisugatacd character varying(20),
+    tanicd character varying(20),
+    tanka numeric,
+    kingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    genkatanka numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (mitsumorino, meisaicd)
+);
+
+-- 発注伝票 (受注Noは元の受注。明細の確定配送日・確定着日は発注確定で入る)
+create sequence seq_hatchuno;
+create sequence seq_hatchumeisaicd;
+create table dat_d_hatchu (
+    hatchuno numeric primary key,
+    hatchubi date not null,
+    shiiresakicd character varying(20) not null,
+    torihikisakicd character varying(20),
+    projectcd character varying(20),
+    noki date,
+    hatchushubetsukb character varying(10),
+    kessaikb character varying(10),
+    juchuno numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_hatchu (
+    hatchuno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    kikaku character varying(100),
+    kataban character varying(100),
+    suryo numeric,
+    nisugatacd character varying(20),
+    tanicd character varying(20),
+    tanka numeric,
+    kingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    nokibi date,
+    nyukosokocd character varying(20),
+    kakuteihaisobi date,
+    kakuteichakubi date,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (hatchuno, meisaicd)
+);
+
+-- 仕入伝票 (明細の発注No・発注明細CDは仕入のもとになった発注明細。支払締日・支払Noは支払処理で入る)
+create sequence seq_shiireno;
+create sequence seq_shiiremeisaicd;
+create table dat_d_shiire (
+    shiireno numeric primary key,
+    shiirebi date not null,
+    shiiresakicd character varying(20) not null,
+    torihikisakicd character varying(20),
+    projectcd character varying(20),
+    kessaikb character varying(10),
+    shiharaiyoteibi date,
+    shiharaishimeyoteibi date,
+    shiharaishimebi date,
+    shiharaino numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_shiire (
+    shiireno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    kikaku character varying(100),
+    kataban character varying(100),
+    lotno character varying(20),
+    suryo numeric,
+    nisugatacd character varying(20),
+    tanicd character varying(20),
+    tanka numeric,
+    kingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    nyukosokocd character varying(20),
+    shiirekarikatakamokucd character varying(20),
+    shiirekashikatakamokucd character varying(20),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    hatchuno numeric,
+    hatchumeisaicd character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (shiireno, meisaicd)
+);
+
+-- 売上伝票 (受注Noは元の受注)
+create sequence seq_uriageno;
+create sequence seq_uriagemeisaicd;
+create table dat_d_uriage (
+    uriageno numeric primary key,
+    uriagebi date not null,
+    tokuisakicd character varying(20) not null,
+    tokuisakimei character varying(100),
+    torihikisakicd character varying(20),
+    tankarankcd character varying(20),
+    projectcd character varying(20),
+    seikyubi date,
+    juchuno numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_uriage (
+    uriageno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    kikaku character varying(100),
+    kataban character varying(100),
+    lotno character varying(20),
+    suryo numeric,
+    nisugatacd character varying(20),
+    tanicd character varying(20),
+    tanka numeric,
+    kingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    genkatanka numeric,
+    shukkosokocd character varying(20),
+    uriagekarikatakamokucd character varying(20),
+    uriagekashikatakamokucd character varying(20),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (uriageno, meisaicd)
+);
+
+-- 見積・発注・仕入・売上の伝票・明細履歴 (insert_r_* が登録・更新のたびに写す。列の並びはもとの表と同じにする)
+create table dat_rd_mitsumori (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_mitsumori including defaults, primary key (mitsumorino, rirekino));
+create table dat_rm_mitsumori (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_mitsumori including defaults, primary key (mitsumorino, rirekino, meisaicd));
+create table dat_rd_hatchu (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_hatchu including defaults, primary key (hatchuno, rirekino));
+create table dat_rm_hatchu (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_hatchu including defaults, primary key (hatchuno, rirekino, meisaicd));
+create table dat_rd_shiire (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_shiire including defaults, primary key (shiireno, rirekino));
+create table dat_rm_shiire (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_shiire including defaults, primary key (shiireno, rirekino, meisaicd));
+create table dat_rd_uriage (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_uriage including defaults, primary key (uriageno, rirekino));
+create table dat_rm_uriage (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_uriage including defaults, primary key (uriageno, rirekino, meisaicd));
+
+-- 発注伝票の履歴 (発注には Ver ファイルが無いので関数はここで作る)
+create or replace function insert_r_hatchu(p_hatchuno numeric, p_userid character varying) returns numeric as $$
+declare
+    v_rirekino numeric;
+begin
+    select coalesce(max(rirekino), 0) + 1 into v_rirekino from dat_rd_hatchu where hatchuno = p_hatchuno;
+    insert into dat_rd_hatchu select v_rirekino, '0', d.* from dat_d_hatchu d where d.hatchuno = p_hatchuno;
+    insert into dat_rm_hatchu select v_rirekino, '0', m.* from dat_m_hatchu m where m.hatchuno = p_hatchuno;
+    update dat_rd_hatchu set koshinuserid = p_userid, koshinnichiji = now() where hatchuno = p_hatchuno and rirekino = v_rirekino;
+    return v_rirekino;
+end;
+$$ language plpgsql;
+create or replace function delete_r_hatchu(p_hatchuno numeric, p_userid character varying) returns numeric as $$
+begin
+    update dat_rd_hatchu set sakujofg = '1', koshinuserid = p_userid, koshinnichiji = now() where hatchuno = p_hatchuno;
+    update dat_rm_hatchu set sakujofg = '1' where hatchuno = p_hatchuno;
+    return p_hatchuno;
+end;
+$$ language plpgsql;
+
+-- 見積書・発注書・納品書 (伝票入力から印刷する帳票)
+insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinuserid) values
+('A000000001', '3', 'Mitsumorisho.xlsx', 'admin', 'admin'),
+('C000000001', '14', 'Hatchusho.xlsx', 'admin', 'admin'),
+('E000000001', '9', 'Nohinsho.xlsx', 'admin', 'admin');
 
 -- 伝票入力から印刷する帳票 (template/ のファイル)
 insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinuserid) values
@@ -1022,3 +1288,343 @@ insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinus
 ('L000000011', '22', 'KoteiShisanDaicho.xlsx', 'admin', 'admin');
 
 -- 受払・入金・出金伝票
+-- 受払伝票 (受払Noは seq_ukeharaino、明細CDは seq_ukeharaimeisaicd で採番)。在庫の入庫・出庫はすべて受払明細に記録する
+create sequence seq_ukeharaino;
+create sequence seq_ukeharaimeisaicd;
+create table dat_d_ukeharai (
+    ukeharaino numeric primary key,
+    uriageno numeric not null default 0,
+    shiireno numeric not null default 0,
+    ukeharaibi date not null,
+    projectcd character varying(20),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    hinmokuhenkan numeric not null default 0,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+-- 受払明細 (出庫倉庫のみ:出庫、入庫倉庫のみ:入庫、両方:倉庫間移動。未指定の倉庫・ロケーション・ロットは ' ')
+create table dat_m_ukeharai (
+    ukeharaino numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    kikaku character varying(100),
+    kataban character varying(100),
+    lotno character varying(50) not null default ' ',
+    seizobi date,
+    shohikigen date,
+    suryo numeric,
+    tanicd character varying(20),
+    zaikotanka numeric,
+    zaikokingaku numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    shukkosokocd character varying(20) not null default ' ',
+    shukkolocationcd character varying(20) not null default ' ',
+    nyukosokocd character varying(20) not null default ' ',
+    nyukolocationcd character varying(20) not null default ' ',
+    ukeharaikarikatakamokucd character varying(20),
+    ukeharaikashikatakamokucd character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (ukeharaino, meisaicd)
+);
+-- 受払伝票・明細履歴 (トリガー insert_r_ukeharai が伝票の登録・更新のたびに写す。列の並びは元のテーブルと同じにする)
+create table dat_rd_ukeharai (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_d_ukeharai including defaults,
+    primary key (ukeharaino, rirekino)
+);
+create table dat_rm_ukeharai (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_m_ukeharai including defaults,
+    primary key (ukeharaino, rirekino, meisaicd)
+);
+
+-- 入金伝票 (入金Noは seq_nyukinno、明細CDは seq_nyukinmeisaicd、領収書Noは seq_ryoshushono で採番)
+create sequence seq_nyukinno;
+create sequence seq_nyukinmeisaicd;
+create sequence seq_ryoshushono;
+create table dat_d_nyukin (
+    nyukinno numeric primary key,
+    nyukinbi date not null,
+    tokuisakicd character varying(20) not null,
+    tokuisakimei character varying(100),
+    torihikisakicd character varying(20),
+    projectcd character varying(20),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_nyukin (
+    nyukinno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    kessaikb character varying(10),
+    nyukinkb character varying(10),
+    nyukinkingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    kozacd character varying(20),
+    tegatabango character varying(50),
+    tegatafuridashibasho character varying(100),
+    tegatafuridashibi date,
+    tegatamankibi date,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    nyukinkarikatakamokucd character varying(20),
+    nyukinkashikatakamokucd character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (nyukinno, meisaicd)
+);
+-- 入金伝票・明細履歴 (トリガー insert_r_nyukin が写す)
+create table dat_rd_nyukin (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_d_nyukin including defaults,
+    primary key (nyukinno, rirekino)
+);
+create table dat_rm_nyukin (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_m_nyukin including defaults,
+    primary key (nyukinno, rirekino, meisaicd)
+);
+
+-- 出金伝票 (出金Noは seq_shukkinno、明細CDは seq_shukkinmeisaicd で採番)
+create sequence seq_shukkinno;
+create sequence seq_shukkinmeisaicd;
+create table dat_d_shukkin (
+    shukkinno numeric primary key,
+    shukkinbi date not null,
+    shiiresakicd character varying(20) not null,
+    shiiresakimei character varying(100),
+    torihikisakicd character varying(20),
+    projectcd character varying(20),
+    biko character varying(200),
+    shanaibiko character varying(200),
+    tantoshaid character varying(20) not null,
+    bushocd character varying(10) not null,
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_shukkin (
+    shukkinno numeric not null,
+    meisaicd character varying(20) not null,
+    gyono numeric not null,
+    oyameisaicd character varying(20) not null default ' ',
+    meisaikb character varying(2) not null,
+    kessaikb character varying(10),
+    shukkinkb character varying(10),
+    shukkinkingaku numeric,
+    kazeikb character varying(10),
+    shohizeiritsu numeric,
+    shohizeigaku numeric,
+    kozacd character varying(20),
+    tegatabango character varying(50),
+    tegatafuridashibasho character varying(100),
+    tegatafuridashibi date,
+    tegatamankibi date,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    shukkinkarikatakamokucd character varying(20),
+    shukkinkashikatakamokucd character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (shukkinno, meisaicd)
+);
+-- 出金伝票・明細履歴 (トリガー insert_r_shukkin が写す)
+create table dat_rd_shukkin (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_d_shukkin including defaults,
+    primary key (shukkinno, rirekino)
+);
+create table dat_rm_shukkin (
+    rirekino numeric not null,
+    sakujofg character varying(1) not null default '0',
+    like dat_m_shukkin including defaults,
+    primary key (shukkinno, rirekino, meisaicd)
+);
+
+-- 入金入力の領収書、出金入力の支払書 (template/ のファイル)
+insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinuserid) values
+('G000000001', '11', 'Ryoshusho.xlsx', 'admin', 'admin'),
+('H000000001', '2', 'Shiharaisho.xlsx', 'admin', 'admin');
+
+-- 一括処理 (受注・発注・仕入・売上・在庫)
+-- 原価計画 (見積明細ごとの仕入の計画。発注一括原価計画 C000000008 の FormGenkaKeikaku で登録し、発注を作った行には発注Noが入る)
+create table dat_m_genkakeikaku (
+    mitsumorino numeric not null,
+    oyameisaicd character varying(20) not null,
+    genkakeikakugyono numeric not null,
+    meisaikb character varying(2) not null,
+    shiiresakicd character varying(20),
+    hinmokucd character varying(20),
+    hinmokumei character varying(100),
+    nisugatacd character varying(20),
+    suryo numeric,
+    tanicd character varying(20),
+    genkatanka numeric,
+    kakeritsu numeric,
+    mitsumoritanka numeric,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    karikatakamokucd character varying(20),
+    kashikatakamokucd character varying(20),
+    hatchuno numeric,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (mitsumorino, oyameisaicd, genkakeikakugyono)
+);
+
+-- 請求・支払・会計
+-- 請求 (請求Noは seq_seikyuno。請求区分 1:締請求 (insertseikyu) 2:前受請求。明細は請求に含めた伝票: U:売上 N:入金 J:受注)
+create sequence seq_seikyuno;
+create table dat_d_seikyu (
+    seikyuno numeric primary key,
+    seikyukb character varying(1) not null default '1',
+    seikyushimebi date not null,
+    tokuisakicd character varying(20) not null,
+    tokuisakimei character varying(100),
+    zenkaiseikyugaku numeric not null default 0,
+    nyukingaku numeric not null default 0,
+    kurikoshigaku numeric not null default 0,
+    uriagegaku numeric not null default 0,
+    shohizeigaku numeric not null default 0,
+    konkaiseikyugaku numeric not null default 0,
+    nyukinyoteibi date,
+    keshikomigaku numeric not null default 0,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_seikyu (
+    seikyuno numeric not null,
+    gyono numeric not null,
+    denpyokb character varying(1) not null,
+    denpyono numeric not null,
+    denpyobi date,
+    kingaku numeric not null default 0,
+    shohizeigaku numeric not null default 0,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (seikyuno, gyono)
+);
+-- 請求・明細履歴 (insert_r_seikyu が作成のたびに写す。列の並びはもとの表と同じにする)
+create table dat_rd_seikyu (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_d_seikyu including defaults, primary key (seikyuno, rirekino));
+create table dat_rm_seikyu (rirekino numeric not null, sakujofg character varying(1) not null default '0', like dat_m_seikyu including defaults, primary key (seikyuno, rirekino, gyono));
+-- 入金消込 (入金を請求に充てた額)
+create table dat_nyukinkeshikomi (
+    nyukinno numeric not null,
+    seikyuno numeric not null,
+    keshikomigaku numeric not null,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (nyukinno, seikyuno)
+);
+
+-- 支払 (支払Noは seq_shiharaino。insertshiharai が作り、含めた仕入伝票に支払締日・支払Noを入れる。明細 S:仕入 K:出金)
+create sequence seq_shiharaino;
+create table dat_d_shiharai (
+    shiharaino numeric primary key,
+    shiharaishimebi date not null,
+    shiiresakicd character varying(20) not null,
+    shiiresakimei character varying(100),
+    zenkaishiharaigaku numeric not null default 0,
+    shukkingaku numeric not null default 0,
+    kurikoshigaku numeric not null default 0,
+    shiiregaku numeric not null default 0,
+    shohizeigaku numeric not null default 0,
+    konkaishiharaigaku numeric not null default 0,
+    shiharaiyoteibi date,
+    keshikomigaku numeric not null default 0,
+    biko character varying(200),
+    shanaibiko character varying(200),
+    shoninnichiji timestamp,
+    shoninshaid character varying(20),
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now()
+);
+create table dat_m_shiharai (
+    shiharaino numeric not null,
+    gyono numeric not null,
+    denpyokb character varying(1) not null,
+    denpyono numeric not null,
+    denpyobi date,
+    kingaku numeric not null default 0,
+    shohizeigaku numeric not null default 0,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (shiharaino, gyono)
+);
+-- 出金消込 (出金を支払に充てた額)
+create table dat_shukkinkeshikomi (
+    shukkinno numeric not null,
+    shiharaino numeric not null,
+    keshikomigaku numeric not null,
+    sakuseiuserid character varying(20),
+    sakuseinichiji timestamp default now(),
+    koshinuserid character varying(20),
+    koshinnichiji timestamp default now(),
+    primary key (shukkinno, shiharaino)
+);
+
+-- 帳票 (販売・在庫)
+-- ピッキングリストと発注書の帳票 (帳票出力画面の印刷。template/ のファイル)
+insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinuserid) values
+('B000000003', '7', 'PickingList.xlsx', 'admin', 'admin'),
+('B000000004', '7', 'PickingListTotal.xlsx', 'admin', 'admin'),
+('C000000005', '14', 'Hatchusho.xlsx', 'admin', 'admin');
+
+-- 一括処理 (仕入・売上・在庫)
+
+-- 帳票 (会計)
