@@ -77,6 +77,8 @@ namespace Tests
         [InlineData("F000000006")]
         [InlineData("G000000003")]
         [InlineData("H000000002")]
+        [InlineData("I000000002")]
+        [InlineData("L000000014")]
         [InlineData("J000000007")]
         [InlineData("J000000008")]
         [InlineData("K000000002")]
