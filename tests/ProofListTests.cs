@@ -70,6 +70,7 @@ namespace Tests
 
         [Theory]
         [InlineData("A000000002")]
+        [InlineData("B000000006")]
         [InlineData("C000000006")]
         [InlineData("C000000007")]
         [InlineData("D000000003")]

@@ -24,11 +24,6 @@ namespace CALLEMEX
         {
             this._kinoCd = kinoCd;
             this._title = title;
-            // 明細を持たないプルーフリストは画面を開く前に未実装を知らせる
-            if (this.GetType().GetMethod("InitMeisai").DeclaringType == typeof(ProofListModelBase<THeader>) && this.DenpyoColumns == null)
-            {
-                throw new NotImplementedException(title + ": プルーフリストは未実装");
-            }
         }
 
         //------------------------------
