@@ -9,6 +9,8 @@ XUNIT=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472)/xunit.c
 cd tests/bin/Debug/net48
 rm -f result.xml
 MONO_IOMAP=all xvfb-run -a mono "$XUNIT" Tests.dll -parallel none -xml result.xml > test.log 2>&1 || true
+# Mono has been seen to abort natively ("double free or corruption") before any result is written: run once more then
+[ -f result.xml ] || MONO_IOMAP=all xvfb-run -a mono "$XUNIT" Tests.dll -parallel none -xml result.xml > test.log 2>&1 || true
 grep -E "^\s+(Tests\.|Assert|Expected|Actual|System\.)|\[FAIL\]|Errors:" test.log || true
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
