@@ -39,7 +39,7 @@ namespace Tests
         }
 
         /// <summary>Opens the batch screen of the kinocd from the menu as a user does.</summary>
-        private static (FormCallemexMain, FormIkkatsuShori, IkkatsuShoriStockBase) Open(string kinocd)
+        private static (FormCallemexMain, FormIkkatsuShori, IkkatsuShoriModel) Open(string kinocd)
         {
             var main = new FormCallemexMain();
             main.Show();
@@ -47,10 +47,10 @@ namespace Tests
                 .AsEnumerable().First(r => (string)r["kinocd"] == kinocd);
             Call(Field<FormMainMenu>(main, "_menuDlg"), "StartKino", row);
             var frm = main.dockPanel2.Documents.OfType<FormIkkatsuShori>().Single();
-            return (main, frm, Field<IkkatsuShoriStockBase>(frm, "_ikkatsuShori"));
+            return (main, frm, Field<IkkatsuShoriModel>(frm, "_ikkatsuShori"));
         }
 
-        private static HeaderIkkatsuKikan Kikan(IkkatsuShoriStockBase model, string fr, string to, string keijobi = null)
+        private static HeaderIkkatsuKikan Kikan(IkkatsuShoriModel model, string fr, string to, string keijobi = null)
         {
             var h = (HeaderIkkatsuKikan)model.GetHeaderLayout();
             h.dateTimePickerFr.Value = DateTime.Parse(fr);
@@ -59,13 +59,13 @@ namespace Tests
             return h;
         }
 
-        private static DataTable Hyoji(FormIkkatsuShori frm, IkkatsuShoriStockBase model)
+        private static DataTable Hyoji(FormIkkatsuShori frm, IkkatsuShoriModel model)
         {
             Call(model, "Hyoji_Click", null, EventArgs.Empty);
             return (DataTable)Field<DataGridView>(frm, "dataGridViewMain").DataSource;
         }
 
-        private static void Jikko(IkkatsuShoriStockBase model) => Call(model, "Jikko_Click", null, EventArgs.Empty);
+        private static void Jikko(IkkatsuShoriModel model) => Call(model, "Jikko_Click", null, EventArgs.Empty);
 
         private string Stock(string hinmokuCd, string sokoCd, string date) =>
             _db.Psql($"select coalesce(sum(zaikosuryo), 0)::int from getzaikolocation('{date}', '{hinmokuCd}', '{sokoCd}')");

@@ -12,23 +12,22 @@ namespace CALLEMEX
     /// </summary>
     public class IkkatsuShoriHatchuIkkatsuGenkaKeikaku : IkkatsuShoriModel
     {
-        public IkkatsuShoriHatchuIkkatsuGenkaKeikaku() { _header = new HeaderIkkatsuKikan(); }
-
-        private HeaderIkkatsuKikan Header { get { return (HeaderIkkatsuKikan)_header; } }
+        private HeaderIkkatsuKikan _header = new HeaderIkkatsuKikan();
 
         /// <summary>原価計画を開いている見積明細 (明細の行)</summary>
         private int _curIdx;
 
         #region -- バッチ処理共通
         public override string GetKinoCd() { return "C000000008"; }
+        protected override UserControl Header => _header;
         public override string Title { get { return "発注一括原価計画"; } }
 
         /// <summary>ヘッダ部コントロール初期表示時処理</summary>
         public override void InitHeader()
         {
             base.InitHeader();
-            Header.labelKikan.Text = "見積日";
-            Header.labelShoribi.Text = "発注日";
+            _header.labelKikan.Text = "見積日";
+            _header.labelShoribi.Text = "発注日";
             GetParentDlg().ToolStripMenuItemShori.Text = "原価計画から発注を作成";
         }
 
@@ -39,28 +38,26 @@ namespace CALLEMEX
         }
         #endregion
 
-        protected override string[][] MeisaiColumns
+        protected override string[][] GetColumns()
         {
-            get
-            {
-                return new[] { new[] { "mitsumorino", "見積No", "" }, new[] { "mitsumoribi", "見積日", "yyyy/MM/dd" }, new[] { "mitsumorikenmei", "件名", "" },
-                    new[] { "gyono", "行", "" }, new[] { "hinmokucd", "品目CD", "" }, new[] { "hinmokumei", "品名", "" }, new[] { "suryo", "数量", "#,0.###" },
-                    new[] { "tanimei", "単位", "" }, new[] { "tanka", "見積単価", "#,0.##" }, new[] { "keikakusu", "原価計画行", "" }, new[] { "hatchusu", "発注済行", "" } };
-            }
+            return new[] { new[] { "Colmitsumorino", "見積No", "mitsumorino" }, new[] { "Colmitsumoribi", "見積日", "mitsumoribi", "yyyy/MM/dd" },
+                new[] { "Colmitsumorikenmei", "件名", "mitsumorikenmei" }, new[] { "Colgyono", "行", "gyono" }, new[] { "Colhinmokucd", "品目CD", "hinmokucd" },
+                new[] { "Colhinmokumei", "品名", "hinmokumei" }, new[] { "Colsuryo", "数量", "suryo", "#,0.###" }, new[] { "Coltanimei", "単位", "tanimei" },
+                new[] { "Coltanka", "見積単価", "tanka", "#,0.##" }, new[] { "Colkeikakusu", "原価計画行", "keikakusu" }, new[] { "Colhatchusu", "発注済行", "hatchusu" } };
         }
 
         protected override string KanryoMessage { get { return "{0}件の発注伝票を作成しました。"; } }
 
         protected override DataTable GetTaisho()
         {
-            return DbAccess.GetInstance().ExecuteQuery("IkkatsuShori.GetGenkaKeikakuTaisho", Header.KikanParam());
+            return DbAccess.GetInstance().ExecuteQuery("IkkatsuShori.GetGenkaKeikakuTaisho", _header.KikanParam());
         }
 
-        protected override int Shori(List<DataRow> rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
+        protected override int Shori(DataRow[] rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
         {
             var keikakuRows = rows.SelectMany(dr => execQuery("IkkatsuShori.GetGenkaKeikakuHatchuTaisho",
                 new Dictionary<string, object> { { "mitsumorino", dr["mitsumorino"] }, { "oyameisaicd", dr["meisaicd"] } }).AsEnumerable()).ToList();
-            return InsertHatchu(keikakuRows, Header.dateTimePickerShoribi.Value.Date, "1", execQuery, execNonQuery, (dr, hatchuNo) =>
+            return InsertHatchu(keikakuRows, _header.dateTimePickerShoribi.Value.Date, "1", execQuery, execNonQuery, (dr, hatchuNo) =>
                 execNonQuery("IkkatsuShori.UpdateGenkaKeikakuHatchuNo", new Dictionary<string, object>
                 {
                     { "hatchuno", hatchuNo }, { "mitsumorino", dr["mitsumorino"] }, { "oyameisaicd", dr["oyameisaicd"] },
@@ -72,7 +69,7 @@ namespace CALLEMEX
         /// <summary>明細の行の見積明細</summary>
         private DataRow MeisaiRow(int rowIdx)
         {
-            return ((DataRowView)_dv.Rows[rowIdx].DataBoundItem).Row;
+            return ((DataRowView)_grid.Rows[rowIdx].DataBoundItem).Row;
         }
 
         /// <summary>見積の原価計画 (見積明細CDごと)</summary>
@@ -85,19 +82,19 @@ namespace CALLEMEX
         /// <summary>見積の同じ見積明細の値</summary>
         private decimal MeisaiValue(DataRow cur, string meisaiCd, string col)
         {
-            DataRow dr = _taishoDt.AsEnumerable().FirstOrDefault(x => x["mitsumorino"].Equals(cur["mitsumorino"]) && x["meisaicd"].ToString() == meisaiCd);
+            DataRow dr = ((DataTable)_grid.DataSource).AsEnumerable().FirstOrDefault(x => x["mitsumorino"].Equals(cur["mitsumorino"]) && x["meisaicd"].ToString() == meisaiCd);
             return dr == null || dr[col].IsNull() ? 0 : Convert.ToDecimal(dr[col]);
         }
 
         /// <summary>行の見積明細を原価計画画面に渡し、その原価計画 (未登録なら空の行) を返す。行が無ければ null</summary>
         private DataTable SetGyo(FormGenkaKeikaku dlg, int rowIdx)
         {
-            if (rowIdx < 0 || rowIdx >= _dv.Rows.Count)
+            if (rowIdx < 0 || rowIdx >= _grid.Rows.Count)
             {
                 return null;
             }
             _curIdx = rowIdx;
-            _dv.CurrentCell = _dv[1, rowIdx];
+            _grid.CurrentCell = _grid[1, rowIdx];
             DataRow dr = MeisaiRow(rowIdx);
             dlg.MitsumoriNo = Convert.ToDecimal(dr["mitsumorino"]);
             dlg.MitsumoriKenmei = dr["mitsumorikenmei"].ToString();
@@ -128,7 +125,7 @@ namespace CALLEMEX
             dlg.NextGyoCallback = () => { first = null; return SetGyo(dlg, _curIdx + 1); };
             dlg.ReqestSuryoCallback = cd => MeisaiValue(MeisaiRow(_curIdx), cd, "suryo");
             dlg.ReqestTankaCallback = cd => MeisaiValue(MeisaiRow(_curIdx), cd, "tanka");
-            dlg.ReqestMitsumoriKingakuCallback = () => _taishoDt.AsEnumerable().Where(x => x["mitsumorino"].Equals(MeisaiRow(_curIdx)["mitsumorino"]))
+            dlg.ReqestMitsumoriKingakuCallback = () => ((DataTable)_grid.DataSource).AsEnumerable().Where(x => x["mitsumorino"].Equals(MeisaiRow(_curIdx)["mitsumorino"]))
                 .Sum(x => (x["suryo"].IsNull() ? 0 : Convert.ToDecimal(x["suryo"])) * (x["tanka"].IsNull() ? 0 : Convert.ToDecimal(x["tanka"])));
             dlg.ReqestGenkaKeikakuCallback = () => GetGenkaKeikaku(MeisaiRow(_curIdx)["mitsumorino"]);
             dlg.ModifyGenkaKeikaku = dt => SaveGenkaKeikaku(dt);

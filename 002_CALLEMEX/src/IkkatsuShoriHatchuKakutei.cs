@@ -10,49 +10,46 @@ namespace CALLEMEX
     /// </summary>
     public class IkkatsuShoriHatchuKakutei : IkkatsuShoriModel
     {
-        public IkkatsuShoriHatchuKakutei() { _header = new HeaderIkkatsuKikan(); }
-
-        private HeaderIkkatsuKikan Header { get { return (HeaderIkkatsuKikan)_header; } }
+        private HeaderIkkatsuKikan _header = new HeaderIkkatsuKikan();
 
         #region -- バッチ処理共通
         public override string GetKinoCd() { return "C000000004"; }
+        protected override System.Windows.Forms.UserControl Header => _header;
         public override string Title { get { return "発注確定"; } }
 
         /// <summary>ヘッダ部コントロール初期表示時処理</summary>
         public override void InitHeader()
         {
             base.InitHeader();
-            Header.labelKikan.Text = "発注日";
-            Header.labelShoribi.Text = "確定配送日";
+            _header.labelKikan.Text = "発注日";
+            _header.labelShoribi.Text = "確定配送日";
             GetParentDlg().ToolStripMenuItemShori.Text = "発注確定を実行";
         }
         #endregion
 
-        protected override string[][] MeisaiColumns
+        protected override string[][] GetColumns()
         {
-            get
-            {
-                return new[] { new[] { "hatchuno", "発注No", "" }, new[] { "hatchubi", "発注日", "yyyy/MM/dd" }, new[] { "shiiresakimei", "仕入先", "" },
-                    new[] { "gyono", "行", "" }, new[] { "hinmokucd", "品目CD", "" }, new[] { "hinmokumei", "品名", "" }, new[] { "suryo", "数量", "#,0.###" },
-                    new[] { "tanimei", "単位", "" }, new[] { "nokibi", "納期", "yyyy/MM/dd" } };
-            }
+            return new[] { new[] { "Colhatchuno", "発注No", "hatchuno" }, new[] { "Colhatchubi", "発注日", "hatchubi", "yyyy/MM/dd" },
+                new[] { "Colshiiresakimei", "仕入先", "shiiresakimei" }, new[] { "Colgyono", "行", "gyono" }, new[] { "Colhinmokucd", "品目CD", "hinmokucd" },
+                new[] { "Colhinmokumei", "品名", "hinmokumei" }, new[] { "Colsuryo", "数量", "suryo", "#,0.###" }, new[] { "Coltanimei", "単位", "tanimei" },
+                new[] { "Colnokibi", "納期", "nokibi", "yyyy/MM/dd" } };
         }
 
         protected override string KanryoMessage { get { return "{0}件の発注を確定しました。"; } }
 
         protected override DataTable GetTaisho()
         {
-            return DbAccess.GetInstance().ExecuteQuery("IkkatsuShori.GetHatchuKakuteiTaisho", Header.KikanParam());
+            return DbAccess.GetInstance().ExecuteQuery("IkkatsuShori.GetHatchuKakuteiTaisho", _header.KikanParam());
         }
 
-        protected override int Shori(List<DataRow> rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
+        protected override int Shori(DataRow[] rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
         {
             var hatchuNos = new HashSet<decimal>();
             foreach (DataRow dr in rows)
             {
                 var bindParams = new Dictionary<string, object>
                 {
-                    { "hatchuno", dr["hatchuno"] }, { "meisaicd", dr["meisaicd"] }, { "shoribi", Header.dateTimePickerShoribi.Value.Date }, { "userid", UserId }
+                    { "hatchuno", dr["hatchuno"] }, { "meisaicd", dr["meisaicd"] }, { "shoribi", _header.dateTimePickerShoribi.Value.Date }, { "userid", UserId }
                 };
                 if (execNonQuery("IkkatsuShori.HatchuKakutei", bindParams) > 0) hatchuNos.Add(Convert.ToDecimal(dr["hatchuno"]));
             }

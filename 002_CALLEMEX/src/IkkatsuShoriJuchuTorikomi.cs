@@ -15,12 +15,11 @@ namespace CALLEMEX
     /// </summary>
     public class IkkatsuShoriJuchuTorikomi : IkkatsuShoriModel
     {
-        public IkkatsuShoriJuchuTorikomi() { _header = new HeaderJuchuTorikomi(); }
-
-        private HeaderJuchuTorikomi Header { get { return (HeaderJuchuTorikomi)_header; } }
+        private HeaderJuchuTorikomi _header = new HeaderJuchuTorikomi();
 
         #region -- バッチ処理共通
         public override string GetKinoCd() { return "B000000007"; }
+        protected override UserControl Header => _header;
         public override string Title { get { return "受注取込"; } }
 
         /// <summary>ヘッダ部コントロール初期表示時処理</summary>
@@ -30,25 +29,23 @@ namespace CALLEMEX
             FormIkkatsuShori parent = GetParentDlg();
             parent.ToolStripMenuItemHyoji.Text = "取込内容を表示";
             parent.ToolStripMenuItemShori.Text = "受注取込を実行";
-            Header.buttonSansho.Click += (s, e) =>
+            _header.buttonSansho.Click += (s, e) =>
             {
-                if (Header.openFileDialogTorikomi.ShowDialog() == DialogResult.OK)
+                if (_header.openFileDialogTorikomi.ShowDialog() == DialogResult.OK)
                 {
-                    Header.textBoxFile.Text = Header.openFileDialogTorikomi.FileName;
+                    _header.textBoxFile.Text = _header.openFileDialogTorikomi.FileName;
                     Hyoji();
                 }
             };
         }
         #endregion
 
-        protected override string[][] MeisaiColumns
+        protected override string[][] GetColumns()
         {
-            get
-            {
-                return new[] { new[] { "gyo", "ファイル行", "" }, new[] { "juchubi", "受注日", "yyyy/MM/dd" }, new[] { "tokuisakicd", "得意先CD", "" },
-                    new[] { "tokuisakimei", "得意先", "" }, new[] { "kyakusakichumonno", "客先注文No", "" }, new[] { "hinmokucd", "品目CD", "" },
-                    new[] { "hinmokumei", "品名", "" }, new[] { "suryo", "数量", "#,0.###" }, new[] { "tanka", "単価", "#,0.##" }, new[] { "nokibi", "納期", "yyyy/MM/dd" } };
-            }
+            return new[] { new[] { "Colgyo", "ファイル行", "gyo" }, new[] { "Coljuchubi", "受注日", "juchubi", "yyyy/MM/dd" }, new[] { "Coltokuisakicd", "得意先CD", "tokuisakicd" },
+                new[] { "Coltokuisakimei", "得意先", "tokuisakimei" }, new[] { "Colkyakusakichumonno", "客先注文No", "kyakusakichumonno" },
+                new[] { "Colhinmokucd", "品目CD", "hinmokucd" }, new[] { "Colhinmokumei", "品名", "hinmokumei" }, new[] { "Colsuryo", "数量", "suryo", "#,0.###" },
+                new[] { "Coltanka", "単価", "tanka", "#,0.##" }, new[] { "Colnokibi", "納期", "nokibi", "yyyy/MM/dd" } };
         }
 
         protected override string KanryoMessage { get { return "{0}件の受注伝票を登録しました。"; } }
@@ -56,7 +53,7 @@ namespace CALLEMEX
         /// <summary>ファイルを読み、行ごとに確かめる (誤りのある行があれば行番号と内容を示して止める)</summary>
         protected override DataTable GetTaisho()
         {
-            if (!File.Exists(Header.textBoxFile.Text))
+            if (!File.Exists(_header.textBoxFile.Text))
             {
                 throw new ApplicationException("取込ファイルを指定してください。");
             }
@@ -68,7 +65,7 @@ namespace CALLEMEX
             dt.Columns.Add("tanka", typeof(decimal));
             dt.Columns.Add("nokibi", typeof(DateTime));
 
-            string[] lines = File.ReadAllLines(Header.textBoxFile.Text);
+            string[] lines = File.ReadAllLines(_header.textBoxFile.Text);
             var errors = new List<string>();
             for (int i = 1; i < lines.Length; i++)
             {
@@ -100,7 +97,7 @@ namespace CALLEMEX
             return dt;
         }
 
-        protected override int Shori(List<DataRow> rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
+        protected override int Shori(DataRow[] rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
         {
             int count = 0;
             string prevKey = null;

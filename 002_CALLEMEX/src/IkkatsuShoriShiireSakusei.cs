@@ -14,7 +14,6 @@ namespace CALLEMEX
         #region -- バッチ処理共通
         public override string GetKinoCd() { return "D000000002"; }
         public override string Title { get { return "仕入作成"; } }
-        protected override string ShoriMei => "仕入作成";
         #endregion
 
         protected override string[][] GetColumns()
@@ -35,23 +34,20 @@ namespace CALLEMEX
             return DbAccess.GetInstance().ExecuteQuery("IkkatsuShiire.GetHatchuTaisho", KikanParam());
         }
 
-        protected override int Shori(DataRow[] rows)
+        protected override int Shori(DataRow[] rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
         {
             DateTime shiirebi = _header.dateTimePickerShoribi.Value.Date;
-            return DbAccess.GetInstance().TransactionExecute((execQuery, execNonQuery) =>
+            foreach (DataRow dr in rows)
             {
-                foreach (DataRow dr in rows)
+                decimal shiireNo = Convert.ToDecimal(execQuery("Shiire.GetShiireNo", Param()).Rows[0][0]);
+                var param = Param("shiireno", shiireNo, "hatchuno", dr["hatchuno"], "shiirebi", shiirebi);
+                if (execNonQuery("IkkatsuShiire.InsertMeisaiHatchu", param) <= 0 || execNonQuery("IkkatsuShiire.InsertDenpyoHatchu", param) <= 0)
                 {
-                    decimal shiireNo = Convert.ToDecimal(execQuery("Shiire.GetShiireNo", Param()).Rows[0][0]);
-                    var param = Param("shiireno", shiireNo, "hatchuno", dr["hatchuno"], "shiirebi", shiirebi);
-                    if (execNonQuery("IkkatsuShiire.InsertMeisaiHatchu", param) <= 0 || execNonQuery("IkkatsuShiire.InsertDenpyoHatchu", param) <= 0)
-                    {
-                        throw new ApplicationException(string.Format("発注No.{0} は他のユーザーが仕入にしました。対象を表示しなおしてください。", dr["hatchuno"]));
-                    }
-                    execQuery("Shiire.InsertRireki", param);
+                    throw new ApplicationException(string.Format("発注No.{0} は他のユーザーが仕入にしました。対象を表示しなおしてください。", dr["hatchuno"]));
                 }
-                return rows.Length;
-            });
+                execQuery("Shiire.InsertRireki", param);
+            }
+            return rows.Length;
         }
     }
 }

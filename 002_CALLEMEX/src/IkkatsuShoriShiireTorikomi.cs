@@ -14,7 +14,7 @@ namespace CALLEMEX
     /// 仕入日と仕入先が同じ行をまとめて1枚の仕入伝票にする。入庫倉庫を省くと品目の入庫倉庫。
     /// 誤りのある行があれば1件も取り込まない。
     /// </summary>
-    public class IkkatsuShoriShiireTorikomi : IkkatsuShoriStockBase
+    public class IkkatsuShoriShiireTorikomi : IkkatsuShoriModel
     {
         private HeaderIkkatsuTorikomi _header = new HeaderIkkatsuTorikomi();
 
@@ -22,7 +22,6 @@ namespace CALLEMEX
         public override string GetKinoCd() { return "D000000004"; }
         public override string Title { get { return "仕入取込"; } }
         protected override UserControl Header => _header;
-        protected override string ShoriMei => "仕入取込";
         protected override bool UseSentaku => false;
         #endregion
 
@@ -132,7 +131,7 @@ namespace CALLEMEX
         }
 
         /// <summary>仕入日・仕入先ごとに入力画面と同じSQLで仕入伝票を登録する</summary>
-        protected override int Shori(DataRow[] rows)
+        protected override int Shori(DataRow[] rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
         {
             DataRow err = rows.FirstOrDefault(x => x["error"].ToString() != string.Empty);
             if (err != null)
@@ -141,31 +140,28 @@ namespace CALLEMEX
             }
             var denpyos = rows.GroupBy(x => new { shiirebi = (DateTime)x["shiirebi"], shiiresakicd = x["shiiresakicd"].ToString() }).ToList();
             CommonInfo common = CommonInfo.GetInstance();
-            return DbAccess.GetInstance().TransactionExecute((execQuery, execNonQuery) =>
+            foreach (var denpyo in denpyos)
             {
-                foreach (var denpyo in denpyos)
+                decimal shiireNo = Convert.ToDecimal(execQuery("Shiire.GetShiireNo", Param()).Rows[0][0]);
+                int gyono = 0;
+                foreach (DataRow dr in denpyo)
                 {
-                    decimal shiireNo = Convert.ToDecimal(execQuery("Shiire.GetShiireNo", Param()).Rows[0][0]);
-                    int gyono = 0;
-                    foreach (DataRow dr in denpyo)
+                    var meisai = Param("shiireno", shiireNo, "meisaicd", " ", "gyono", ++gyono, "oyameisaicd", " ", "meisaikb", "1", "biko", null, "shanaibiko", null);
+                    foreach (string col in new[] { "hinmokucd", "hinmokumei", "kikaku", "kataban", "lotno", "suryo", "nisugatacd", "tanicd", "tanka", "kingaku",
+                        "kazeikb", "shohizeiritsu", "shohizeigaku", "nyukosokocd", "shiirekarikatakamokucd", "shiirekashikatakamokucd" })
                     {
-                        var meisai = Param("shiireno", shiireNo, "meisaicd", " ", "gyono", ++gyono, "oyameisaicd", " ", "meisaikb", "1", "biko", null, "shanaibiko", null);
-                        foreach (string col in new[] { "hinmokucd", "hinmokumei", "kikaku", "kataban", "lotno", "suryo", "nisugatacd", "tanicd", "tanka", "kingaku",
-                            "kazeikb", "shohizeiritsu", "shohizeigaku", "nyukosokocd", "shiirekarikatakamokucd", "shiirekashikatakamokucd" })
-                        {
-                            meisai[col] = dr[col];
-                        }
-                        execNonQuery("Shiire.InsertMeisai", meisai);
+                        meisai[col] = dr[col];
                     }
-                    DataRow top = denpyo.First();
-                    execNonQuery("Shiire.InsertDenpyo", Param("shiireno", shiireNo, "shiirebi", denpyo.Key.shiirebi, "shiiresakicd", denpyo.Key.shiiresakicd,
-                        "torihikisakicd", top["torihikisakicd"], "projectcd", null, "kessaikb", null, "shiharaiyoteibi", null, "shiharaishimeyoteibi", null,
-                        "biko", null, "shanaibiko", string.Format("取込 {0}", Path.GetFileName(_header.textBoxFile.Text.Trim())),
-                        "tantoshaid", common.LoginUserId, "bushocd", common.LoginUserBushoCd, "shoninnichiji", null, "shoninshaid", null));
-                    execQuery("Shiire.InsertRireki", Param("shiireno", shiireNo));
+                    execNonQuery("Shiire.InsertMeisai", meisai);
                 }
-                return denpyos.Count;
-            });
+                DataRow top = denpyo.First();
+                execNonQuery("Shiire.InsertDenpyo", Param("shiireno", shiireNo, "shiirebi", denpyo.Key.shiirebi, "shiiresakicd", denpyo.Key.shiiresakicd,
+                    "torihikisakicd", top["torihikisakicd"], "projectcd", null, "kessaikb", null, "shiharaiyoteibi", null, "shiharaishimeyoteibi", null,
+                    "biko", null, "shanaibiko", string.Format("取込 {0}", Path.GetFileName(_header.textBoxFile.Text.Trim())),
+                    "tantoshaid", common.LoginUserId, "bushocd", common.LoginUserBushoCd, "shoninnichiji", null, "shoninshaid", null));
+                execQuery("Shiire.InsertRireki", Param("shiireno", shiireNo));
+            }
+            return denpyos.Count;
         }
     }
 }

@@ -10,42 +10,39 @@ namespace CALLEMEX
     /// </summary>
     public class IkkatsuShoriShukkaKakutei : IkkatsuShoriModel
     {
-        public IkkatsuShoriShukkaKakutei() { _header = new HeaderIkkatsuKikan(); }
-
-        private HeaderIkkatsuKikan Header { get { return (HeaderIkkatsuKikan)_header; } }
+        private HeaderIkkatsuKikan _header = new HeaderIkkatsuKikan();
 
         #region -- バッチ処理共通
         public override string GetKinoCd() { return "B000000005"; }
+        protected override System.Windows.Forms.UserControl Header => _header;
         public override string Title { get { return "出荷確定"; } }
 
         /// <summary>ヘッダ部コントロール初期表示時処理</summary>
         public override void InitHeader()
         {
             base.InitHeader();
-            Header.labelKikan.Text = "受注日";
-            Header.labelShoribi.Text = "出荷日";
+            _header.labelKikan.Text = "受注日";
+            _header.labelShoribi.Text = "出荷日";
             GetParentDlg().ToolStripMenuItemShori.Text = "出荷確定を実行";
         }
         #endregion
 
-        protected override string[][] MeisaiColumns
+        protected override string[][] GetColumns()
         {
-            get
-            {
-                return new[] { new[] { "juchuno", "受注No", "" }, new[] { "juchubi", "受注日", "yyyy/MM/dd" }, new[] { "tokuisakimei", "得意先", "" },
-                    new[] { "gyono", "行", "" }, new[] { "hinmokucd", "品目CD", "" }, new[] { "hinmokumei", "品名", "" }, new[] { "suryo", "数量", "#,0.###" },
-                    new[] { "tanimei", "単位", "" }, new[] { "nokibi", "納期", "yyyy/MM/dd" }, new[] { "shukkosokocd", "出庫倉庫", "" }, new[] { "shukkajotai", "出荷状態", "" } };
-            }
+            return new[] { new[] { "Coljuchuno", "受注No", "juchuno" }, new[] { "Coljuchubi", "受注日", "juchubi", "yyyy/MM/dd" },
+                new[] { "Coltokuisakimei", "得意先", "tokuisakimei" }, new[] { "Colgyono", "行", "gyono" }, new[] { "Colhinmokucd", "品目CD", "hinmokucd" },
+                new[] { "Colhinmokumei", "品名", "hinmokumei" }, new[] { "Colsuryo", "数量", "suryo", "#,0.###" }, new[] { "Coltanimei", "単位", "tanimei" },
+                new[] { "Colnokibi", "納期", "nokibi", "yyyy/MM/dd" }, new[] { "Colshukkosokocd", "出庫倉庫", "shukkosokocd" }, new[] { "Colshukkajotai", "出荷状態", "shukkajotai" } };
         }
 
         protected override string KanryoMessage { get { return "{0}件の受注を出荷確定しました。"; } }
 
         protected override DataTable GetTaisho()
         {
-            return DbAccess.GetInstance().ExecuteQuery("IkkatsuShori.GetShukkaTaisho", Header.KikanParam());
+            return DbAccess.GetInstance().ExecuteQuery("IkkatsuShori.GetShukkaTaisho", _header.KikanParam());
         }
 
-        protected override int Shori(List<DataRow> rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
+        protected override int Shori(DataRow[] rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
         {
             int count = 0;
             foreach (var grp in rows.GroupBy(x => Convert.ToDecimal(x["juchuno"])))
@@ -53,7 +50,7 @@ namespace CALLEMEX
                 var bindParams = new Dictionary<string, object>
                 {
                     { "juchuno", grp.Key }, { "meisaicds", grp.Select(x => x["meisaicd"].ToString()).ToArray() },
-                    { "shoribi", Header.dateTimePickerShoribi.Value.Date }, { "userid", UserId }
+                    { "shoribi", _header.dateTimePickerShoribi.Value.Date }, { "userid", UserId }
                 };
                 // 出荷した行が無い (他で出荷済) 受注は null
                 if (!execQuery("IkkatsuShori.ShukkaKakutei", bindParams).Rows[0][0].IsNull()) count++;

@@ -13,7 +13,7 @@ namespace CALLEMEX
     /// 棚卸Noがあれば(F3・ダブルクリックで棚卸検索)その棚卸を表示する。明細に実在庫数を入れ(品目追加で行を足せる)、
     /// 棚卸確定で実在庫数を登録し、帳簿数との差を受払伝票で入庫・出庫して棚卸を確定にする。
     /// </summary>
-    public class IkkatsuShoriTanaoroshi : IkkatsuShoriStockBase
+    public class IkkatsuShoriTanaoroshi : IkkatsuShoriModel
     {
         private HeaderIkkatsuTanaoroshi _header = new HeaderIkkatsuTanaoroshi();
 
@@ -100,7 +100,7 @@ namespace CALLEMEX
         }
 
         /// <summary>実在庫数を登録し、帳簿数との差を受払で動かして棚卸を確定する</summary>
-        protected override int Shori(DataRow[] rows)
+        protected override int Shori(DataRow[] rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
         {
             if (_denpyo == null || _denpyo["tanaoroshijotai"].ToString() != "1")
             {
@@ -108,41 +108,38 @@ namespace CALLEMEX
             }
             decimal tanaoroshiNo = Convert.ToDecimal(_denpyo["tanaoroshino"]);
             string biko = string.Format("棚卸No.{0}", tanaoroshiNo);
-            return DbAccess.GetInstance().TransactionExecute((execQuery, execNonQuery) =>
+            decimal ukeharaiNo = 0;
+            int kensu = 0;
+            foreach (DataRow dr in rows)
             {
-                decimal ukeharaiNo = 0;
-                int kensu = 0;
-                foreach (DataRow dr in rows)
+                var param = Param("tanaoroshino", tanaoroshiNo, "gyono", dr["gyono"], "hinmokucd", dr["hinmokucd"], "locationcd", dr["locationcd"],
+                    "lotno", dr["lotno"], "tanicd", dr["tanicd"], "chobosuryo", dr["chobosuryo"], "jitsuzaikosuryo", dr["jitsuzaikosuryo"]);
+                if (execNonQuery("IkkatsuTanaoroshi.UpdateMeisai", param) <= 0)
                 {
-                    var param = Param("tanaoroshino", tanaoroshiNo, "gyono", dr["gyono"], "hinmokucd", dr["hinmokucd"], "locationcd", dr["locationcd"],
-                        "lotno", dr["lotno"], "tanicd", dr["tanicd"], "chobosuryo", dr["chobosuryo"], "jitsuzaikosuryo", dr["jitsuzaikosuryo"]);
-                    if (execNonQuery("IkkatsuTanaoroshi.UpdateMeisai", param) <= 0)
-                    {
-                        execNonQuery("IkkatsuTanaoroshi.InsertMeisai", param);
-                    }
-                    if (CommonFuncs.IsNull(dr["jitsuzaikosuryo"]))
-                    {
-                        continue;
-                    }
-                    decimal sa = Convert.ToDecimal(dr["jitsuzaikosuryo"]) - Convert.ToDecimal(dr["chobosuryo"]);
-                    if (sa == 0)
-                    {
-                        continue;
-                    }
-                    string soko = _denpyo["sokocd"].ToString();
-                    ukeharaiNo = Convert.ToDecimal(execQuery("IkkatsuUkeharai.InsertUkeharai", Param("ukeharaino", ukeharaiNo, "ukeharaibi", _denpyo["tanaoroshibi"],
-                        "uriageno", 0m, "shiireno", 0m, "hinmokucd", dr["hinmokucd"], "lotno", dr["lotno"], "suryo", Math.Abs(sa), "tanicd", dr["tanicd"],
-                        "shukkosokocd", sa < 0 ? soko : "", "nyukosokocd", sa > 0 ? soko : "", "zaikotanka", dr["hyojungenkatanka"], "biko", biko)).Rows[0][0]);
-                    execNonQuery("IkkatsuTanaoroshi.UpdateUkeharaiLocation", Param("ukeharaino", ukeharaiNo, "locationcd", dr["locationcd"]));
-                    kensu++;
+                    execNonQuery("IkkatsuTanaoroshi.InsertMeisai", param);
                 }
-                if (ukeharaiNo != 0)
+                if (CommonFuncs.IsNull(dr["jitsuzaikosuryo"]))
                 {
-                    execNonQuery("IkkatsuTanaoroshi.UpdateUkeharaiDenpyo", Param("ukeharaino", ukeharaiNo, "biko", biko));
+                    continue;
                 }
-                execNonQuery("IkkatsuTanaoroshi.Kakutei", Param("tanaoroshino", tanaoroshiNo));
-                return kensu;
-            });
+                decimal sa = Convert.ToDecimal(dr["jitsuzaikosuryo"]) - Convert.ToDecimal(dr["chobosuryo"]);
+                if (sa == 0)
+                {
+                    continue;
+                }
+                string soko = _denpyo["sokocd"].ToString();
+                ukeharaiNo = Convert.ToDecimal(execQuery("IkkatsuUkeharai.InsertUkeharai", Param("ukeharaino", ukeharaiNo, "ukeharaibi", _denpyo["tanaoroshibi"],
+                    "uriageno", 0m, "shiireno", 0m, "hinmokucd", dr["hinmokucd"], "lotno", dr["lotno"], "suryo", Math.Abs(sa), "tanicd", dr["tanicd"],
+                    "shukkosokocd", sa < 0 ? soko : "", "nyukosokocd", sa > 0 ? soko : "", "zaikotanka", dr["hyojungenkatanka"], "biko", biko)).Rows[0][0]);
+                execNonQuery("IkkatsuTanaoroshi.UpdateUkeharaiLocation", Param("ukeharaino", ukeharaiNo, "locationcd", dr["locationcd"]));
+                kensu++;
+            }
+            if (ukeharaiNo != 0)
+            {
+                execNonQuery("IkkatsuTanaoroshi.UpdateUkeharaiDenpyo", Param("ukeharaino", ukeharaiNo, "biko", biko));
+            }
+            execNonQuery("IkkatsuTanaoroshi.Kakutei", Param("tanaoroshino", tanaoroshiNo));
+            return kensu;
         }
 
         #region -- 画面固有

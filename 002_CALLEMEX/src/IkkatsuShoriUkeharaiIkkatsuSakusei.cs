@@ -35,32 +35,29 @@ namespace CALLEMEX
             return DbAccess.GetInstance().ExecuteQuery("IkkatsuUkeharai.GetDenpyoTaisho", KikanParam());
         }
 
-        protected override int Shori(DataRow[] rows)
+        protected override int Shori(DataRow[] rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
         {
-            return DbAccess.GetInstance().TransactionExecute((execQuery, execNonQuery) =>
+            int kensu = 0;
+            foreach (DataRow dr in rows)
             {
-                int kensu = 0;
-                foreach (DataRow dr in rows)
+                bool shiire = dr["denpyokb"].ToString() == NyuryokuModelShiire.DenpyoShuruiCd;
+                DataTable meisai = execQuery(shiire ? "IkkatsuUkeharai.GetShiireMeisai" : "IkkatsuUkeharai.GetUriageMeisai", Param("denpyono", dr["denpyono"]));
+                decimal ukeharaiNo = 0;
+                foreach (DataRow m in meisai.Rows)
                 {
-                    bool shiire = dr["denpyokb"].ToString() == NyuryokuModelShiire.DenpyoShuruiCd;
-                    DataTable meisai = execQuery(shiire ? "IkkatsuUkeharai.GetShiireMeisai" : "IkkatsuUkeharai.GetUriageMeisai", Param("denpyono", dr["denpyono"]));
-                    decimal ukeharaiNo = 0;
-                    foreach (DataRow m in meisai.Rows)
-                    {
-                        var param = Param("ukeharaino", ukeharaiNo, "ukeharaibi", dr["denpyobi"],
-                            "uriageno", shiire ? 0m : dr["denpyono"], "shiireno", shiire ? dr["denpyono"] : 0m,
-                            "hinmokucd", m["hinmokucd"], "lotno", m["lotno"], "suryo", m["suryo"], "tanicd", m["tanicd"],
-                            "shukkosokocd", shiire ? "" : m["sokocd"], "nyukosokocd", shiire ? m["sokocd"] : "",
-                            "zaikotanka", m["zaikotanka"], "biko", string.Format("{0}No.{1}", dr["denpyokbmei"], dr["denpyono"]));
-                        ukeharaiNo = Convert.ToDecimal(execQuery("IkkatsuUkeharai.InsertUkeharai", param).Rows[0][0]);
-                    }
-                    if (ukeharaiNo != 0)
-                    {
-                        kensu++;
-                    }
+                    var param = Param("ukeharaino", ukeharaiNo, "ukeharaibi", dr["denpyobi"],
+                        "uriageno", shiire ? 0m : dr["denpyono"], "shiireno", shiire ? dr["denpyono"] : 0m,
+                        "hinmokucd", m["hinmokucd"], "lotno", m["lotno"], "suryo", m["suryo"], "tanicd", m["tanicd"],
+                        "shukkosokocd", shiire ? "" : m["sokocd"], "nyukosokocd", shiire ? m["sokocd"] : "",
+                        "zaikotanka", m["zaikotanka"], "biko", string.Format("{0}No.{1}", dr["denpyokbmei"], dr["denpyono"]));
+                    ukeharaiNo = Convert.ToDecimal(execQuery("IkkatsuUkeharai.InsertUkeharai", param).Rows[0][0]);
                 }
-                return kensu;
-            });
+                if (ukeharaiNo != 0)
+                {
+                    kensu++;
+                }
+            }
+            return kensu;
         }
     }
 }

@@ -34,25 +34,22 @@ namespace CALLEMEX
             return DbAccess.GetInstance().ExecuteQuery("IkkatsuUriage.GetJuchuTaisho", KikanParam());
         }
 
-        protected override int Shori(DataRow[] rows)
+        protected override int Shori(DataRow[] rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
         {
             DateTime uriagebi = _header.dateTimePickerShoribi.Value.Date;
-            return DbAccess.GetInstance().TransactionExecute((execQuery, execNonQuery) =>
+            foreach (DataRow dr in rows)
             {
-                foreach (DataRow dr in rows)
+                decimal uriageNo = Convert.ToDecimal(execQuery("Uriage.GetUriageNo", Param()).Rows[0][0]);
+                var param = Param("uriageno", uriageNo, "juchuno", dr["juchuno"], "uriagebi", uriagebi);
+                if (execNonQuery("IkkatsuUriage.InsertMeisaiJuchu", param) <= 0 || execNonQuery("IkkatsuUriage.InsertDenpyoJuchu", param) <= 0)
                 {
-                    decimal uriageNo = Convert.ToDecimal(execQuery("Uriage.GetUriageNo", Param()).Rows[0][0]);
-                    var param = Param("uriageno", uriageNo, "juchuno", dr["juchuno"], "uriagebi", uriagebi);
-                    if (execNonQuery("IkkatsuUriage.InsertMeisaiJuchu", param) <= 0 || execNonQuery("IkkatsuUriage.InsertDenpyoJuchu", param) <= 0)
-                    {
-                        throw new ApplicationException(string.Format("受注No.{0} は他のユーザーが売上にしました。対象を表示しなおしてください。", dr["juchuno"]));
-                    }
-                    execQuery("Uriage.InsertRireki", param);
-                    execNonQuery("IkkatsuUriage.UpdateJuchuUriagezumi", param);
-                    execQuery("Juchu.InsertRireki", param);
+                    throw new ApplicationException(string.Format("受注No.{0} は他のユーザーが売上にしました。対象を表示しなおしてください。", dr["juchuno"]));
                 }
-                return rows.Length;
-            });
+                execQuery("Uriage.InsertRireki", param);
+                execNonQuery("IkkatsuUriage.UpdateJuchuUriagezumi", param);
+                execQuery("Juchu.InsertRireki", param);
+            }
+            return rows.Length;
         }
     }
 }

@@ -8,12 +8,11 @@ namespace CALLEMEX
     /// </summary>
     public class IkkatsuShoriZaikoHatchuIkkatsuSakusei : IkkatsuShoriModel
     {
-        public IkkatsuShoriZaikoHatchuIkkatsuSakusei() { _header = new HeaderZaikoHatchu(); }
-
-        private HeaderZaikoHatchu Header { get { return (HeaderZaikoHatchu)_header; } }
+        private HeaderZaikoHatchu _header = new HeaderZaikoHatchu();
 
         #region -- バッチ処理共通
         public override string GetKinoCd() { return "C000000003"; }
+        protected override System.Windows.Forms.UserControl Header => _header;
         public override string Title { get { return "在庫発注一括作成"; } }
 
         /// <summary>ヘッダ部コントロール初期表示時処理</summary>
@@ -24,29 +23,26 @@ namespace CALLEMEX
         }
         #endregion
 
-        protected override string[][] MeisaiColumns
+        protected override string[][] GetColumns()
         {
-            get
-            {
-                return new[] { new[] { "shiiresakicd", "仕入先CD", "" }, new[] { "shiiresakimei", "仕入先", "" }, new[] { "hinmokucd", "品目CD", "" },
-                    new[] { "hinmokumei", "品名", "" }, new[] { "zaikosu", "在庫数", "#,0.###" }, new[] { "tekiseizaikosu", "適正在庫数", "#,0.###" },
-                    new[] { "jidohatchusuryo", "自動発注数量", "#,0.###" }, new[] { "suryo", "発注数量", "#,0.###" }, new[] { "tanimei", "単位", "" },
-                    new[] { "tanka", "仕入単価", "#,0.##" } };
-            }
+            return new[] { new[] { "Colshiiresakicd", "仕入先CD", "shiiresakicd" }, new[] { "Colshiiresakimei", "仕入先", "shiiresakimei" },
+                new[] { "Colhinmokucd", "品目CD", "hinmokucd" }, new[] { "Colhinmokumei", "品名", "hinmokumei" }, new[] { "Colzaikosu", "在庫数", "zaikosu", "#,0.###" },
+                new[] { "Coltekiseizaikosu", "適正在庫数", "tekiseizaikosu", "#,0.###" }, new[] { "Coljidohatchusuryo", "自動発注数量", "jidohatchusuryo", "#,0.###" },
+                new[] { "Colsuryo", "発注数量", "suryo", "#,0.###" }, new[] { "Coltanimei", "単位", "tanimei" }, new[] { "Coltanka", "仕入単価", "tanka", "#,0.##" } };
         }
 
         protected override string KanryoMessage { get { return "{0}件の発注伝票を作成しました。"; } }
 
         protected override DataTable GetTaisho()
         {
-            string shiiresakiCd = Header.textBoxShiiresakiCd.Text.Trim();
+            string shiiresakiCd = _header.textBoxShiiresakiCd.Text.Trim();
             return DbAccess.GetInstance().ExecuteQuery("IkkatsuShori.GetZaikoHatchuTaisho",
                 new Dictionary<string, object> { { "shiiresakicd", shiiresakiCd == string.Empty ? "%" : shiiresakiCd } });
         }
 
-        protected override int Shori(List<DataRow> rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
+        protected override int Shori(DataRow[] rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
         {
-            return InsertHatchu(rows, Header.dateTimePickerShoribi.Value.Date, "2", execQuery, execNonQuery, null).Count;
+            return InsertHatchu(rows, _header.dateTimePickerShoribi.Value.Date, "2", execQuery, execNonQuery, null).Count;
         }
     }
 }

@@ -17,7 +17,6 @@ namespace CALLEMEX
         #region -- バッチ処理共通
         public override string GetKinoCd() { return "F000000005"; }
         public override string Title { get { return "在庫単価計算"; } }
-        protected override string ShoriMei => "在庫単価計算";
         protected override bool UseKeijobi => false;
         #endregion
 
@@ -39,32 +38,29 @@ namespace CALLEMEX
             return DbAccess.GetInstance().ExecuteQuery("IkkatsuZaikoTanka.GetHinmokuTaisho", KikanParam());
         }
 
-        protected override int Shori(DataRow[] rows)
+        protected override int Shori(DataRow[] rows, DbAccess.ExecQueryDelegate execQuery, DbAccess.ExecNonQueryDelegate execNonQuery)
         {
             DateTime fr = _header.dateTimePickerFr.Value.Date;
             DateTime to = _header.dateTimePickerTo.Value.Date;
-            return DbAccess.GetInstance().TransactionExecute((execQuery, execNonQuery) =>
+            var ukeharaiNos = new HashSet<decimal>();
+            foreach (DataRow dr in rows)
             {
-                var ukeharaiNos = new HashSet<decimal>();
-                foreach (DataRow dr in rows)
+                var param = KikanParam();
+                param["hinmokucd"] = dr["hinmokucd"];
+                DataTable meisai = execQuery("IkkatsuZaikoTanka.GetUkeharaiMeisai", param);
+                foreach (var kekka in Keisan(meisai.AsEnumerable(), fr, dr["zaikotankakeisankb"].ToString(), Convert.ToDecimal(dr["hyojungenkatanka"])))
                 {
-                    var param = KikanParam();
-                    param["hinmokucd"] = dr["hinmokucd"];
-                    DataTable meisai = execQuery("IkkatsuZaikoTanka.GetUkeharaiMeisai", param);
-                    foreach (var kekka in Keisan(meisai.AsEnumerable(), fr, dr["zaikotankakeisankb"].ToString(), Convert.ToDecimal(dr["hyojungenkatanka"])))
-                    {
-                        execNonQuery("IkkatsuZaikoTanka.UpdateMeisai", Param("ukeharaino", kekka.Item1["ukeharaino"], "meisaicd", kekka.Item1["meisaicd"],
-                            "zaikotanka", kekka.Item2, "zaikokingaku", Hasushori(Convert.ToDecimal(kekka.Item1["suryo"]) * kekka.Item2)));
-                        ukeharaiNos.Add(Convert.ToDecimal(kekka.Item1["ukeharaino"]));
-                    }
+                    execNonQuery("IkkatsuZaikoTanka.UpdateMeisai", Param("ukeharaino", kekka.Item1["ukeharaino"], "meisaicd", kekka.Item1["meisaicd"],
+                        "zaikotanka", kekka.Item2, "zaikokingaku", Hasushori(Convert.ToDecimal(kekka.Item1["suryo"]) * kekka.Item2)));
+                    ukeharaiNos.Add(Convert.ToDecimal(kekka.Item1["ukeharaino"]));
                 }
-                // 受払伝票を更新して履歴を作る(トリガー insert_r_ukeharai)
-                foreach (decimal no in ukeharaiNos)
-                {
-                    execNonQuery("IkkatsuZaikoTanka.UpdateDenpyo", Param("ukeharaino", no));
-                }
-                return rows.Length;
-            });
+            }
+            // 受払伝票を更新して履歴を作る(トリガー insert_r_ukeharai)
+            foreach (decimal no in ukeharaiNos)
+            {
+                execNonQuery("IkkatsuZaikoTanka.UpdateDenpyo", Param("ukeharaino", no));
+            }
+            return rows.Length;
         }
 
         /// <summary>
