@@ -53,12 +53,7 @@ namespace Tests
 
         private static (FormCallemexMain, T, DataGridView) Open<T>(string kinoCd) where T : IkkatsuShoriModel
         {
-            var main = new FormCallemexMain();
-            main.Show();
-            DataRow row = DbAccess.GetInstance().ExecuteQuery("MenuMaster.GetMenu", new Dictionary<string, object> { { "kengengrp", "1" } })
-                .AsEnumerable().First(r => (string)r["kinocd"] == kinoCd);
-            Call(Field<FormMainMenu>(main, "_menuDlg"), "StartKino", row);
-            var frm = main.dockPanel2.Documents.OfType<FormIkkatsuShori>().Single();
+            var (main, frm) = OpenMenu<FormIkkatsuShori>(kinoCd);
             return (main, (T)Field<IIkkatsuShori>(frm, "_ikkatsuShori"), Field<DataGridView>(frm, "dataGridViewMain"));
         }
 
@@ -125,11 +120,7 @@ namespace Tests
             // the order entry shows the imported slip
             using (new DialogAnswerer())
             {
-                var main = new FormCallemexMain();
-                main.Show();
-                DataRow row = DbAccess.GetInstance().ExecuteQuery("MenuMaster.GetMenu", new Dictionary<string, object> { { "kengengrp", "1" } }).AsEnumerable().First(r => (string)r["kinocd"] == "B000000001");
-                Call(Field<FormMainMenu>(main, "_menuDlg"), "StartKino", row);
-                var frm = main.dockPanel2.Documents.OfType<FormDenpyoNyuryoku>().Single();
+                var (main, frm) = OpenMenu<FormDenpyoNyuryoku>("B000000001");
                 var entry = Field<NyuryokuModelJuchu>(frm, "_denpyoNyuryoku");
                 entry.LoadShiteiDenpyo(decimal.Parse(_db.Psql("select min(juchuno) from dat_d_juchu where kyakusakichumonno = 'PO-1'")));
                 Assert.Equal("BH2", Field<DataGridView>(frm, "dataGridViewMain")["ColHinmokuCd", 1].Value);

@@ -41,12 +41,7 @@ namespace Tests
         /// <summary>Opens the batch screen of the kinocd from the menu as a user does.</summary>
         private static (FormCallemexMain, FormIkkatsuShori, IkkatsuShoriModel) Open(string kinocd)
         {
-            var main = new FormCallemexMain();
-            main.Show();
-            DataRow row = DbAccess.GetInstance().ExecuteQuery("MenuMaster.GetMenu", new Dictionary<string, object> { { "kengengrp", "1" } })
-                .AsEnumerable().First(r => (string)r["kinocd"] == kinocd);
-            Call(Field<FormMainMenu>(main, "_menuDlg"), "StartKino", row);
-            var frm = main.dockPanel2.Documents.OfType<FormIkkatsuShori>().Single();
+            var (main, frm) = OpenMenu<FormIkkatsuShori>(kinocd);
             return (main, frm, Field<IkkatsuShoriModel>(frm, "_ikkatsuShori"));
         }
 

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CALLEMEX;
 
 namespace Tests
 {
@@ -52,6 +54,17 @@ namespace Tests
         {
             try { return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args); }
             catch (TargetInvocationException ex) { throw ex.InnerException; }
+        }
+
+        /// <summary>Shows a main window and opens the screen of the kinocd from its menu (StartKino) as a user does.</summary>
+        public static (FormCallemexMain, T) OpenMenu<T>(string kinoCd) where T : Form
+        {
+            var main = new FormCallemexMain();
+            main.Show();
+            DataRow row = DbAccess.GetInstance().ExecuteQuery("MenuMaster.GetMenu", new Dictionary<string, object> { { "kengengrp", "1" } })
+                .AsEnumerable().First(r => (string)r["kinocd"] == kinoCd);
+            Call(Field<FormMainMenu>(main, "_menuDlg"), "StartKino", row);
+            return (main, main.dockPanel2.Documents.OfType<T>().Single());
         }
 
         public void Dispose() => _timer.Dispose();

@@ -62,12 +62,7 @@ namespace Tests
 
         private static (FormCallemexMain, NyuryokuModelJuchu, HeaderNyuryokuJuchu, DataGridView) Open()
         {
-            var main = new FormCallemexMain();
-            main.Show();
-            DataRow row = DbAccess.GetInstance().ExecuteQuery("MenuMaster.GetMenu", new Dictionary<string, object> { { "kengengrp", "1" } })
-                .AsEnumerable().First(r => (string)r["kinocd"] == "B000000001");
-            Call(Field<FormMainMenu>(main, "_menuDlg"), "StartKino", row);
-            var frm = main.dockPanel2.Documents.OfType<FormDenpyoNyuryoku>().Single();
+            var (main, frm) = OpenMenu<FormDenpyoNyuryoku>("B000000001");
             var model = Field<NyuryokuModelJuchu>(frm, "_denpyoNyuryoku");
             return (main, model, Field<HeaderNyuryokuJuchu>(model, "_header"), Field<DataGridView>(frm, "dataGridViewMain"));
         }
@@ -160,12 +155,8 @@ namespace Tests
         {
             using (new DialogAnswerer())
             {
-                var main = new FormCallemexMain();
-                main.Show();
-                DataRow row = DbAccess.GetInstance().ExecuteQuery("MenuMaster.GetMenu", new Dictionary<string, object> { { "kengengrp", "1" } })
-                    .AsEnumerable().First(r => (string)r["kinocd"] == "G000000001");
-                Call(Field<FormMainMenu>(main, "_menuDlg"), "StartKino", row);
-                var grid = Field<DataGridView>(main.dockPanel2.Documents.OfType<FormDenpyoNyuryoku>().Single(), "dataGridViewMain");
+                var (main, frm) = OpenMenu<FormDenpyoNyuryoku>("G000000001");
+                var grid = Field<DataGridView>(frm, "dataGridViewMain");
                 grid.CurrentCell = grid["ColNyukinKingaku", 0];
                 grid.BeginEdit(true);
                 grid.EditingControl.Text = "1,528";

@@ -83,12 +83,7 @@ namespace Tests
 
         private static (FormCallemexMain, NyuryokuModelJuchu, Control, DataGridView) Open(string kinoCd)
         {
-            var main = new FormCallemexMain();
-            main.Show();
-            DataRow row = DbAccess.GetInstance().ExecuteQuery("MenuMaster.GetMenu", new Dictionary<string, object> { { "kengengrp", "1" } })
-                .AsEnumerable().First(r => (string)r["kinocd"] == kinoCd);
-            Call(Field<FormMainMenu>(main, "_menuDlg"), "StartKino", row);
-            var frm = main.dockPanel2.Documents.OfType<FormDenpyoNyuryoku>().Single();
+            var (main, frm) = OpenMenu<FormDenpyoNyuryoku>(kinoCd);
             var model = Field<NyuryokuModelJuchu>(frm, "_denpyoNyuryoku");
             return (main, model, Field<Control>(model, "_header"), Field<DataGridView>(frm, "dataGridViewMain"));
         }

@@ -25,12 +25,7 @@ namespace Tests
 
         private static (FormCallemexMain, FormProofList, UserControl, DataGridView) Open(string kinoCd)
         {
-            var main = new FormCallemexMain();
-            main.Show();
-            DataRow row = DbAccess.GetInstance().ExecuteQuery("MenuMaster.GetMenu", new Dictionary<string, object> { { "kengengrp", "1" } })
-                .AsEnumerable().First(r => (string)r["kinocd"] == kinoCd);
-            Call(Field<FormMainMenu>(main, "_menuDlg"), "StartKino", row);
-            var frm = main.dockPanel2.Documents.OfType<FormProofList>().Single();
+            var (main, frm) = OpenMenu<FormProofList>(kinoCd);
             return (main, frm, (UserControl)Field<IProofList>(frm, "_ploofList").GetHeaderLayout(), Field<DataGridView>(frm, "dataGridViewMain"));
         }
 

@@ -75,12 +75,7 @@ namespace Tests
         /// <summary>Opens the screen of the kinocd from the menu as a user does.</summary>
         private static (FormCallemexMain, NyuryokuModelJuchu, DataGridView) Open(string kinocd)
         {
-            var main = new FormCallemexMain();
-            main.Show();
-            DataRow row = DbAccess.GetInstance().ExecuteQuery("MenuMaster.GetMenu", new Dictionary<string, object> { { "kengengrp", "1" } })
-                .AsEnumerable().First(r => (string)r["kinocd"] == kinocd);
-            Call(Field<FormMainMenu>(main, "_menuDlg"), "StartKino", row);
-            var frm = main.dockPanel2.Documents.OfType<FormDenpyoNyuryoku>().Single();
+            var (main, frm) = OpenMenu<FormDenpyoNyuryoku>(kinocd);
             return (main, Field<NyuryokuModelJuchu>(frm, "_denpyoNyuryoku"), Field<DataGridView>(frm, "dataGridViewMain"));
         }
 
