@@ -1444,3 +1444,56 @@ insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinus
 -- 一括処理 (仕入・売上・在庫)
 
 -- 帳票 (会計)
+-- 仕訳 (伝票の明細ごとの借方・貸方科目と金額: 売上・仕入・入金・出金・受払)。会計の締処理と会計の帳票が読む
+create view view_shiwake as
+select '売上'::character varying(10) as denpyokb, d.uriageno as denpyono, m.gyono, d.uriagebi as denpyobi,
+       m.uriagekarikatakamokucd as karikatakamokucd, m.uriagekashikatakamokucd as kashikatakamokucd,
+       coalesce(m.kingaku, 0) + coalesce(m.shohizeigaku, 0) as kingaku,
+       d.tokuisakicd as torihikisakicd, coalesce(d.tokuisakimei, t.tokuisakimei) as torihikisakimei, coalesce(m.hinmokumei, m.biko) as tekiyo
+from dat_d_uriage d join dat_m_uriage m on m.uriageno = d.uriageno left join mst_tokuisaki t on t.tokuisakicd = d.tokuisakicd
+union all
+select '仕入', d.shiireno, m.gyono, d.shiirebi, m.shiirekarikatakamokucd, m.shiirekashikatakamokucd, coalesce(m.kingaku, 0) + coalesce(m.shohizeigaku, 0),
+       d.shiiresakicd, s.shiiresakimei, coalesce(m.hinmokumei, m.biko)
+from dat_d_shiire d join dat_m_shiire m on m.shiireno = d.shiireno left join mst_shiiresaki s on s.shiiresakicd = d.shiiresakicd
+union all
+select '入金', d.nyukinno, m.gyono, d.nyukinbi, m.nyukinkarikatakamokucd, m.nyukinkashikatakamokucd, coalesce(m.nyukinkingaku, 0),
+       d.tokuisakicd, coalesce(d.tokuisakimei, t.tokuisakimei), coalesce(m.biko, d.biko)
+from dat_d_nyukin d join dat_m_nyukin m on m.nyukinno = d.nyukinno left join mst_tokuisaki t on t.tokuisakicd = d.tokuisakicd
+union all
+select '出金', d.shukkinno, m.gyono, d.shukkinbi, m.shukkinkarikatakamokucd, m.shukkinkashikatakamokucd, coalesce(m.shukkinkingaku, 0),
+       d.shiiresakicd, coalesce(d.shiiresakimei, s.shiiresakimei), coalesce(m.biko, d.biko)
+from dat_d_shukkin d join dat_m_shukkin m on m.shukkinno = d.shukkinno left join mst_shiiresaki s on s.shiiresakicd = d.shiiresakicd
+union all
+select '受払', d.ukeharaino, m.gyono, d.ukeharaibi, m.ukeharaikarikatakamokucd, m.ukeharaikashikatakamokucd, coalesce(m.zaikokingaku, m.suryo * m.zaikotanka, 0),
+       null, null, coalesce(m.hinmokumei, m.biko)
+from dat_d_ukeharai d join dat_m_ukeharai m on m.ukeharaino = d.ukeharaino;
+
+-- 勘定科目ごとの仕訳 (仕訳の借方・貸方を科目の行に分け、相手科目を付ける。科目の無い側は除く)
+create view view_kanjo as
+select karikatakamokucd as kamokucd, kashikatakamokucd as aitekamokucd, kingaku as karikatagaku, 0::numeric as kashikatagaku, 1 as taishakukb,
+       denpyokb, denpyono, gyono, denpyobi, torihikisakicd, torihikisakimei, tekiyo
+from view_shiwake where coalesce(trim(karikatakamokucd), '') <> ''
+union all
+select kashikatakamokucd, karikatakamokucd, 0, kingaku, 2, denpyokb, denpyono, gyono, denpyobi, torihikisakicd, torihikisakimei, tekiyo
+from view_shiwake where coalesce(trim(kashikatakamokucd), '') <> '';
+
+-- 勘定科目ごとの期首 p_kishubi から期間 p_fr ～ p_to の前残・借方・貸方・残高 (借方 - 貸方)。
+-- 資産・負債・純資産の科目は期首より前からの累計、収益・費用の科目は期首からの累計。期首より前の損益は科目cd ' ' の前期繰越損益 (純資産)
+create or replace function getkamokuzandaka(p_fr date, p_to date, p_kishubi date)
+returns table (kamokucd character varying, kamokumei character varying, kamokubunruicd character varying, hyojijun numeric,
+               zenzan numeric, karikatagaku numeric, kashikatagaku numeric, zandaka numeric)
+language sql stable as $$
+    select k.kamokucd, coalesce(km.kamokumei, k.kamokucd)::character varying, coalesce(km.kamokubunruicd, '')::character varying, km.hyojijun,
+           sum(case when k.denpyobi < p_fr then k.karikatagaku - k.kashikatagaku else 0 end),
+           sum(case when k.denpyobi >= p_fr then k.karikatagaku else 0 end),
+           sum(case when k.denpyobi >= p_fr then k.kashikatagaku else 0 end),
+           sum(k.karikatagaku - k.kashikatagaku)
+    from view_kanjo k left join mst_kamoku km on km.kamokucd = k.kamokucd
+    where k.denpyobi <= p_to and (k.denpyobi >= p_kishubi or coalesce(km.kamokubunruicd, '') not in ('4', '5'))
+    group by k.kamokucd, km.kamokumei, km.kamokubunruicd, km.hyojijun
+    union all
+    select ' ', '前期繰越損益', '3', null, sum(k.karikatagaku - k.kashikatagaku), 0, 0, sum(k.karikatagaku - k.kashikatagaku)
+    from view_kanjo k join mst_kamoku km on km.kamokucd = k.kamokucd
+    where k.denpyobi < p_kishubi and km.kamokubunruicd in ('4', '5')
+    having count(*) > 0
+$$;

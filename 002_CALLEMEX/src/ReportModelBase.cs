@@ -58,8 +58,8 @@ namespace CALLEMEX
         // 小計キーがあればキーごとに小計行、最後に合計行を加え、帳票区分があれば印刷 (帳票マスタのテンプレートへ出力) できる
         //------------------------------
 
-        /// <summary>明細の列（{列名, 見出し}）。nullの帳票は未実装</summary>
-        protected virtual string[,] Columns => null;
+        /// <summary>明細の列（{列名, 見出し}）</summary>
+        protected abstract string[,] Columns { get; }
 
         /// <summary>SQL名</summary>
         protected virtual string SqlName => "Report." + this.GetType().Name.Replace("Report", string.Empty).Replace("Model", string.Empty);
@@ -95,10 +95,6 @@ namespace CALLEMEX
         /// </summary>
         public virtual void InitMeisai(DataGridView dv)
         {
-            if (this.Columns == null)
-            {
-                throw new NotImplementedException(this.Title + ": 帳票は未実装");
-            }
             this._dv = dv;
             KensakuModelCommon.ClearGridRowColumn(dv);
             for (int i = 0; i < this.Columns.GetLength(0); i++)
@@ -119,10 +115,6 @@ namespace CALLEMEX
         /// </summary>
         public virtual DataTable GetData()
         {
-            if (this.Columns == null)
-            {
-                throw new NotImplementedException(this.Title + ": 帳票は未実装");
-            }
             DataTable dt = this.Replace1 == null ? DbAccess.GetInstance().ExecuteQuery(this.SqlName, GetHeaderParam())
                 : DbAccess.GetInstance().ExecuteQueryVarStatement(this.SqlName, GetHeaderParam(), new Dictionary<int, string> { { 1, this.Replace1 } });
             return this.ShokeiKeys == null ? dt : AddShokei(dt);
@@ -227,7 +219,7 @@ namespace CALLEMEX
         /// <summary>
         /// ヘッダの条件（textBoxXxx は前後の空白を除いた文字列、dateTimePickerXxx は日付）をコントロール名を小文字にしたパラメータにする
         /// </summary>
-        protected Dictionary<string, object> GetHeaderParam()
+        protected virtual Dictionary<string, object> GetHeaderParam()
         {
             this._header.ValidateChildren();
             Dictionary<string, object> param = new Dictionary<string, object>();

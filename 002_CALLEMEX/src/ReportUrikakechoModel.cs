@@ -1,12 +1,14 @@
 namespace CALLEMEX
 {
     /// <summary>
-    /// 売掛帳
+    /// 売掛帳: 科目名に「売掛」を含む科目の繰越と期間の仕訳、残高
     /// </summary>
-    public class ReportUrikakechoModel : ReportModelBase<System.Windows.Forms.UserControl>
+    public class ReportUrikakechoModel : ReportMotochoModelBase
     {
         public ReportUrikakechoModel() : base("L000000004", "売掛帳")
         {
         }
+
+        protected override string KamokuMei => "%売掛%";
     }
 }
