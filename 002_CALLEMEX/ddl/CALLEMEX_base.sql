@@ -1492,7 +1492,7 @@ language sql stable as $$
     where k.denpyobi <= p_to and (k.denpyobi >= p_kishubi or coalesce(km.kamokubunruicd, '') not in ('4', '5'))
     group by k.kamokucd, km.kamokumei, km.kamokubunruicd, km.hyojijun
     union all
-    select ' ', '前期繰越損益', '3', null, sum(k.karikatagaku - k.kashikatagaku), 0, 0, sum(k.karikatagaku - k.kashikatagaku)
+    select ' ', '前期繰越損益', '3', 0, sum(k.karikatagaku - k.kashikatagaku), 0, 0, sum(k.karikatagaku - k.kashikatagaku)
     from view_kanjo k join mst_kamoku km on km.kamokucd = k.kamokucd
     where k.denpyobi < p_kishubi and km.kamokubunruicd in ('4', '5')
     having count(*) > 0
