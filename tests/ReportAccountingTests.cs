@@ -12,7 +12,7 @@ namespace Tests
     /// <summary>
     /// Accounting reports through their models as FormReport joins them (opened from the menu; F10 fills the grid).
     /// The journal lines come from slips made by SQL fixtures in 1999 (fiscal year from April, the seeded 期首月):
-    /// a sale of 110 in March (last year), a sale of 220, a purchase of 55, a receipt of 100 in cash and a payment of 55 from the bank in April.
+    /// a sale of 110 in March (last year), a sale of 220, a purchase of 55, a receipt of 100 in cash and a payment of 55 from the bank and a transfer of 30 from cash to the bank in April.
     /// </summary>
     [Collection("CallemexDb")]
     public class ReportAccountingTests
@@ -29,6 +29,8 @@ namespace Tests
             "insert into dat_m_nyukin (nyukinno, meisaicd, gyono, meisaikb, nyukinkingaku, nyukinkarikatakamokucd, nyukinkashikatakamokucd) values (9901, 'kn1', 1, '1', 100, 'K101', 'K111') on conflict do nothing;",
             "insert into dat_d_shukkin (shukkinno, shukkinbi, shiiresakicd, shiiresakimei, tantoshaid, bushocd) values (9901, '1999-04-25', 'KS1', '会計仕入先', 'admin', '001') on conflict do nothing;",
             "insert into dat_m_shukkin (shukkinno, meisaicd, gyono, meisaikb, shukkinkingaku, shukkinkarikatakamokucd, shukkinkashikatakamokucd) values (9901, 'kk1', 1, '1', 55, 'K201', 'K102') on conflict do nothing;",
+            "insert into dat_m_furikae (furikaeno, meisaicd, gyono, meisaikb, furikaekingaku, furikaekarikatakamokucd, furikaekashikatakamokucd) values (9901, 'kf1', 1, '1', 30, 'K102', 'K101') on conflict do nothing;",
+            "insert into dat_d_furikae (furikaeno, hasseibi, tantoshaid, bushocd) values (9901, '1999-04-28', 'admin', '001') on conflict do nothing;",
             "insert into dat_d_ukeharai (ukeharaino, ukeharaibi, tantoshaid, bushocd) values (9901, '1999-03-05', 'admin', '001'), (9902, '1999-04-15', 'admin', '001') on conflict do nothing;",
             "insert into dat_m_ukeharai (ukeharaino, meisaicd, gyono, meisaikb, hinmokucd, hinmokumei, suryo, zaikotanka, zaikokingaku, nyukosokocd, shukkosokocd) values" +
             " (9901, 'ku1', 1, '1', 'KH1', '会計品目', 10, 5, 50, 'KS', ' '), (9902, 'ku2', 1, '1', 'KH1', '会計品目', 4, 5, 20, ' ', 'KS') on conflict do nothing;"
@@ -77,12 +79,12 @@ namespace Tests
             Assert.Equal("KA1:会計得意先:前期繰越:110|KA1:会計得意先:品目B:330|KA1:会計得意先::230",
                 Rows(Show("L000000008", "1999-04-01", "1999-04-30", "TorihikisakiCd", "KA1"), "hojocd", "hojomei", "tekiyo", "zandaka"));
             Assert.Equal("::0|仕入:55:55|出金:0:0", Rows(Show("L000000009", "1999-04-01", "1999-04-30", "TorihikisakiCd", "KS1"), "denpyokb", "kashikatagaku", "zandaka"));
-            Assert.Equal("K101::0|K101:売掛金:100", Rows(Show("L000000006", "1999-04-01", "1999-04-30", "KamokuCd", "K10"), "kamokucd", "aitekamokumei", "zandaka"));
-            Assert.Equal("K102::0|K102:買掛金:-55", Rows(Show("L000000007", "1999-04-01", "1999-04-30", "KamokuCd", "K10"), "kamokucd", "aitekamokumei", "zandaka"));
+            Assert.Equal("K101::0|K101:売掛金:100|K101:普通預金:70", Rows(Show("L000000006", "1999-04-01", "1999-04-30", "KamokuCd", "K10"), "kamokucd", "aitekamokumei", "zandaka"));
+            Assert.Equal("K102::0|K102:買掛金:-55|K102:現金:-25", Rows(Show("L000000007", "1999-04-01", "1999-04-30", "KamokuCd", "K10"), "kamokucd", "aitekamokumei", "zandaka"));
             Assert.Equal("KH1:繰越:::::10:50|KH1::0:0:4:20:6:30", Rows(Show("L000000010", "1999-04-01", "1999-04-30", "HinmokuCd", "KH1"),
                 "hinmokucd", "tekiyo", "nyukosuryo", "nyukokingaku", "shukkosuryo", "shukkokingaku", "zaikosuryo", "zaikokingaku"));
             DataTable shiwake = Show("L000000001", "1999-04-01", "1999-04-30", "KamokuCd", "K");
-            Assert.Equal("0410:K111:K401:220|0412:K501:K201:55|0420:K101:K111:100|0425:K201:K102:55|:::430",
+            Assert.Equal("0410:K111:K401:220|0412:K501:K201:55|0420:K101:K111:100|0425:K201:K102:55|0428:K102:K101:30|:::460",
                 Rows(shiwake, "denpyobi", "karikatakamokucd", "kashikatakamokucd", "kingaku"));
         }
 
@@ -90,10 +92,10 @@ namespace Tests
         public void TrialBalance_DebitsEqualCredits_AndDebitBalancesEqualCreditBalances()
         {
             DataTable dt = Show("L000000012", "1999-04-01", "1999-04-30");
-            Assert.Equal(430m, Sum(dt, "karikatagaku"));
+            Assert.Equal(460m, Sum(dt, "karikatagaku"));
             Assert.Equal(Sum(dt, "karikatagaku"), Sum(dt, "kashikatagaku"));
             Assert.Equal(Sum(dt, "karikatazandaka"), Sum(dt, "kashikatazandaka"));
-            Assert.Equal("合計:430:430", Rows(dt.AsEnumerable().Where(r => r["kubun"].ToString() == "合計").CopyToDataTable(), "kubun", "karikatagaku", "kashikatagaku"));
+            Assert.Equal("合計:460:460", Rows(dt.AsEnumerable().Where(r => r["kubun"].ToString() == "合計").CopyToDataTable(), "kubun", "karikatagaku", "kashikatagaku"));
         }
 
         [Fact]

@@ -1628,7 +1628,7 @@ insert into mst_report (kinocd, chohyokb, reportfilemei, sakuseiuserid, koshinus
 -- 一括処理 (仕入・売上・在庫)
 
 -- 帳票 (会計)
--- 仕訳 (伝票の明細ごとの借方・貸方科目と金額: 売上・仕入・入金・出金・受払)。会計の締処理と会計の帳票が読む
+-- 仕訳 (伝票の明細ごとの借方・貸方科目と金額: 売上・仕入・入金・出金・受払・原価・振替。固定資産の明細は科目を持たない)。会計の締処理と会計の帳票が読む
 create view view_shiwake as
 select '売上'::character varying(10) as denpyokb, d.uriageno as denpyono, m.gyono, d.uriagebi as denpyobi,
        m.uriagekarikatakamokucd as karikatakamokucd, m.uriagekashikatakamokucd as kashikatakamokucd,
@@ -1650,7 +1650,13 @@ from dat_d_shukkin d join dat_m_shukkin m on m.shukkinno = d.shukkinno left join
 union all
 select '受払', d.ukeharaino, m.gyono, d.ukeharaibi, m.ukeharaikarikatakamokucd, m.ukeharaikashikatakamokucd, coalesce(m.zaikokingaku, m.suryo * m.zaikotanka, 0),
        null, null, coalesce(m.hinmokumei, m.biko)
-from dat_d_ukeharai d join dat_m_ukeharai m on m.ukeharaino = d.ukeharaino;
+from dat_d_ukeharai d join dat_m_ukeharai m on m.ukeharaino = d.ukeharaino
+union all
+select '原価', d.genkano, m.gyono, d.keijobi, m.genkakarikatakamokucd, m.genkakashikatakamokucd, coalesce(m.kingaku, 0), null, null, coalesce(m.hinmokumei, m.biko, d.biko)
+from dat_d_genka d join dat_m_genka m on m.genkano = d.genkano
+union all
+select '振替', d.furikaeno, m.gyono, d.hasseibi, m.furikaekarikatakamokucd, m.furikaekashikatakamokucd, coalesce(m.furikaekingaku, 0), null, null, coalesce(m.biko, d.biko)
+from dat_d_furikae d join dat_m_furikae m on m.furikaeno = d.furikaeno;
 
 -- 勘定科目ごとの仕訳 (仕訳の借方・貸方を科目の行に分け、相手科目を付ける。科目の無い側は除く)
 create view view_kanjo as
