@@ -15,6 +15,8 @@ namespace CALLEMEX
     /// </summary>
     public class IkkatsuShoriJuchuTorikomi : IkkatsuShoriModel
     {
+        protected override bool HyojiAfterJikko => false;
+
         private HeaderJuchuTorikomi _header = new HeaderJuchuTorikomi();
 
         #region -- バッチ処理共通

@@ -45,6 +45,9 @@ namespace CALLEMEX
         /// <summary>明細の行ごとに選択するか(false ならすべての行が対象)</summary>
         protected virtual bool UseSentaku => true;
 
+        /// <summary>実行後に対象を表示し直すか(取込はファイルを読み直すと同じ行が再び対象になるので空にする)</summary>
+        protected virtual bool HyojiAfterJikko => true;
+
         /// <summary>明細で入力できる列</summary>
         protected virtual string[] EditColumns => new string[0];
 
@@ -159,7 +162,14 @@ namespace CALLEMEX
                 kensu = DbAccess.GetInstance().TransactionExecute((execQuery, execNonQuery) => Shori(rows, execQuery, execNonQuery));
                 CommonDbFunc.InsertSosaLog(GetKinoCd(), CommonDbFunc.EnumSosaKb.Toroku, string.Format(KanryoMessage, kensu), kensu);
                 MessageBox.Show(string.Format(KanryoMessage, kensu), Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                HyojiTaisho();
+                if (HyojiAfterJikko)
+                {
+                    HyojiTaisho();
+                }
+                else
+                {
+                    _grid.DataSource = null;
+                }
             });
             return kensu;
         }

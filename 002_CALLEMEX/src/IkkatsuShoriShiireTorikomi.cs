@@ -16,6 +16,8 @@ namespace CALLEMEX
     /// </summary>
     public class IkkatsuShoriShiireTorikomi : IkkatsuShoriModel
     {
+        protected override bool HyojiAfterJikko => false;
+
         private HeaderIkkatsuTorikomi _header = new HeaderIkkatsuTorikomi();
 
         #region -- バッチ処理共通
