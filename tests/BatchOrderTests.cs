@@ -108,7 +108,7 @@ namespace Tests
             using (var answers = new DialogAnswerer())
             {
                 var (main, model, grid) = Open<IkkatsuShoriJuchuTorikomi>("B000000007");
-                ((HeaderJuchuTorikomi)model.GetHeaderLayout()).textBoxFile.Text = file;
+                ((HeaderIkkatsuTorikomi)model.GetHeaderLayout()).textBoxFile.Text = file;
                 model.Hyoji();
                 Assert.Equal(3, grid.Rows.Count);
                 Assert.Equal(2, model.Jikko());
@@ -136,7 +136,7 @@ namespace Tests
             using (var answers = new DialogAnswerer())
             {
                 var (main, model, grid) = Open<IkkatsuShoriJuchuTorikomi>("B000000007");
-                ((HeaderJuchuTorikomi)model.GetHeaderLayout()).textBoxFile.Text = file;
+                ((HeaderIkkatsuTorikomi)model.GetHeaderLayout()).textBoxFile.Text = file;
                 model.Hyoji();
                 Assert.Contains("3行目: 品目CD BX9 がマスタにありません。", answers.Messages[0]);
                 Assert.Equal(0, model.Jikko());

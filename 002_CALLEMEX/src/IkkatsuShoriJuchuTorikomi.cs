@@ -17,7 +17,7 @@ namespace CALLEMEX
     {
         protected override bool HyojiAfterJikko => false;
 
-        private HeaderJuchuTorikomi _header = new HeaderJuchuTorikomi();
+        private HeaderIkkatsuTorikomi _header = new HeaderIkkatsuTorikomi();
 
         #region -- バッチ処理共通
         public override string GetKinoCd() { return "B000000007"; }
@@ -31,14 +31,6 @@ namespace CALLEMEX
             FormIkkatsuShori parent = GetParentDlg();
             parent.ToolStripMenuItemHyoji.Text = "取込内容を表示";
             parent.ToolStripMenuItemShori.Text = "受注取込を実行";
-            _header.buttonSansho.Click += (s, e) =>
-            {
-                if (_header.openFileDialogTorikomi.ShowDialog() == DialogResult.OK)
-                {
-                    _header.textBoxFile.Text = _header.openFileDialogTorikomi.FileName;
-                    Hyoji();
-                }
-            };
         }
         #endregion
 
