@@ -54,6 +54,22 @@ namespace CALLEMEX
         }
 
         /// <summary>
+        /// 金額の端数処理(システムマスタの在庫金額端数処理区分)
+        /// </summary>
+        public static decimal Hasushori(decimal val)
+        {
+            switch (CommonInfo.GetInstance().ZaikoKingakuHasuShoriKb)
+            {
+                case CommonInfo.EnumHasuShoriKb.Kiriage:
+                    return Math.Ceiling(val);
+                case CommonInfo.EnumHasuShoriKb.ShishaGonyu:
+                    return Math.Round(val, 0, MidpointRounding.AwayFromZero);
+                default:
+                    return Math.Floor(val);
+            }
+        }
+
+        /// <summary>
         /// 指定した期首月系で期首年を取得する
         /// </summary>
         /// <param name="kijunbi"></param>

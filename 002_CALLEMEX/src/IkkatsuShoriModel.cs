@@ -281,19 +281,6 @@ namespace CALLEMEX
             return hatchuNos;
         }
 
-        /// <summary>在庫金額の端数処理(システムマスタの在庫金額端数処理区分)</summary>
-        public static decimal Hasushori(decimal val)
-        {
-            switch (CommonInfo.GetInstance().ZaikoKingakuHasuShoriKb)
-            {
-                case CommonInfo.EnumHasuShoriKb.Kiriage:
-                    return Math.Ceiling(val);
-                case CommonInfo.EnumHasuShoriKb.ShishaGonyu:
-                    return Math.Round(val, 0, MidpointRounding.AwayFromZero);
-                default:
-                    return Math.Floor(val);
-            }
-        }
     }
 }
 

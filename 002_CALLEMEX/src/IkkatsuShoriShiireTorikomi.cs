@@ -125,7 +125,7 @@ namespace CALLEMEX
                 dr[col] = m[col];
             }
             // 金額=数量×単価(在庫金額端数処理)、消費税額(課税区分 1:外税 2:内税)は入力画面と同じ計算
-            decimal kingaku = Hasushori(suryo * tanka);
+            decimal kingaku = CommonFuncs.Hasushori(suryo * tanka);
             decimal ritsu = CommonFuncs.IsNull(m["shohizeiritsu"]) ? 0 : Convert.ToDecimal(m["shohizeiritsu"]) / 100;
             dr["kingaku"] = kingaku;
             dr["shohizeigaku"] = m["kazeikb"].ToString() == "1" ? Math.Floor(kingaku * ritsu) : m["kazeikb"].ToString() == "2" ? Math.Floor(kingaku / (ritsu + 1) * ritsu) : 0;

@@ -51,7 +51,7 @@ namespace CALLEMEX
                 foreach (var kekka in Keisan(meisai.AsEnumerable(), fr, dr["zaikotankakeisankb"].ToString(), Convert.ToDecimal(dr["hyojungenkatanka"])))
                 {
                     execNonQuery("IkkatsuZaikoTanka.UpdateMeisai", Param("ukeharaino", kekka.Item1["ukeharaino"], "meisaicd", kekka.Item1["meisaicd"],
-                        "zaikotanka", kekka.Item2, "zaikokingaku", Hasushori(Convert.ToDecimal(kekka.Item1["suryo"]) * kekka.Item2)));
+                        "zaikotanka", kekka.Item2, "zaikokingaku", CommonFuncs.Hasushori(Convert.ToDecimal(kekka.Item1["suryo"]) * kekka.Item2)));
                     ukeharaiNos.Add(Convert.ToDecimal(kekka.Item1["ukeharaino"]));
                 }
             }
@@ -106,7 +106,7 @@ namespace CALLEMEX
                 }
                 decimal tanka = Math.Round(kotei ?? (suryo > 0 ? kingaku / suryo : saishuTanka ?? hyojunTanka), 2, MidpointRounding.AwayFromZero);
                 suryo += zogen * s;
-                kingaku += zogen * Hasushori(s * tanka);
+                kingaku += zogen * CommonFuncs.Hasushori(s * tanka);
                 yield return Tuple.Create(x, tanka);
             }
         }

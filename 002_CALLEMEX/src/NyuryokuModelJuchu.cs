@@ -1491,22 +1491,6 @@ namespace CALLEMEX
         }
 
         /// <summary>
-        /// 金額の端数処理(システムマスタの端数処理区分)
-        /// </summary>
-        protected decimal Hasushori(decimal val)
-        {
-            switch (CommonInfo.GetInstance().ZaikoKingakuHasuShoriKb)
-            {
-                case CommonInfo.EnumHasuShoriKb.Kiriage:
-                    return Math.Ceiling(val);
-                case CommonInfo.EnumHasuShoriKb.ShishaGonyu:
-                    return Math.Round(val, 0, MidpointRounding.AwayFromZero);
-                default:
-                    return Math.Floor(val);
-            }
-        }
-
-        /// <summary>
         /// 行の消費税額(課税区分 1:外税 2:内税 それ以外は非課税)
         /// </summary>
         private decimal CalcShohizei(int i, decimal kingaku)
@@ -1548,7 +1532,7 @@ namespace CALLEMEX
                     if (_grid.Columns.Contains("ColTanka") && _grid.Columns.Contains("ColSuryo")
                         && !CommonFuncs.IsNull(_grid["ColTanka", i].Value) && !CommonFuncs.IsNull(_grid["ColSuryo", i].Value))
                     {
-                        SetCalcValue("ColKingaku", i, Hasushori(suryo * GetCellDecimal("ColTanka", i)));
+                        SetCalcValue("ColKingaku", i, CommonFuncs.Hasushori(suryo * GetCellDecimal("ColTanka", i)));
                     }
                     decimal kingaku = GetCellDecimal("ColKingaku", i);
                     decimal shohizei = CalcShohizei(i, kingaku);

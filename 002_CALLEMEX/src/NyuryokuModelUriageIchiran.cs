@@ -262,7 +262,7 @@ namespace CALLEMEX
                 decimal suryo, tanka, ritsu;
                 if (decimal.TryParse(Convert.ToString(_grid["ColSuryo", i].Value), out suryo) && decimal.TryParse(Convert.ToString(_grid["ColTanka", i].Value), out tanka))
                 {
-                    SetValue("ColKingaku", i, Hasushori(suryo * tanka));
+                    SetValue("ColKingaku", i, CommonFuncs.Hasushori(suryo * tanka));
                 }
                 decimal kingaku;
                 decimal.TryParse(Convert.ToString(_grid["ColKingaku", i].Value), out kingaku);
