@@ -107,7 +107,9 @@ namespace CALLEMEX
         /// </summary>
         public virtual DataTable GetData()
         {
-            DataTable dt = DbAccess.GetInstance().ExecuteQuery("ProofList." + this.GetType().Name.Substring("ProofListModel".Length), GetHeaderParam());
+            // ★1★ は伝票のプルーフリストに共通の条件
+            DataTable dt = DbAccess.GetInstance().ExecuteQueryVarStatement("ProofList." + this.GetType().Name.Substring("ProofListModel".Length), GetHeaderParam(),
+                new Dictionary<int, string> { { 1, DefineSql.GetInstance().GetSql("ProofList.DenpyoJoken") } });
             if (this.IsMeisaiTani)
             {
                 SetMeisaiColumns(this._dv, this.MeisaiColumns);
