@@ -36,6 +36,26 @@ namespace Tests
         private static string TempDir() => Path.Combine(Path.GetTempPath(), "callemex_dir_" + Guid.NewGuid().ToString("N"));
 
         [Fact]
+        public void Start_FromStubs_FindsThePostgreSqlFolderAndFillsTheDefaults()
+        {
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.Combine(TestDb.Root, "stubs");
+            try
+            {
+                using (var answers = new DialogAnswerer())
+                using (var form = new FormMain())
+                {
+                    form.Show();
+                    Assert.Empty(answers.Messages);
+                    Assert.Equal(Path.Combine("PostgreSQL", "15"), Field<TextBox>(form, "textBoxPgPath").Text);
+                    Assert.EndsWith("init.backup", Field<TextBox>(form, "textBoxInitDmp").Text);
+                    Assert.NotEmpty(Field<TextBox>(form, "textBoxCallemex").Text);
+                }
+            }
+            finally { Environment.CurrentDirectory = cwd; }
+        }
+
+        [Fact]
         public void DbInit_RestoresInitBackupAndWritesLocalhostConfig()
         {
             using (var db = new TestDb(false))

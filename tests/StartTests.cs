@@ -65,6 +65,25 @@ namespace Tests
             }
         }
         [Fact]
+        public void F12_FromAScreenPutsTheKeyboardInTheMenuTree()
+        {
+            CommonInfo.GetInstance().LoginUserDr = FormLogin.CheckLogin("admin", "admin");
+            using (new DialogAnswerer())
+            {
+                var (main, screen) = OpenMenu<FormIkkatsuShori>("C000000002");
+                using (main)
+                {
+                    Application.DoEvents();
+                    TreeView tree = Field<TreeView>(Field<FormMainMenu>(main, "_menuDlg"), "treeViewMain");
+                    Assert.False(tree.Focused);
+                    Call(main, "ProcessCmdKey", new Message(), Keys.F12);
+                    Application.DoEvents();
+                    Assert.True(tree.Focused);
+                }
+            }
+        }
+
+        [Fact]
         public void EveryMenuEntry_OpensItsScreenOrNamesItsUnfilledArea()
         {
             CommonInfo.GetInstance().LoginUserDr = FormLogin.CheckLogin("admin", "admin");

@@ -13,7 +13,7 @@ namespace Tests
     {
         public static readonly string Root = FindRoot();
         public static string InitBackup => Path.Combine(Root, "001_initCALLEMEX", "init.backup");
-        public static string PgStubDir => Path.Combine(Root, "stubs", "PostgreSQL");
+        public static string PgStubDir => Path.Combine(Root, "stubs", "PostgreSQL", "15");
 
         public int Port { get; }
         public string ConnectionString => $"Server=127.0.0.1;Port={Port};User Id=postgres;Password=x;Database=CALLEMEX;Pooling=false";

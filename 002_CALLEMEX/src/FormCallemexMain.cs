@@ -271,6 +271,8 @@ namespace CALLEMEX
                     {
                         //メニューをアクティブ化
                         this._menuDlg.Activate();
+                        // Monoでは表示の切替だけでフォーカスが移らないため、メニューのツリーへ移す
+                        this._menuDlg.ActiveControl?.Focus();
                     }
                     // Consuming F12 keeps it from reaching the active screen.
                     return true;
