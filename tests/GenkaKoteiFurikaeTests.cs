@@ -254,6 +254,7 @@ namespace Tests
                         Assert.Equal("工作機械|機械装置|定額法", ws.Cell("B4").GetString() + "|" + ws.Cell("B5").GetString() + "|" + ws.Cell("D4").GetString());
                         Assert.Equal("新規取得|1000000", ws.Cell("C10").GetString() + "|" + ws.Cell("D10").GetString());
                         Assert.Equal(900000m, ws.Cell("F11").GetValue<decimal>());
+                        Assert.Equal("固定資産No." + no, _db.Psql("select parameter from dat_sosalog where sosakb = '6' and kinocd = 'L000000011' order by sosalogno desc limit 1"));
                     });
                 s.Main.Close();
             }
@@ -265,14 +266,15 @@ namespace Tests
             using (Answers())
             {
                 var s = Open<HeaderNyuryokuKoteiShisan>("L000000011");
-                // fiscal year from April: service from September counts 6 months of 1,000,000 - 1 over 5 years in the first period
-                Asset(s.Header, new DateTime(2024, 9, 1), new DateTime(2024, 9, 15));
+                // fiscal year from April: service from December counts 4 months (December-March) of 600,000 - 1 over 5 years in the first period
+                Asset(s.Header, new DateTime(2026, 12, 1), new DateTime(2026, 12, 14));
+                s.Header.textBoxShutokuGenka.Text = "600000";
                 s.Menu("_toolStripMenuItemChoboKagakuKeisan_Click");
                 var rows = Enumerable.Range(0, 9).Select(i => string.Format("{0:yyyy/MM/dd}:{1}:{2}:{3}", s.Grid["ColHasseibi", i].Value, s.Grid["ColTekiyo", i].Value,
                     s.Grid["ColGenkaShokyakuhi", i].Value, s.Grid["ColChoboKagaku", i].Value));
-                Assert.Equal(new[] { "2024/09/01:新規取得::1000000", "2024/09/15:供用開始::1000000", "2025/03/31:原価償却(1年目):100000:900000",
-                    "2026/03/31:原価償却(2年目):200000:700000", "2027/03/31:原価償却(3年目):200000:500000", "2028/03/31:原価償却(4年目):200000:300000",
-                    "2029/03/31:原価償却(5年目):200000:100000", "2030/03/31:原価償却(6年目):99999:1", ":::" }, rows);
+                Assert.Equal(new[] { "2026/12/01:新規取得::600000", "2026/12/14:供用開始::600000", "2027/03/31:原価償却(1年目):40000:560000",
+                    "2028/03/31:原価償却(2年目):120000:440000", "2029/03/31:原価償却(3年目):120000:320000", "2030/03/31:原価償却(4年目):120000:200000",
+                    "2031/03/31:原価償却(5年目):120000:80000", "2032/03/31:原価償却(6年目):79999:1", ":::" }, rows);
                 s.Main.Close();
             }
         }

@@ -116,6 +116,8 @@ namespace Tests
             Assert.Equal("1:EH1:品目一:2:300:30|2:EH2:品目二:3:" + (s.Table == "hatchu" || s.Table == "shiire" ? "90:9" : "120:12"),
                 _db.Psql($"select string_agg(concat_ws(':', gyono, hinmokucd, hinmokumei, suryo::int, kingaku::int, shohizeigaku::int), '|' order by gyono) from dat_m_{s.Table} where {s.No} = {no}"));
             Assert.Equal("1|2", _db.Psql($"select (select count(*) from dat_rd_{s.Table} where {s.No} = {no}) || '|' || (select count(*) from dat_rm_{s.Table} where {s.No} = {no})"));
+            // the typed partner code brought its 取引先 with it
+            Assert.Equal("ET1", _db.Psql($"select torihikisakicd from dat_d_{s.Table} where {s.No} = {no}"));
 
             // the screen's slip search finds it; its choice loads the slip
             Call(model, "ClearDenpyo");

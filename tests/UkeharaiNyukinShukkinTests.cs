@@ -227,6 +227,8 @@ namespace Tests
                     Assert.Equal(1500m, ws.Cell("F28").GetValue<decimal>());
                 }
                 Assert.Equal(chohyoKb + "|1", _db.Psql($"select chohyokb || '|' || rirekino from dat_chohyouchiwake where denpyoshuruicd = '{k.ToUpper()}' and denpyono = {no}"));
+                // the operation log names the slip's own kind
+                Assert.Equal((k == "nyukin" ? "入金No." : "出金No.") + no, _db.Psql($"select parameter from dat_sosalog where sosakb = '6' and kinocd = '{kinocd}' order by sosalogno desc limit 1"));
 
                 // changed, then deleted
                 grid["Col" + kb + "Kingaku", 0].Value = 1200m;

@@ -338,7 +338,9 @@ namespace CALLEMEX
                         dc.ColumnName == "projectmei" ||
                         dc.ColumnName == "tankarankmei" ||
                         dc.ColumnName == "bushomei" ||
-                        dc.ColumnName == "usermei")
+                        dc.ColumnName == "usermei" ||
+                        dc.ColumnName == "torihikisakicd" ||
+                        dc.ColumnName == "torihikisakimei")
                     {
                         continue;
                     }

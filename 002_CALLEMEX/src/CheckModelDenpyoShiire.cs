@@ -334,6 +334,9 @@ namespace CALLEMEX
                     if (col.ColumnName == "usermei")
                         continue;
 
+                    if (col.ColumnName == "torihikisakicd" || col.ColumnName == "torihikisakimei")
+                        continue;
+
                     if (!String.IsNullOrWhiteSpace(dr[col.ColumnName].ToString()))
                     {
                         AddErrorDisp(errDisp, 0M, col.ColumnName, dr[col.ColumnName].ToString());

@@ -229,7 +229,7 @@ namespace CALLEMEX
                 {
                     // Name columns are display text that comes back from the check, not error
                     // messages.
-                    if (dc.ColumnName == "gyono" || dc.ColumnName == "tokuisakimei" || dc.ColumnName == "projectmei" || dc.ColumnName == "tankarankmei" || dc.ColumnName == "bushomei" || dc.ColumnName == "usermei")
+                    if (dc.ColumnName == "gyono" || dc.ColumnName == "tokuisakimei" || dc.ColumnName == "projectmei" || dc.ColumnName == "tankarankmei" || dc.ColumnName == "bushomei" || dc.ColumnName == "usermei" || dc.ColumnName == "torihikisakicd" || dc.ColumnName == "torihikisakimei")
                     {
                         continue;
                     }

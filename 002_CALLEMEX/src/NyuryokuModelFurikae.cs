@@ -44,6 +44,7 @@ namespace CALLEMEX
         {
             get { return "振替伝票入力"; }
         }
+        protected override string DenpyoMei => "振替";
 
         public override UserControl GetDenpyoHeaderLayout()
         {

@@ -35,6 +35,7 @@ namespace CALLEMEX
         {
             get { return "原価入力"; }
         }
+        protected override string DenpyoMei => "原価";
 
         public override UserControl GetDenpyoHeaderLayout()
         {

@@ -58,6 +58,7 @@ namespace CALLEMEX
                 return "固定資産入力";
             }
         }
+        protected override string DenpyoMei => "固定資産";
         #endregion
 
         #region public メソッド
@@ -308,7 +309,7 @@ namespace CALLEMEX
             DateTime firstKishuDate = CommonFuncs.GetKishuDate(_header.dateTimePickerKyoyobi.Value);
             // The number of months the asset is in service within its first period. It drives the
             // proration of the year-1 charge.
-            int kitsuki = CommonFuncs.GetKitsuki(firstKishuDate, _header.dateTimePickerKyoyobi.Value);
+            int kitsuki = CommonFuncs.GetKitsuki(_header.dateTimePickerKyoyobi.Value, firstKishuDate.AddYears(1).AddDays(-1));
 
             #region 1年目(予定。供用開始の月数によって変動する)
             int gyoCounter = 1;
@@ -411,7 +412,7 @@ namespace CALLEMEX
             #endregion
 
             DateTime firstKishuDate = CommonFuncs.GetKishuDate(_header.dateTimePickerKyoyobi.Value);
-            int kitsuki = CommonFuncs.GetKitsuki(firstKishuDate, _header.dateTimePickerKyoyobi.Value);
+            int kitsuki = CommonFuncs.GetKitsuki(_header.dateTimePickerKyoyobi.Value, firstKishuDate.AddYears(1).AddDays(-1));
 
             #region 1年目(予定。供用開始の月数によって変動する)
             int gyoCounter = 1;

@@ -52,6 +52,7 @@ namespace CALLEMEX
         /// 入力画面のタイトルを返します
         /// </summary>
         public override string Title => "入金入力";
+        protected override string DenpyoMei => "入金";
 
         /// <summary>
         /// ヘッダ部のパネルを返します

@@ -31,6 +31,7 @@ namespace CALLEMEX
                 return "出金入力";
             }
         }
+        protected override string DenpyoMei => "出金";
         public override UserControl GetDenpyoHeaderLayout()
         {
             return _header;

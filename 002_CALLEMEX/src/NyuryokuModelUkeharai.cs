@@ -58,6 +58,7 @@ namespace CALLEMEX
                 return "受払入力";
             }
         }
+        protected override string DenpyoMei => "受払";
 
         /// <summary>
         /// ヘッダコントロールを返す
