@@ -202,20 +202,25 @@ namespace Tests
         {
             decimal no = decimal.Parse(_db.Psql("select nextval('seq_mitsumorino')"));
             _db.Psql($"insert into dat_d_mitsumori (mitsumorino, mitsumoribi, tokuisakicd, mitsumorikenmei, tantoshaid, bushocd) values ({no}, '2001-08-01', 'BK1', '一括件名', 'admin', '001');" +
-                $"insert into dat_m_mitsumori (mitsumorino, meisaicd, gyono, meisaikb, hinmokucd, hinmokumei, suryo, tanicd, tanka) values ({no}, 'BM{no}', 1, '1', 'BH1', '見積品目', 2, 'BU1', 500)");
+                $"insert into dat_m_mitsumori (mitsumorino, meisaicd, gyono, meisaikb, hinmokucd, hinmokumei, suryo, nisugatacd, tanicd, tanka) values ({no}, 'BM{no}', 1, '1', 'BH1', '見積品目', 2, 'BN1', 'BU1', 500);" +
+                "insert into mst_kamoku (kamokucd, kamokumei, hojokamokufield, kamokubunruicd, bushofield, shohizeiritsufield, tekiyofield, projectfield, kozafield, torihikisakifield, hyojijun)" +
+                " values ('GK1', '仕入高', '0', '1', '0', '0', '0', '0', '0', '0', 1), ('GK2', '買掛金', '0', '1', '0', '0', '0', '0', '0', '0', 2) on conflict do nothing");
             using (var answers = new DialogAnswerer())
             {
                 var (main, model, grid) = Open<IkkatsuShoriHatchuIkkatsuGenkaKeikaku>("C000000008");
                 Kikan(model, "2001-08-01", "2001-08-02");
                 model.Hyoji();
                 Assert.Equal(1, grid.Rows.Count);
-                // the cost plan screen opens on the estimate line and registers its plan
+                // the cost plan screen opens on the estimate line with its initial values (OK), is edited and registered with 原価計画内容を反映
                 FormGenkaKeikaku dlg = model.OpenGenkaKeikaku(0);
                 Assert.Equal("BM" + no, dlg.OyaMeisaiCd);
-                DataTable plan = FormGenkaKeikaku.GenerateMeisaiTable();
-                plan.Rows[0]["meisaikb"] = "1"; plan.Rows[0]["shiiresakicd"] = "BS2"; plan.Rows[0]["hinmokucd"] = "BH2";
-                plan.Rows[0]["suryo"] = 4m; plan.Rows[0]["genkatanka"] = 35m; plan.Rows[0]["tanicd"] = "BU1";
-                dlg.ModifyGenkaKeikaku(plan.AsEnumerable().Take(1).CopyToDataTable());
+                var dv = Field<DataGridView>(dlg, "dataGridViewMeisaiGenka");
+                Assert.Equal("1|BS1|BH1", $"{dv["ColMeisaiKb", 0].Value}|{dv["ColShiiresaki", 0].Value}|{dv["ColHinmokuCd", 0].Value}");
+                foreach (var (col, v) in new (string, object)[] { ("ColShiiresaki", "BS2"), ("ColHinmokuCd", "BH2"), ("ColSuryo", 4m), ("ColGenkaTanka", 35m),
+                    ("ColKakeritsu", 1m), ("ColMitsumoriTanka", 35m), ("ColKarikataKamokuCd", "GK1"), ("ColKashikataKamokuCd", "GK2") })
+                    dv[col, 0].Value = v;
+                Call(dlg, "buttonModifyGenkaKeikaku_Click", null, EventArgs.Empty);
+                Assert.True(answers.Messages.Count == 2 && answers.Messages[1].StartsWith("原価計画を仮登録しました"), string.Join("\n", answers.Messages));
                 dlg.Close();
                 Assert.Equal(1, model.Jikko());
                 Assert.Equal("BS2|BH2:4:35:140", _db.Psql($"select d.shiiresakicd || '|' || m.hinmokucd || ':' || m.suryo::int || ':' || m.tanka::int || ':' || m.kingaku::int from dat_m_genkakeikaku g join dat_d_hatchu d on d.hatchuno = g.hatchuno join dat_m_hatchu m on m.hatchuno = d.hatchuno where g.mitsumorino = {no}"));

@@ -102,7 +102,8 @@ namespace Tests
             _db.Psql("insert into dat_chohyohakkorireki (chohyokb, chohyono, hakkosha) values ('4', 9101, 'admin');" +
                 "insert into dat_chohyouchiwake (chohyokb, chohyono, denpyoshuruicd, denpyono, rirekino) values ('4', 9101, 'JUCHU', 9100, 1);" +
                 "insert into dat_d_juchu (juchuno, juchubi, tokuisakicd, tantoshaid, bushocd) values (9100, current_date, 'PK1', 'admin', '001');" +
-                "select insert_r_juchu(9100, 'admin'); select delete_r_juchu(9100, 'admin'); delete from dat_d_juchu where juchuno = 9100");
+                "select insert_r_juchu(9100, 'admin'); select delete_r_juchu(9100, 'admin'); delete from dat_d_juchu where juchuno = 9100;" +
+                "insert into dat_d_mitsumori (mitsumorino, mitsumoribi, tokuisakicd, tantoshaid, bushocd) values (9100, current_date, 'PK1', 'admin', '001'); select insert_r_mitsumori(9100, 'admin')");
             using (new DialogAnswerer())
             {
                 var (main, frm, header, grid) = Open("Z000000001");
@@ -113,7 +114,9 @@ namespace Tests
                 main.Close();
 
                 (main, frm, header, grid) = Open("Z000000002");
-                Assert.Contains(Show(frm, grid).AsEnumerable(), r => (string)r["denpyoshuruimei"] == "受注" && Convert.ToDecimal(r["denpyono"]) == 9100 && (string)r["sakujo"] == "削除");
+                DataTable rireki = Show(frm, grid);
+                Assert.Contains(rireki.AsEnumerable(), r => (string)r["denpyoshuruimei"] == "受注" && Convert.ToDecimal(r["denpyono"]) == 9100 && (string)r["sakujo"] == "削除");
+                Assert.Contains(rireki.AsEnumerable(), r => (string)r["denpyoshuruimei"] == "見積" && Convert.ToDecimal(r["denpyono"]) == 9100);
                 main.Close();
 
                 (main, frm, header, grid) = Open("Z000000003");
