@@ -127,6 +127,15 @@ namespace Tests
                 string file = Print(answers, frm, "Hatchusho.xlsx").Single();
                 Assert.True(File.Exists(file));
                 Assert.Contains(new XLWorkbook(file).Worksheets.First().CellsUsed(), c => c.GetString() == "9411");
+                // the print is recorded, so 発注書プルーフリスト by 明細内訳単位 lists the lines of the printed form
+                var (pmain, plist) = OpenMenu<FormProofList>("C000000007");
+                UserControl pheader = Field<IProofList>(plist, "_ploofList").GetHeaderLayout();
+                ((DateTimePicker)pheader.Controls.Find("dateTimePickerHatchubiFr", true)[0]).Value = DateTime.Parse("2001-01-01");
+                pheader.Controls.Find("textBoxShiiresakiCd", true)[0].Text = "RS9";
+                ((RadioButton)pheader.Controls.Find("radioButtonMeisaiUchiwake", true)[0]).Checked = true;
+                Call(plist, "FormProofList_KeyDown", plist, new KeyEventArgs(Keys.F10));
+                Assert.Equal("9411:1|9411:2", Rows((DataTable)Field<DataGridView>(plist, "dataGridViewMain").DataSource, "hatchuno", "gyono"));
+                pmain.Close();
                 Period(header, "2000-01-01", "2000-12-31");
                 Assert.Empty(Show(frm).Rows);
                 main.Close();

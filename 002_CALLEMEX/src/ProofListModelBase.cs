@@ -76,8 +76,9 @@ namespace CALLEMEX
         {
             get
             {
-                RadioButton rb = this._header.Controls.Find("radioButtonMeisai", true).FirstOrDefault() as RadioButton;
-                return this.MeisaiColumns != null && rb != null && rb.Checked;
+                // 明細内訳単位 (発注書プルーフリスト) も明細単位と同じく明細の行を出す
+                return this.MeisaiColumns != null && new[] { "radioButtonMeisai", "radioButtonMeisaiUchiwake" }
+                    .SelectMany(x => this._header.Controls.Find(x, true)).OfType<RadioButton>().Any(x => x.Checked);
             }
         }
 

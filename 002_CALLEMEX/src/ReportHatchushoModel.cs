@@ -30,5 +30,27 @@ namespace CALLEMEX
                 yield return Tuple.Create(DbAccess.GetInstance().ExecuteQuery("Hatchu.GetDenpyo", param).Rows[0], DbAccess.GetInstance().ExecuteQuery("Hatchu.GetMeisai", param));
             }
         }
+
+        /// <summary>
+        /// 発注書1枚ごとに、発注入力の印刷と同じく帳票発行履歴とその内訳 (発注伝票) を登録する
+        /// </summary>
+        protected override void InsertHakkoRireki(DataRow denpyoDr)
+        {
+            CommonDbFunc.ChohyoHakkoInfo chInfo = new CommonDbFunc.ChohyoHakkoInfo()
+            {
+                Bushocd = denpyoDr["bushocd"].ToString(),
+                Chohyokb = CommonDbFunc.EnumChohyoKb.Hatchusho,
+                Chohyono = Convert.ToDecimal(DbAccess.GetInstance().ExecuteQuery("ChohyoHakkoRireki.GetChohyoNo", new Dictionary<string, object>()).Rows[0][0]),
+                Hakkonichiji = DateTime.Now,
+                Hakkoriyu = string.Empty,
+                Hakkosha = CommonInfo.GetInstance().LoginUserId,
+                Kijunbi = Convert.ToDateTime(denpyoDr["hatchubi"]),
+                Shoninnichiji = CommonFuncs.IsNull(denpyoDr["shoninnichiji"]) ? (DateTime?)null : Convert.ToDateTime(denpyoDr["shoninnichiji"]),
+                Shoninshaid = CommonFuncs.IsNull(denpyoDr["shoninshaid"]) ? null : denpyoDr["shoninshaid"].ToString(),
+                Tantoshaid = denpyoDr["tantoshaid"].ToString()
+            };
+            decimal rirekiNo = CommonFuncs.IsNull(denpyoDr["rirekino"]) ? 0 : Convert.ToDecimal(denpyoDr["rirekino"]);
+            CommonDbFunc.InsertChohyoHakkoRirekiAndUchiwake(chInfo, Convert.ToDecimal(denpyoDr["hatchuno"]), rirekiNo, NyuryokuModelHatchu.DenpyoShuruiCd);
+        }
     }
 }

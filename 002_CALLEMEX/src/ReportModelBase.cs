@@ -176,6 +176,13 @@ namespace CALLEMEX
         }
 
         /// <summary>
+        /// 出力した帳票1枚の帳票発行履歴を登録する（既定は登録なし）
+        /// </summary>
+        protected virtual void InsertHakkoRireki(DataRow denpyoDr)
+        {
+        }
+
+        /// <summary>
         /// 印刷：表示中の明細を帳票マスタで選んだテンプレートに出力する
         /// </summary>
         public void Insatsu()
@@ -205,6 +212,7 @@ namespace CALLEMEX
                     new CALLEMEX.Print.OutputReportToExcel().OutputExcel(selectChohyo.SelectedFileName, this.ChohyoKb.Value, insatsu.Item1, insatsu.Item2, out outputPath,
                         string.Format("{0}_{1:yyyyMMdd_HHmmss}_{2}.xlsx", Title, now, paths.Count + 1));
                     paths.Add(outputPath);
+                    InsertHakkoRireki(insatsu.Item1);
                 }
                 CommonDbFunc.InsertSosaLog(GetKinoCd(), CommonDbFunc.EnumSosaKb.Print, Title, paths.Count);
                 MessageBox.Show("ファイル出力が完了しました。" + string.Join("\r\n", paths), Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
