@@ -173,19 +173,19 @@ namespace Tests
             _db.Psql("insert into dat_d_ukeharai (ukeharaino, ukeharaibi, shiireno, uriageno, tantoshaid, bushocd) values (9431, '2001-04-01', 9431, 0, 'admin', '001'), (9432, '2001-04-15', 0, 9432, 'admin', '001');" +
                 "insert into dat_d_uriage (uriageno, uriagebi, tokuisakicd, tokuisakimei, tantoshaid, bushocd) values (9432, '2001-04-15', 'RZ1', 'z1', 'admin', '001');" +
                 "insert into dat_m_ukeharai (ukeharaino, meisaicd, gyono, meisaikb, hinmokucd, lotno, suryo, nyukosokocd, nyukolocationcd, shukkosokocd, shukkolocationcd) values" +
-                " (9431, 'rz1', 1, '1', 'RZP', 'RZL', 10, 'RZS', 'L1', ' ', ' '), (9432, 'rz2', 1, '1', 'RZP', 'RZL', 4, ' ', ' ', 'RZS', 'L1')");
+                " (9431, 'rz1', 1, '1', 'RZP', 'RZL', 10, 'RZS', 'L1', ' ', ' '), (9431, 'rz3', 2, '1', 'RZP', 'RZM', 5, 'RZS', 'L1', ' ', ' '), (9432, 'rz2', 1, '1', 'RZP', 'RZL', 4, ' ', ' ', 'RZS', 'L1')");
             using (new DialogAnswerer())
             {
-                var (main, frm, header) = Open("F000000003", "2001-04-10", "2001-04-30", "HinmokuCd", "RZP");
+                var (main, frm, header) = Open("F000000003", "2001-04-10", "2001-04-30", "HinmokuCd", "RZP", "LotNo", "RZL");
                 Assert.Equal(":0:0:10|9432:0:4:6", Rows(Show(frm), "ukeharaino", "nyukosuryo", "shukkosuryo", "zaikosuryo"));
                 main.Close();
-                (main, frm, header) = Open("F000000007", "2001-04-30", "2001-04-30", "HinmokuCd", "RZP");
+                (main, frm, header) = Open("F000000007", "2001-04-30", "2001-04-30", "HinmokuCd", "RZP", "LotNo", "RZL");
                 Assert.Equal(":RZS:L1:RZL:6|合計::::6", Rows(Show(frm).AsEnumerable().Where(r => (string)r["kubun"] != "小計").CopyToDataTable(), "kubun", "sokocd", "locationcd", "lotno", "zaikosuryo"));
                 main.Close();
-                (main, frm, header) = Open("F000000008", "2001-04-10", "2001-04-10", "SokoCd", "RZS");
+                (main, frm, header) = Open("F000000008", "2001-04-10", "2001-04-10", "SokoCd", "RZS", "LotNo", "RZL");
                 Assert.Equal("RZP:RZL:10", Rows(Show(frm), "hinmokucd", "lotno", "chobosuryo"));
                 main.Close();
-                (main, frm, header) = Open("F000000009", "2001-04-10", "2001-04-30", "HinmokuCd", "RZP");
+                (main, frm, header) = Open("F000000009", "2001-04-10", "2001-04-30", "HinmokuCd", "RZP", "LotNo", "RZL");
                 Assert.Equal("RZS:10:0:4:6:0.5", Rows(Show(frm), "sokocd", "zenzan", "nyukosuryo", "shukkosuryo", "zaikosuryo", "kaitenritsu"));
                 main.Close();
                 (main, frm, header) = Open("F000000010", "2001-04-01", "2001-04-30", "LotNo", "RZL");
@@ -220,6 +220,7 @@ namespace Tests
                 main.Close();
                 // before February: 1100 sold less 500 received; in February 2000 + 200 and 3000 + 300 sold, 600 received
                 (main, frm, header) = Open("J000000006", "2001-02-01", "2001-02-28", "TorihikisakiCd", "RJ");
+                Assert.False(header.Controls.Find("textBoxHinmokuCd", true)[0].Visible);
                 Assert.Equal(":RJ1:600:2000:200:600:2200|:RJ2:0:3000:300:0:3300|合計::600:5000:500:600:5500", Rows(Show(frm), "kubun", "tokuisakicd", "zenzan", "zeinukikingaku", "shohizeigaku", "nyukingaku", "zandaka"));
                 main.Close();
             }

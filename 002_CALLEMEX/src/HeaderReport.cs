@@ -23,7 +23,7 @@ namespace CALLEMEX
         protected TextBox AddTextBox(string name, string midashi)
         {
             TextBox tb = new TextBox() { Name = "textBox" + name, Left = 110, Top = _top, Width = 160 };
-            this.Controls.Add(new Label() { Text = midashi, Left = 10, Top = _top + 3, AutoSize = true });
+            this.Controls.Add(new Label() { Name = "label" + name, Text = midashi, Left = 10, Top = _top + 3, AutoSize = true });
             this.Controls.Add(tb);
             _top += 30;
             return tb;

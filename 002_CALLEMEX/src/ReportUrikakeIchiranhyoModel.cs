@@ -7,6 +7,8 @@ namespace CALLEMEX
     {
         public ReportUrikakeIchiranhyoModel() : base("J000000006", "売掛残高一覧表")
         {
+            // 入金は品目を持たず残高を品目で分けられないので、品目CDの条件は出さない
+            this._header.textBoxHinmokuCd.Visible = this._header.Controls["labelHinmokuCd"].Visible = false;
         }
 
         protected override string[] ShokeiKeys => new string[0];
