@@ -2300,6 +2300,28 @@ namespace CALLEMEX
         }
 
         /// <summary>
+        /// 伝票1枚の帳票発行履歴とその内訳を登録する (入力画面と発注書の印刷)
+        /// </summary>
+        internal static void InsertChohyoHakkoRireki(DataRow headerDr, CommonDbFunc.EnumChohyoKb chohyoKb, decimal chohyoNo, DateTime kijunbi, decimal denpyoNo, string denpyoShuruiCd)
+        {
+            CommonDbFunc.ChohyoHakkoInfo chInfo = new CommonDbFunc.ChohyoHakkoInfo()
+            {
+                Bushocd = headerDr["bushocd"].ToString(),
+                Chohyokb = chohyoKb,
+                Chohyono = chohyoNo,
+                Hakkonichiji = DateTime.Now,
+                Hakkoriyu = string.Empty,
+                Hakkosha = CommonInfo.GetInstance().LoginUserId,
+                Kijunbi = kijunbi,
+                Shoninnichiji = CommonFuncs.IsNull(headerDr["shoninnichiji"]) ? (DateTime?)null : Convert.ToDateTime(headerDr["shoninnichiji"]),
+                Shoninshaid = CommonFuncs.IsNull(headerDr["shoninshaid"]) ? null : headerDr["shoninshaid"].ToString(),
+                Tantoshaid = headerDr["tantoshaid"].ToString()
+            };
+            decimal rirekiNo = headerDr.Table.Columns.Contains("rirekino") && !CommonFuncs.IsNull(headerDr["rirekino"]) ? Convert.ToDecimal(headerDr["rirekino"]) : 0;
+            CommonDbFunc.InsertChohyoHakkoRirekiAndUchiwake(chInfo, denpyoNo, rirekiNo, denpyoShuruiCd);
+        }
+
+        /// <summary>
         /// 印刷 (読込み後、変更の無い伝票を帳票に出力する)
         /// </summary>
         protected virtual void ToolStripMenuItemInsatsu_Click(object sender, EventArgs e)
@@ -2328,7 +2350,6 @@ namespace CALLEMEX
                 return;
             }
 
-            CommonInfo cmnInfo = CommonInfo.GetInstance();
             try
             {
                 CALLEMEX.Print.OutputReportToExcel output = new CALLEMEX.Print.OutputReportToExcel();
@@ -2340,21 +2361,8 @@ namespace CALLEMEX
 
                 //帳票発行情報登録
                 string kijunbiField = GetDenpyoKijunbiField();
-                CommonDbFunc.ChohyoHakkoInfo chInfo = new CommonDbFunc.ChohyoHakkoInfo()
-                {
-                    Bushocd = headerDr["bushocd"].ToString(),
-                    Chohyokb = selectChohyo.ChohyoKb,
-                    Chohyono = GetChohyoNo(),
-                    Hakkonichiji = DateTime.Now,
-                    Hakkoriyu = string.Empty,
-                    Hakkosha = cmnInfo.LoginUserId,
-                    Kijunbi = headerDr.Table.Columns.Contains(kijunbiField) ? Convert.ToDateTime(headerDr[kijunbiField]) : DateTime.Today,
-                    Shoninnichiji = CommonFuncs.IsNull(headerDr["shoninnichiji"]) ? (DateTime?)null : Convert.ToDateTime(headerDr["shoninnichiji"]),
-                    Shoninshaid = CommonFuncs.IsNull(headerDr["shoninshaid"]) ? null : headerDr["shoninshaid"].ToString(),
-                    Tantoshaid = headerDr["tantoshaid"].ToString()
-                };
-                decimal rirekiNo = headerDr.Table.Columns.Contains("rirekino") && !CommonFuncs.IsNull(headerDr["rirekino"]) ? Convert.ToDecimal(headerDr["rirekino"]) : 0;
-                CommonDbFunc.InsertChohyoHakkoRirekiAndUchiwake(chInfo, GetDenpyoNo(), rirekiNo, GetDenpyoShuruiCd());
+                InsertChohyoHakkoRireki(headerDr, selectChohyo.ChohyoKb, GetChohyoNo(),
+                    headerDr.Table.Columns.Contains(kijunbiField) ? Convert.ToDateTime(headerDr[kijunbiField]) : DateTime.Today, GetDenpyoNo(), GetDenpyoShuruiCd());
 
                 CommonFuncs.StartUpShell(outputPath);
             }

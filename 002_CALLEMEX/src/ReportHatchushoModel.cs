@@ -36,21 +36,9 @@ namespace CALLEMEX
         /// </summary>
         protected override void InsertHakkoRireki(DataRow denpyoDr)
         {
-            CommonDbFunc.ChohyoHakkoInfo chInfo = new CommonDbFunc.ChohyoHakkoInfo()
-            {
-                Bushocd = denpyoDr["bushocd"].ToString(),
-                Chohyokb = CommonDbFunc.EnumChohyoKb.Hatchusho,
-                Chohyono = Convert.ToDecimal(DbAccess.GetInstance().ExecuteQuery("ChohyoHakkoRireki.GetChohyoNo", new Dictionary<string, object>()).Rows[0][0]),
-                Hakkonichiji = DateTime.Now,
-                Hakkoriyu = string.Empty,
-                Hakkosha = CommonInfo.GetInstance().LoginUserId,
-                Kijunbi = Convert.ToDateTime(denpyoDr["hatchubi"]),
-                Shoninnichiji = CommonFuncs.IsNull(denpyoDr["shoninnichiji"]) ? (DateTime?)null : Convert.ToDateTime(denpyoDr["shoninnichiji"]),
-                Shoninshaid = CommonFuncs.IsNull(denpyoDr["shoninshaid"]) ? null : denpyoDr["shoninshaid"].ToString(),
-                Tantoshaid = denpyoDr["tantoshaid"].ToString()
-            };
-            decimal rirekiNo = CommonFuncs.IsNull(denpyoDr["rirekino"]) ? 0 : Convert.ToDecimal(denpyoDr["rirekino"]);
-            CommonDbFunc.InsertChohyoHakkoRirekiAndUchiwake(chInfo, Convert.ToDecimal(denpyoDr["hatchuno"]), rirekiNo, NyuryokuModelHatchu.DenpyoShuruiCd);
+            NyuryokuModelJuchu.InsertChohyoHakkoRireki(denpyoDr, CommonDbFunc.EnumChohyoKb.Hatchusho,
+                Convert.ToDecimal(DbAccess.GetInstance().ExecuteQuery("ChohyoHakkoRireki.GetChohyoNo", new Dictionary<string, object>()).Rows[0][0]),
+                Convert.ToDateTime(denpyoDr["hatchubi"]), Convert.ToDecimal(denpyoDr["hatchuno"]), NyuryokuModelHatchu.DenpyoShuruiCd);
         }
     }
 }
