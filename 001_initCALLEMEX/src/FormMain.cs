@@ -335,12 +335,13 @@ namespace initCALLEMEX
             p.StartInfo.RedirectStandardError = true;
             p.Start();
 
-            p.WaitForExit();
+            var errTask = p.StandardError.ReadToEndAsync();
 
             // Both streams are returned whole. The detection queries treat any stderr text as
             // "object missing".
             retStr = p.StandardOutput.ReadToEnd();
-            retErrStr = p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            retErrStr = errTask.Result;
             return p.ExitCode;
         }
         #endregion
