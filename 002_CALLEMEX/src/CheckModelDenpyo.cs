@@ -209,7 +209,7 @@ namespace CALLEMEX
                 {
                     if (dr["meisaikb"].ToString() == "1")
                     {
-                        sb.AppendFormat("{0},", dr["sukkosokocd"].ToString());
+                        sb.AppendFormat("{0},", dr["shukkosokocd"].ToString());
                     }
                 }
                 dic.Add("shukkosokolist", sb.ToString().TrimEnd(','));
