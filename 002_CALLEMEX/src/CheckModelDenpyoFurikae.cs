@@ -226,9 +226,9 @@ namespace CALLEMEX
                             {
                                 case "meisaikb":
                                     // The missing-kind error is skipped when another row has the
-                                    // same meisaikb text, blank included.
+                                    // same non-blank meisaikb text.
                                     if (meisaiDt.AsEnumerable()
-                                        .Where(x => x != dr && x["meisaikb"].ToString() == dr["meisaikb"].ToString())
+                                        .Where(x => x != dr && !string.IsNullOrWhiteSpace(x["meisaikb"].ToString()) && x["meisaikb"].ToString() == dr["meisaikb"].ToString())
                                         .Any())
                                     {
                                         break;
@@ -411,7 +411,7 @@ namespace CALLEMEX
                 return;
             }
             System.Data.DataTable resHeaderDt = dba.ExecuteQuery("CheckMaster.HeaderFurikae", parameter);
-            System.Data.DataTable resMeisaiDt = dba.ExecuteQuery("CheckMaster.HeaderFurikae", parameter);
+            System.Data.DataTable resMeisaiDt = dba.ExecuteQuery("CheckMaster.MeisaiFurikae", parameter);
             // The first pass fills in codes; data is read and queried again so the checks run on
             // the completed values.
             _nyuryokuModel.SetCodeHokan(resHeaderDt, resMeisaiDt, null, isComplete);
