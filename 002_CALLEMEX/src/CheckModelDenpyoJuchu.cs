@@ -280,11 +280,11 @@ namespace CALLEMEX
                             switch (dc.ColumnName)
                             {
                                 case "meisaikb":
-                                    // A blank kind is not reported again if another line has the
-                                    // same blank kind.
-                                    if (meisaiDt.AsEnumerable().Where(x =>
-                                        x != dr &&
-                                        x["meisaikb"].ToString() == dr["meisaikb"].ToString()).Any())
+                                    // A blank kind is not reported again if this line already has
+                                    // the same error.
+                                    if (errDisp.AsEnumerable().Where(x =>
+                                        x["gyono"].ToString() == dr["gyono"].ToString() &&
+                                        x["col"].ToString() == "meisaikb").Any())
                                     {
                                         continue;
                                     }
