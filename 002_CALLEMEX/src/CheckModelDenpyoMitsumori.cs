@@ -248,11 +248,11 @@ namespace CALLEMEX
                             switch (dc.ColumnName)
                             {
                                 case "meisaikb":
-                                    // A blank meisaikb is not reported if another line has the
-                                    // same value, for example a second blank line. So with two
-                                    // blank kinds, neither one is reported.
+                                    // Another line's blank meisaikb does not count as the same
+                                    // value, so every blank kind is reported.
                                     if (meisaiDt.AsEnumerable().Where(x =>
                                         x != dr &&
+                                        !CommonFuncs.IsNull(x["meisaikb"]) &&
                                         x["meisaikb"].ToString() == dr["meisaikb"].ToString()).Any())
                                     {
                                         continue;
