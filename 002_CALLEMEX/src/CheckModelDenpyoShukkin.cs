@@ -191,9 +191,9 @@ namespace CALLEMEX
                             {
                                 case "meisaikb":
                                     // A missing category is reported only if no other row has the
-                                    // same value. Two rows with a blank category therefore produce
-                                    // no message.
-                                    if ((from x in meisaiDt.AsEnumerable() where (x != dr) && x["meisaikb"].ToString() == dr["meisaikb"].ToString() select x).Any() is false)
+                                    // same non-blank value. Two rows with a blank category each
+                                    // produce a message.
+                                    if ((from x in meisaiDt.AsEnumerable() where (x != dr) && !string.IsNullOrWhiteSpace(x["meisaikb"].ToString()) && x["meisaikb"].ToString() == dr["meisaikb"].ToString() select x).Any() is false)
                                     {
                                         AddErrorDisp(errDisp, (decimal)dr["gyono"], "meisaikb", "明細区分を指定してください。");
                                     }
