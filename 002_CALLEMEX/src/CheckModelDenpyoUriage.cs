@@ -181,9 +181,9 @@ namespace CALLEMEX
                         switch (dc.ColumnName)
                         {
                             case "meisaikb":
-                                // A missing kind is not reported when any other line has the same
-                                // value, which here means another line also has no kind.
-                                if (meisaiDt.AsEnumerable().Where(x => x != dr && x["meisaikb"].ToString() == dr["meisaikb"].ToString()).Any())
+                                // A missing kind is not reported when another line has the same
+                                // non-blank value; other lines without a kind do not count.
+                                if (meisaiDt.AsEnumerable().Where(x => x != dr && !CommonFuncs.IsNull(x["meisaikb"]) && x["meisaikb"].ToString() == dr["meisaikb"].ToString()).Any())
                                 {
                                     continue;
                                 }
