@@ -98,9 +98,9 @@ namespace CALLEMEX
 			// The lock row is matched on the kind and key fields only. User, terminal and function
 			// code are not part of the match.
 			dicParam.Add("haitakb", haitakb );
-			// This one is not defaulted to a space the way it is on insert. A null DenpyoShuruiCd
-			// here is passed through as null and may not match the space stored by InsertHaita.
-			dicParam.Add("denpyoshuruicd", haita.DenpyoShuruiCd);
+			// Defaulted to a space the same way as on insert, so a null DenpyoShuruiCd
+			// matches the space stored by InsertHaita.
+			dicParam.Add("denpyoshuruicd", haita.DenpyoShuruiCd ?? " ");
 			dicParam.Add("srclist",
 				string.Join("_:", haita.DenpyoNo.Select(x => x.ToString())).TrimEnd("_:".ToArray()));
 			dicParam.Add("mastercd", haita.MasterCd ?? " ");
