@@ -445,14 +445,22 @@ namespace CALLEMEX
         /// <returns></returns>
         public static RetsuhabaInfo LoadGridRetsuhaba(string kinoCd, string userId, string dispId)
         {
+            string retsuhabaInfo = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), _retsuhabaFileName);
+
+            // ファイルがなかったらパス
+            if (!File.Exists(retsuhabaInfo))
+            {
+                return null;
+            }
+
             // ファイル読み込む
-            XElement column = XElement.Load(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), _retsuhabaFileName));
+            XElement column = XElement.Load(retsuhabaInfo);
 
             // ファイルになにもなかったらパス
             if (column.IsEmpty)
             {
-                // Load throws if the file is missing, so this null return only covers an existing
-                // root element that is empty.
+                // A missing file already returned null above, so this null return only covers an
+                // existing root element that is empty.
                 return null;
             }
 
