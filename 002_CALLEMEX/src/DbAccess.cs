@@ -296,8 +296,8 @@ namespace CALLEMEX
             // パラメータ追加
             foreach (var itemKey in param.Keys)
             {
-                // Null values are passed through as-is here, unlike in internalExecuteQuery.
-                cmd.Parameters.Add(new NpgsqlParameter(itemKey, param[itemKey]));
+                // Null values are sent as DBNull here too, as in internalExecuteQuery.
+                cmd.Parameters.Add(new NpgsqlParameter(itemKey, param[itemKey] ?? DBNull.Value));
             }
 
             DataTable dt = new DataTable();
@@ -363,7 +363,7 @@ namespace CALLEMEX
             // パラメータ追加
             foreach (var itemKey in param.Keys)
             {
-                cmd.Parameters.Add(new NpgsqlParameter(itemKey, param[itemKey]));
+                cmd.Parameters.Add(new NpgsqlParameter(itemKey, param[itemKey] ?? DBNull.Value));
             }
 
             return cmd.ExecuteNonQuery();
