@@ -228,7 +228,7 @@ namespace CALLEMEX
         {
             if ((keyData & Keys.Control) == Keys.Control)
             {
-                if ((keyData & Keys.Tab) == Keys.Tab)
+                if ((keyData & Keys.KeyCode) == Keys.Tab)
                 {
                     if ((keyData & Keys.Shift) == Keys.Shift)
                     {
@@ -245,7 +245,7 @@ namespace CALLEMEX
                     return true;
                 }
 
-                if ((keyData & Keys.E) == Keys.E)
+                if ((keyData & Keys.KeyCode) == Keys.E)
                 {
                     if (this.dockPanel2.ActivePane != null && this.dockPanel2.ActivePane.ActiveContent != null)
                     {
