@@ -1437,8 +1437,16 @@ namespace CALLEMEX
                 {
                     return;
                 }
+                decimal parsedVal;
+                if (!decimal.TryParse(numVal.ToString(), out parsedVal))
+                {
+                    e.Cancel = true;
+                    MessageBox.Show("掛率は数値で指定してください", this.Text,
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
                 // ３桁以下の場合のチェック
-                if (Convert.ToDecimal(numVal) >= 1000)
+                if (parsedVal >= 1000)
                 {
                     e.Cancel = true;
                     MessageBox.Show("掛率が大きすぎます。整数999.99以内で指定してください", this.Text,
@@ -1448,7 +1456,7 @@ namespace CALLEMEX
                 {
                     // Example: 12.345 × 100 = 1234.5, floored to 1234, then / 100 = 12.34. That
                     // differs from the input, so the entry is rejected; 12.34 passes.
-                    decimal nu = Convert.ToDecimal(numVal);
+                    decimal nu = parsedVal;
                     // 小数点以下が２桁以下の場合のチェック
                     if ((nu - Math.Floor((decimal)(nu * 100)) / 100) != 0)
                     {
@@ -1471,8 +1479,8 @@ namespace CALLEMEX
             {
                 // With cost or rate missing, the quoted price is cleared. The totals refresh
                 // either way.
-                if (dataGridViewMeisaiGenka["ColGenkaTanka", e.RowIndex].Value == null
-                    || dataGridViewMeisaiGenka["ColKakeritsu", e.RowIndex].Value == null)
+                if (dataGridViewMeisaiGenka["ColGenkaTanka", e.RowIndex].Value.IsNull()
+                    || dataGridViewMeisaiGenka["ColKakeritsu", e.RowIndex].Value.IsNull())
                 {
                     this.dataGridViewMeisaiGenka["ColMitsumoriTanka", e.RowIndex].Value = null;
                     DispMeisaiArariArariritsu();
@@ -1491,8 +1499,8 @@ namespace CALLEMEX
             }
             if (this.dataGridViewMeisaiGenka.Columns[e.ColumnIndex].Name == "ColKakeritsu")
             {
-                if (dataGridViewMeisaiGenka["ColGenkaTanka", e.RowIndex].Value == null
-                    || dataGridViewMeisaiGenka["ColKakeritsu", e.RowIndex].Value == null)
+                if (dataGridViewMeisaiGenka["ColGenkaTanka", e.RowIndex].Value.IsNull()
+                    || dataGridViewMeisaiGenka["ColKakeritsu", e.RowIndex].Value.IsNull())
                 {
                     this.dataGridViewMeisaiGenka["ColMitsumoriTanka", e.RowIndex].Value = null;
                     DispMeisaiArariArariritsu();
