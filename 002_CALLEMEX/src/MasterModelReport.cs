@@ -155,7 +155,7 @@ namespace CALLEMEX
                 FormKensaku dlg = CallemexMainDlg.DlgHaisosakiKensaku;
                 KensakuModelHaisosaki mdl = (KensakuModelHaisosaki)dlg.Model;
                 //選択済の取引先コードを引き継ぐ
-                var torihikisaki = this._grid["取引先cd", this._grid.CurrentCell.RowIndex].Value.ToString();
+                var torihikisaki = System.Convert.ToString(this._grid["取引先cd", this._grid.CurrentCell.RowIndex].Value);
                 mdl.ShokiTorihikisakiCd = torihikisaki;
                 dlg.KetteiFunc = (DataSet srcDs) =>
                 {
