@@ -16,6 +16,8 @@ namespace CALLEMEX
         public TextBox textBoxNisugataCd;
         private Label label4;
         public TextBox textBoxTankaRankCd;
+        private Label label5;
+        public TextBox textBoxTaniCd;
 
         public HeaderMstTanka()
         {
@@ -51,6 +53,8 @@ namespace CALLEMEX
             this.textBoxNisugataCd = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();
             this.textBoxTankaRankCd = new System.Windows.Forms.TextBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.textBoxTaniCd = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
             // label1
@@ -117,6 +121,22 @@ namespace CALLEMEX
             this.textBoxTankaRankCd.Size = new System.Drawing.Size(176, 27);
             this.textBoxTankaRankCd.TabIndex = 7;
             // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(330, 15);
+            this.label5.Name = "label5";
+            this.label5.TabIndex = 8;
+            this.label5.Text = "単位CD";
+            // 
+            // textBoxTaniCd
+            // 
+            this.textBoxTaniCd.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.textBoxTaniCd.Location = new System.Drawing.Point(430, 12);
+            this.textBoxTaniCd.Name = "textBoxTaniCd";
+            this.textBoxTaniCd.Size = new System.Drawing.Size(176, 27);
+            this.textBoxTaniCd.TabIndex = 9;
+            // 
             // HeaderMstTanka
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
@@ -129,9 +149,11 @@ namespace CALLEMEX
             this.Controls.Add(this.textBoxNisugataCd);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.textBoxTankaRankCd);
+            this.Controls.Add(this.label5);
+            this.Controls.Add(this.textBoxTaniCd);
             this.Font = new System.Drawing.Font("Meiryo UI", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Name = "HeaderMstTanka";
-            this.Size = new System.Drawing.Size(500, 136);
+            this.Size = new System.Drawing.Size(620, 136);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

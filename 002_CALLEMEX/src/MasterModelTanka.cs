@@ -198,7 +198,7 @@ namespace CALLEMEX
                 { "torihikisakicd", "%" + _header.textBoxTorihikisakiCd.Text + "%" },
                 { "nisugatacd", "%" + _header.textBoxNisugataCd.Text + "%" },
                 { "tankarankcd", "%" + _header.textBoxTankaRankCd.Text + "%" },
-                { "tanicd",  _header.textBoxTankaRankCd.Text }
+                { "tanicd", "%" + _header.textBoxTaniCd.Text + "%" }
             };
 
             return retDictionary;
