@@ -237,7 +237,14 @@ namespace CALLEMEX
             }
 
             //クリップボードの値を文字列配列化
-            var dataList = clpStr.Replace("\r\n", "\n").Replace("\r", "\n").Split('\n');
+            var normalized = clpStr.Replace("\r\n", "\n").Replace("\r", "\n");
+            // 表計算ソフトからコピーした値の末尾の改行は行としない
+            if (normalized.EndsWith("\n"))
+            {
+                normalized = normalized.Remove(normalized.Length - 1);
+                clpStr = normalized;
+            }
+            var dataList = normalized.Split('\n');
 
             //クリップボードの値が複数行であるか、複数列であることを考慮
             if (dataList.Count() == 1 && dataList[0].Split('\t').Count() == 1)
