@@ -362,12 +362,11 @@ namespace CALLEMEX
             // 残存価額と同じにならずにマイナスになっていた場合の調整
             // ※1 0になることを阻止し、1になるようにする。なぜなら、帳簿価額が0になると、以後計算しなくなるために再計算になったとき新規の法定償却費に影響が出る
 
-            if (kagakuCalc < 0)
+            if (kagakuCalc < 0 && zanzonGenka < 1)
             {
                 // This runs after the residual adjustment and uses the unadjusted kagakuCalc, so
-                // it rewrites the same last row again. With the default residual of 1 both
-                // adjustments give the same result. With a larger residual this one wins whenever
-                // the overshoot went below zero, leaving book value 1 rather than the residual.
+                // it rewrites the same last row again. It applies only to a residual below 1,
+                // so a residual of 1 or more keeps the residual adjustment above.
                 _grid["ColGenkaShokyakuhi", (rowCnt - 1)].Value = yearCalc - (1 - kagakuCalc);
                 _grid["ColChoboKagaku", (rowCnt - 1)].Value = 1;
             }
@@ -480,10 +479,10 @@ namespace CALLEMEX
             }
             // 残存価額と同じにならずにマイナスになっていた場合の調整
             // ※1 0になることを阻止し、1になるようにする。なぜなら、帳簿価額が0になると、以後計算しなくなるために再計算になったとき新規の法定償却費に影響が出る
-            if (kagakuCalc < 0)
+            if (kagakuCalc < 0 && zanzonGenka < 1)
             {
-                // As in the straight-line method, this overrides the residual adjustment whenever
-                // the book value went negative, forcing the final book value to 1.
+                // As in the straight-line method, this overrides the residual adjustment only for
+                // a residual below 1 when the book value went negative, forcing the final book value to 1.
                 _grid["ColGenkaShokyakuhi", (rowCnt - 1)].Value = yearCalc - (1 - kagakuCalc);
                 _grid["ColChoboKagaku", (rowCnt - 1)].Value = 1;
             }
