@@ -904,7 +904,7 @@ namespace CALLEMEX
                 // This key must keep exactly the same layout as GetDenpyoShiwakeKey, and blank
                 // grid cells must become " " in the same way; otherwise no journal entry is found
                 // and the account columns are left as they are.
-                string shanaiKeyWord = string.Format("NYUKIN_{0}_ _{1}_{2}_{3}_{4}", dr["kaikeibunruicd"].ToString(), kazeiKb, kozaCd, kessaiKb, nyukinKb);
+                string shanaiKeyWord = string.Format("NYUKIN_{0}_ _{1}_{2}_{3}_{4}", string.IsNullOrWhiteSpace(dr["kaikeibunruicd"].ToString()) ? " " : dr["kaikeibunruicd"].ToString(), kazeiKb, kozaCd, kessaiKb, nyukinKb);
                 if (dicShiwakeKey.ContainsKey(shanaiKeyWord))
                 {
                     this.SetGridCodeComplete<string>("ColNyukinKarikataKamokuCd", i, "karikatakamokucd", forceComplete, dicShiwakeKey[shanaiKeyWord]);
