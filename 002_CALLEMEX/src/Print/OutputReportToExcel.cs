@@ -706,10 +706,10 @@ namespace CALLEMEX.Print
                         {
                             cnt = _firstgyonum * _gyounit;
                         }
-                        else if (cnt > _firstgyonum * _gyounit && _secondgyonum - ((cnt - _firstgyonum) % _secondgyonum) < _gyounit)
+                        else if (cnt > _firstgyonum * _gyounit && _secondgyonum * _gyounit - ((cnt - _firstgyonum * _gyounit) % (_secondgyonum * _gyounit)) < _gyounit)
                         {
                             //2ページ以降の場合
-                            cnt = cnt + _secondgyonum - (cnt - _firstgyonum) % _secondgyonum;
+                            cnt = cnt + _secondgyonum * _gyounit - (cnt - _firstgyonum * _gyounit) % (_secondgyonum * _gyounit);
                         }
                         //１行足す
                         cnt = cnt + _gyounit;
