@@ -62,7 +62,7 @@ namespace Zennetia
         /// <param name="seetIdx">インデックス</param>
         public void PrintOut(int seetIdx)
         {
-            ((Worksheet)m_oWBook.Sheets[seetIdx]).PrintOut(seetIdx, Type.Missing, 1, false, m_oXls.ActivePrinter, Type.Missing, Type.Missing, Type.Missing);
+            ((Worksheet)m_oWBook.Sheets[seetIdx]).PrintOut(1, Type.Missing, 1, false, m_oXls.ActivePrinter, Type.Missing, Type.Missing, Type.Missing);
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Zennetia
         /// <param name="lastPage">印刷ページ数</param>
         public void PrintOut(int seetIdx, int lastPage)
         {
-            ((Worksheet)m_oWBook.Sheets[seetIdx]).PrintOut(seetIdx, lastPage, 1, false, m_oXls.ActivePrinter, Type.Missing, Type.Missing, Type.Missing);
+            ((Worksheet)m_oWBook.Sheets[seetIdx]).PrintOut(1, lastPage, 1, false, m_oXls.ActivePrinter, Type.Missing, Type.Missing, Type.Missing);
         }
 
         /// <summary>
@@ -123,12 +123,12 @@ namespace Zennetia
             // Any exception from Close is swallowed so the field below is still cleared.
             try
             {
-                // With true, SaveChanges is passed as Missing, so Excel's own default decides
-                // whether changes are written.
+                // With true, SaveChanges is passed as true, so changes are written without a
+                // prompt.
                 if (enaSave == true)
                 {
                     // 保存する
-                    m_oWBook.Close(Type.Missing, Type.Missing, Type.Missing);
+                    m_oWBook.Close(true, Type.Missing, Type.Missing);
                 }
                 else
                 {
