@@ -238,9 +238,9 @@ namespace CALLEMEX
                             switch (col.ColumnName)
                             {
                                 case "meisaikb":
-                                    // A blank meisaikb is reported only if no other row shares
-                                    // that value. Several blank rows produce no message.
-                                    if (!meisaiDt.AsEnumerable().Where(x => x != dr && x["meisaikb"].ToString() == dr["meisaikb"].ToString()).Any())
+                                    // A blank meisaikb is reported unless another row has the
+                                    // same non-blank value; other blank rows do not count.
+                                    if (!meisaiDt.AsEnumerable().Where(x => x != dr && !string.IsNullOrWhiteSpace(x["meisaikb"].ToString()) && x["meisaikb"].ToString() == dr["meisaikb"].ToString()).Any())
                                     {   //明細区分が重複していない場合（重複していれば、明細区分マスタに存在しないエラーというかエラーとなるので）
                                         // Requires gyono to be decimal in the line table,
                                         // otherwise the cast throws.

@@ -218,9 +218,9 @@ namespace CALLEMEX
                             {
                                 case "meisaikb":
                                     // The missing-kind error is skipped when another row has the
-                                    // same meisaikb text, blank included.
+                                    // same non-blank meisaikb text.
                                     if (meisaiDt.AsEnumerable()
-                                        .Where(x => x != drM && x["meisaikb"].ToString() == drM["meisaikb"].ToString())
+                                        .Where(x => x != drM && !string.IsNullOrWhiteSpace(x["meisaikb"].ToString()) && x["meisaikb"].ToString() == drM["meisaikb"].ToString())
                                         .Any())
                                     {
                                         break;

@@ -258,10 +258,8 @@ namespace CALLEMEX
                                 case "meisaikb":
                                     {
                                         // No error is raised when another row has the same
-                                        // meisaikb text. When this row's meisaikb is blank,
-                                        // another row with a blank meisaikb is enough to suppress
-                                        // the message.
-                                        if (meisaiDt.AsEnumerable().Where(x => !object.ReferenceEquals(x, dr) && x["meisaikb"].ToString() == dr["meisaikb"].ToString()).Any())
+                                        // non-blank meisaikb text; other blank rows do not count.
+                                        if (meisaiDt.AsEnumerable().Where(x => !object.ReferenceEquals(x, dr) && !string.IsNullOrWhiteSpace(x["meisaikb"].ToString()) && x["meisaikb"].ToString() == dr["meisaikb"].ToString()).Any())
                                         {
                                             // 他にその区分を入力した行があれば何もしない
                                             continue;

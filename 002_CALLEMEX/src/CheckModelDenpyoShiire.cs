@@ -245,10 +245,9 @@ namespace CALLEMEX
                             switch (col.ColumnName)
                             {
                                 case "meisaikb":
-                                    // A blank meisaikb is reported only when no other row has the
-                                    // same value. With two or more blank rows, none of them gets
-                                    // this message.
-                                    if (!meisaiDt.AsEnumerable().Where(x => x != dr && x["meisaikb"].ToString() == dr["meisaikb"].ToString()).Any())
+                                    // A blank meisaikb is reported unless another row has the
+                                    // same non-blank value; other blank rows do not count.
+                                    if (!meisaiDt.AsEnumerable().Where(x => x != dr && !string.IsNullOrWhiteSpace(x["meisaikb"].ToString()) && x["meisaikb"].ToString() == dr["meisaikb"].ToString()).Any())
                                     {   //明細区分が重複していない場合（重複していれば、明細区分マスタに存在しないエラーというかエラーとなるので）
                                         // The (decimal) cast requires the gyono column of the line
                                         // table to be decimal. Any other type throws here.
