@@ -840,7 +840,7 @@ namespace CALLEMEX
 
                 // 仕訳検索（1回目）
                 string searchStr = string.Format("SHUKKIN_{0}_ _{1}_{2}_{3}_{4}",
-                                            dr["kaikeibunruicd"].ToString(),
+                                            string.IsNullOrWhiteSpace(dr["kaikeibunruicd"].ToString()) ? " " : dr["kaikeibunruicd"].ToString(),
                                             kazeiKb,
                                             kozaCd,
                                             kessaiKb,
@@ -856,7 +856,7 @@ namespace CALLEMEX
                 {
                     // 仕訳検索（2回目）口座なし
                     searchStr = string.Format("SHUKKIN_{0}_ _{1}_{2}_{3}_{4}",
-                                                dr["kaikeibunruicd"].ToString(),
+                                                string.IsNullOrWhiteSpace(dr["kaikeibunruicd"].ToString()) ? " " : dr["kaikeibunruicd"].ToString(),
                                                 kazeiKb,
                                                 " ",
                                                 kessaiKb,
