@@ -61,6 +61,11 @@ namespace Tests
 
             Assert.Equal(1, dba.TransactionExecute((q, n) => CommonDbFunc.DeleteHaita(q, n, haita)));
             Assert.Equal("0", _db.Psql("select count(*) from dat_haita where denpyoshuruicd = '01'"));
+
+            // a lock without a slip kind is stored under a space and released by the same key
+            var master = new CommonDbFunc.HaitaInfo { HaitaKb = CommonDbFunc.EnumHaitaKb.Master, DenpyoNo = new decimal[0], MasterCd = "X000000002" };
+            Assert.Equal(1, dba.TransactionExecute((q, n) => CommonDbFunc.InsertHaita(q, n, master)));
+            Assert.Equal(1, dba.TransactionExecute((q, n) => CommonDbFunc.DeleteHaita(q, n, master)));
         }
     }
 }

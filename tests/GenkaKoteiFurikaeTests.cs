@@ -275,6 +275,10 @@ namespace Tests
                 Assert.Equal(new[] { "2026/12/01:新規取得::600000", "2026/12/14:供用開始::600000", "2027/03/31:原価償却(1年目):40000:560000",
                     "2028/03/31:原価償却(2年目):120000:440000", "2029/03/31:原価償却(3年目):120000:320000", "2030/03/31:原価償却(4年目):120000:200000",
                     "2031/03/31:原価償却(5年目):120000:80000", "2032/03/31:原価償却(6年目):79999:1", ":::" }, rows);
+                // a residual value above 1 is where the last year stops, though that year went below zero
+                s.Header.textBoxZanzonKagaku.Text = "1000";
+                s.Menu("_toolStripMenuItemChoboKagakuKeisan_Click");
+                Assert.Equal("79866:1000", s.Grid["ColGenkaShokyakuhi", 7].Value + ":" + s.Grid["ColChoboKagaku", 7].Value);
                 s.Main.Close();
             }
         }
