@@ -1456,9 +1456,8 @@ namespace CALLEMEX
                 {
                     // Example: 12.345 × 100 = 1234.5, floored to 1234, then / 100 = 12.34. That
                     // differs from the input, so the entry is rejected; 12.34 passes.
-                    decimal nu = parsedVal;
                     // 小数点以下が２桁以下の場合のチェック
-                    if ((nu - Math.Floor((decimal)(nu * 100)) / 100) != 0)
+                    if ((parsedVal - Math.Floor(parsedVal * 100) / 100) != 0)
                     {
                         e.Cancel = true;
                         MessageBox.Show("小数点以下2桁以内で指定してください", this.Text,
