@@ -11,7 +11,7 @@ using static Tests.DialogAnswerer;
 namespace Tests
 {
     /// <summary>
-    /// Order entry B000000001 (jobs S2, S3, S5) through NyuryokuModelJuchu as FormDenpyoNyuryoku joins it.
+    /// Order entry B000000001 (its searches, error check and printing) through NyuryokuModelJuchu as FormDenpyoNyuryoku joins it.
     /// </summary>
     [Collection("CallemexDb")]
     public class JuchuTests

@@ -11,7 +11,7 @@ using static Tests.DialogAnswerer;
 namespace Tests
 {
     /// <summary>
-    /// The master screens X000000001-X000000027 (job S4 and the searches they open), each through its model as FormMaster joins it.
+    /// The master screens X000000001-X000000027 (their error check and the searches they open), each through its model as FormMaster joins it.
     /// </summary>
     [Collection("CallemexDb")]
     public class MasterTests

@@ -10,7 +10,7 @@ using static Tests.DialogAnswerer;
 namespace Tests
 {
     /// <summary>
-    /// CALLEMEX's start (job S1): sign-in, the main window's common settings and the menu tree.
+    /// CALLEMEX's start: sign-in, the main window's common settings and the menu tree.
     /// </summary>
     [Collection("CallemexDb")]
     public class StartTests
