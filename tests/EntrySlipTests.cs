@@ -209,8 +209,9 @@ namespace Tests
                 Assert.Equal("仕入先CD XX9 がマスタにありません。", CheckOf(Shiire, "XX9", "EH2"));
                 Assert.Equal("ロットNo L9 がマスタにありません。", CheckOf(Uriage, "EK1", "EH1", g => g["ColLotNo", 0].Value = "L9"));
                 // a line without its kind is reported, though the grid's empty lines have no kind either
-                Assert.Contains("明細区分を指定してください。", CheckOf(Uriage, "EK1", "EH1", g => { g["ColHinmokuCd", 1].Value = "EH2"; g["ColSuryo", 1].Value = 1m; }).Split('|'));
-                Assert.Contains("明細区分を指定してください。", CheckOf(Shiire, "ES1", "EH1", g => { g["ColHinmokuCd", 1].Value = "EH2"; g["ColSuryo", 1].Value = 1m; }).Split('|'));
+                Action<DataGridView> lineWithoutKind = g => { g["ColHinmokuCd", 1].Value = "EH2"; g["ColSuryo", 1].Value = 1m; };
+                Assert.Contains("明細区分を指定してください。", CheckOf(Uriage, "EK1", "EH1", lineWithoutKind).Split('|'));
+                Assert.Contains("明細区分を指定してください。", CheckOf(Shiire, "ES1", "EH1", lineWithoutKind).Split('|'));
             }
         }
 
