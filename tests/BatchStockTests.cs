@@ -187,6 +187,17 @@ namespace Tests
                 Assert.Equal("2|7", _db.Psql($"select d.tanaoroshijotai || '|' || m.jitsuzaikosuryo from dat_d_tanaoroshi d join dat_m_tanaoroshi m using (tanaoroshino) where tanaoroshino = {no} and m.hinmokucd = 'BH5'"));
                 Assert.Equal("確定", h.textBoxJotai.Text);
                 Assert.Equal($"3|BW2|棚卸No.{no}", _db.Psql($"select m.suryo::int || '|' || m.shukkosokocd || '|' || d.biko from dat_d_ukeharai d join dat_m_ukeharai m using (ukeharaino) where d.biko = '棚卸No.{no}'"));
+                // the inventory search: a numeric part of the warehouse code, then the inventory number alone
+                var search = (HeaderKensakuTanaoroshi)main.DlgTanaoroshiKensaku.Model.GetDenpyoHeaderLayout();
+                search.dateTimePickerTanaoroshibiFr.Value = search.dateTimePickerTanaoroshibiTo.Value = new DateTime(2031, 5, 10);
+                foreach (var (soko, tanaoroshiNo) in new[] { ("2", ""), ("", no) })
+                {
+                    search.textBoxSokoCd.Text = soko;
+                    search.textBoxTanaoroshiNo.Text = tanaoroshiNo;
+                    var hits = new DataGridView();
+                    main.DlgTanaoroshiKensaku.Model.SearchDisplay(hits);
+                    Assert.Equal(no, ((DataTable)hits.DataSource).AsEnumerable().Single()["tanaoroshino"].ToString());
+                }
                 // a warehouse with no stock has nothing to count
                 h.textBoxTanaoroshiNo.Text = "";
                 h.textBoxSokoCd.Text = "NOSOKO";

@@ -147,18 +147,21 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void SearchButton_OpensItsDialogAndTheChoiceFillsTheCell()
+        [Theory]
+        [InlineData("MasterModelTokuisaki", "取引先cd|DlgTorihikisakiKensaku|MT0,廃止ﾌﾗｸﾞ|DlgKbnKensaku|1")]
+        // the user name is chosen from the user list (a function code was written before)
+        [InlineData("MasterModelUser", "ユーザー名|DlgUserKensaku|管理者")]
+        public void SearchButton_OpensItsDialogAndTheChoiceFillsTheCell(string model, string lookups)
         {
             using (new DialogAnswerer())
             {
-                var (main, m, grid) = Open("MasterModelTokuisaki");
+                var (main, m, grid) = Open(model);
                 using (main)
                 {
                     MethodInfo select = typeof(MasterModelTokuisaki).GetMethod("ExecSelectAction", BindingFlags.NonPublic | BindingFlags.Instance);
                     Call(m, "AddNewRow", 1);
                     int r = grid.Rows.Count - 1;
-                    foreach (var (col, dlg, pick) in new[] { ("取引先cd", main.DlgTorihikisakiKensaku, "MT0"), ("廃止ﾌﾗｸﾞ", main.DlgKbnKensaku, "1") })
+                    foreach (var (col, dlg, pick) in lookups.Split(',').Select(x => x.Split('|')).Select(x => (x[0], (FormKensaku)typeof(FormCallemexMain).GetProperty(x[1]).GetValue(main), x[2])))
                     {
                         grid.CurrentCell = grid[col, r];
                         select.Invoke(m, null);

@@ -14,6 +14,8 @@ namespace CALLEMEX
         public DateTimePicker dateTimePickerTanaoroshibiTo;
         private Label label3;
         public TextBox textBoxSokoCd;
+        private Label label4;
+        public TextBox textBoxTanaoroshiNo;
 
         public HeaderKensakuTanaoroshi()
         {
@@ -47,6 +49,8 @@ namespace CALLEMEX
             this.dateTimePickerTanaoroshibiTo = new System.Windows.Forms.DateTimePicker();
             this.label3 = new System.Windows.Forms.Label();
             this.textBoxSokoCd = new System.Windows.Forms.TextBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.textBoxTanaoroshiNo = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
             // label1
@@ -97,6 +101,22 @@ namespace CALLEMEX
             this.textBoxSokoCd.Size = new System.Drawing.Size(176, 27);
             this.textBoxSokoCd.TabIndex = 5;
             // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Location = new System.Drawing.Point(12, 71);
+            this.label4.Name = "label4";
+            this.label4.TabIndex = 6;
+            this.label4.Text = "棚卸No";
+            // 
+            // textBoxTanaoroshiNo
+            // 
+            this.textBoxTanaoroshiNo.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.textBoxTanaoroshiNo.Location = new System.Drawing.Point(130, 68);
+            this.textBoxTanaoroshiNo.Name = "textBoxTanaoroshiNo";
+            this.textBoxTanaoroshiNo.Size = new System.Drawing.Size(176, 27);
+            this.textBoxTanaoroshiNo.TabIndex = 7;
+            // 
             // HeaderKensakuTanaoroshi
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
@@ -107,9 +127,11 @@ namespace CALLEMEX
             this.Controls.Add(this.dateTimePickerTanaoroshibiTo);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.textBoxSokoCd);
+            this.Controls.Add(this.label4);
+            this.Controls.Add(this.textBoxTanaoroshiNo);
             this.Font = new System.Drawing.Font("Meiryo UI", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Name = "HeaderKensakuTanaoroshi";
-            this.Size = new System.Drawing.Size(430, 80);
+            this.Size = new System.Drawing.Size(430, 108);
             this.ResumeLayout(false);
             this.PerformLayout();
 

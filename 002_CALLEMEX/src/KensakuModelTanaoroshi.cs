@@ -101,9 +101,9 @@ namespace CALLEMEX
             Dictionary<string, object> ht = new Dictionary<string, object>();
 
             decimal kanriNo = 0;
-            // The number range is taken from textBoxSokoCd. If its trimmed text parses, both
+            // The number range is taken from textBoxTanaoroshiNo. If its trimmed text parses, both
             // bounds equal that value. For example, "15" gives 15..15.
-            if (decimal.TryParse(_header.textBoxSokoCd.Text.Trim(), out kanriNo))
+            if (decimal.TryParse(_header.textBoxTanaoroshiNo.Text.Trim(), out kanriNo))
             {
                 ht.Add("tanaoroshinofr", kanriNo);
                 ht.Add("tanaoroshinoto", kanriNo);
@@ -115,8 +115,7 @@ namespace CALLEMEX
                 ht.Add("tanaoroshinofr", 0);
                 ht.Add("tanaoroshinoto", decimal.MaxValue);
             }
-            // The same box also becomes a contains pattern for the warehouse code. Empty text
-            // gives "%%".
+            // The warehouse code box becomes a contains pattern. Empty text gives "%%".
             ht.Add("sokocd", "%" + _header.textBoxSokoCd.Text.Trim() + "%");
             ht.Add("tanaoroshibifr", _header.dateTimePickerTanaoroshibiFr.Value);
             ht.Add("tanaoroshibito", _header.dateTimePickerTanaoroshibiTo.Value);

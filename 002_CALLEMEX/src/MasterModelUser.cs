@@ -58,13 +58,13 @@ namespace CALLEMEX
                     _grid.CurrentCell.Value = dlg.Password;
                 }
             };
-            // This lookup writes the chosen kinocd into the user-name cell, replacing whatever the
-            // user typed there.
+            // This lookup writes the chosen user's name into the user-name cell, replacing whatever
+            // the user typed there.
             ret["ユーザー名"].SelectAction = () =>
             {
-                var dlg = CallemexMainDlg.DlgKinoKensaku;
+                var dlg = CallemexMainDlg.DlgUserKensaku;
                 dlg.KetteiFunc = (srcDs) => {
-                    _grid.CurrentCell.Value = srcDs.Tables[0].Rows[0]["kinocd"];
+                    _grid.CurrentCell.Value = srcDs.Tables[0].Rows[0]["usermei"];
                 };
                 ReShowDlg(dlg);
             };
